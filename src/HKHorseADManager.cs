@@ -1,0 +1,83 @@
+using System;
+using System.Linq;
+using System.Collections.Generic;
+
+/// <summary>
+/// 坐骑广告表管理器
+/// </summary>
+public class HKHorseADManager : HKSingletonMonoBehaviour<HKHorseADManager>
+{
+    /// <summary>
+    /// 坐骑广告数据
+    /// </summary>
+    private readonly Dictionary<int, TableHorseAD> datas = new Dictionary<int, TableHorseAD>();
+
+    /// <summary>
+    /// 加载数据
+    /// </summary>
+    public void LoadAllData(Action _loadFinishEvent = null)
+    {
+        // An empty table path ends the load before the dictionary is cleared, so earlier data
+        // stays in place.
+        if (string.IsNullOrEmpty(HKTableHorseAD.TABLE_PATH))
+        {
+            return;
+        }
+
+        datas.Clear();
+
+        HKTableHorseAD dataBase = (HKTableHorseAD)HKResLoad.GetInstance().LoadConfig("horse_ad");
+
+        if (dataBase == null)
+        {
+            //在工程表加载解析前使用resource方法加载
+            dataBase = UnityEngine.Resources.Load<HKTableHorseAD>(HKTableHorseAD.TABLE_PATH);
+        }
+
+        if (dataBase == null)
+        {
+            HKDebug.Log("无法加载技能对象");
+            return;
+        }
+
+        foreach (var item in dataBase.Datas)
+        {
+            // Keyed by id; a duplicate id throws and leaves later rows unloaded.
+            datas.Add(item.id, item);
+        }
+    }
+
+    /// <summary>
+    /// 获取坐骑广告表列表
+    /// </summary>
+    public List<TableHorseAD> GetHorseAll()
+    {
+        // Returns null, not an empty list, when nothing is loaded.
+        if (datas.Count > 0)
+        {
+            return datas.Values.ToList();
+        }
+
+        return null;
+    }
+
+    /// <summary>
+    /// 获取坐骑广告表所有数据
+    /// </summary>
+    public Dictionary<int, TableHorseAD> GetHorseADAll()
+    {
+        // Returns the live dictionary, so changes a caller makes are seen by every lookup.
+        return datas;
+    }
+    /// <summary>
+    /// 根据ID获取坐骑广告表
+    /// </summary>
+    public TableHorseAD GetById(int id)
+    {
+        if (datas.ContainsKey(id))
+        {
+            return datas[id];
+        }
+        return null;
+    }
+}

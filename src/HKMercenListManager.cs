@@ -1,0 +1,61 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// 佣兵列表管理器
+/// </summary>
+public partial class HKMercenListManager : HKSingletonMonoBehaviour<HKMercenListManager> {
+    public int comeFrome = (int)MercenListType.mercenWindow;
+	public List<HKMercenBaseData> selectedItemList = new List<HKMercenBaseData>();
+
+    /// <summary>
+    /// Tips are only given when the list was opened from the main mercenary window. The devour list
+    /// is fetched once here for the check.
+    /// </summary>
+    public bool IsSingleMercenItemTips(HKMercenBaseData _baseData) {
+        if (comeFrome != (int)MercenListType.mercenWindow) {
+            return false;
+        }
+        List<HKMercenBaseData> tunshiList = HKSingletonMonoBehaviour<HKMercenNetData>.GetInstance().GetTunShiMercenList();
+        return IsMercenShowTips(_baseData, comeFrome, tunshiList);
+    }
+
+    /// <summary>
+    /// The checks stop at the first one that finds something to show: unread, devour, resonance,
+    /// deploy, halo, halo gain, star-up, and then each learned skill.
+    /// </summary>
+    public bool IsMercenShowTips(HKMercenBaseData _currData, int _comeFrome, List<HKMercenBaseData> _list) {
+        if (_comeFrome != (int)MercenListType.mercenWindow) {
+            return false;
+        }
+        if (_currData.unread) {
+            return true;
+        }
+        if (HKSingletonMonoBehaviour<HKCityMainManager>.GetInstance().MercenTunshiTips(_list, _currData)) {
+            return true;
+        }
+        if (HKSingletonMonoBehaviour<HKCityMainManager>.GetInstance().MercenResonanceTips(_currData)) {
+            return true;
+        }
+        if (HKSingletonMonoBehaviour<HKCityMainManager>.GetInstance().MercenGoFigthTips(_currData)) {
+            return true;
+        }
+        if (HKSingletonMonoBehaviour<HKCityMainManager>.GetInstance().VerifyMercenHalo(_currData)) {
+            return true;
+        }
+        if (HKSingletonMonoBehaviour<HKCityMainManager>.GetInstance().VerifyMercenGetHalo(_currData)) {
+            return true;
+        }
+        if (HKSingletonMonoBehaviour<HKCityMainManager>.GetInstance().MercenJinjieTips(_currData)) {
+            return true;
+        }
+        int count = _currData.spellCount;
+        for (int i = 0; i < count; i++) {
+            var item = _currData.spellData[i];
+            if (HKSingletonMonoBehaviour<HKCityMainManager>.GetInstance().VerifyMercenSkill(_currData, item.Key, item.Value)) {
+                return true;
+            }
+        }
+        return false;
+    }
+}
