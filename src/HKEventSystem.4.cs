@@ -6,7 +6,6 @@ using Seltatro;
 using System.Linq;
 using Kernel.AssetBundle;
 using OnightProject.UI;
-using Debug;
 
 public partial class HKEventSystem
 {

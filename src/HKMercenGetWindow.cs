@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using HKEvent;
 
 /// <summary>
 /// 佣兵招募显示界面

@@ -1,6 +1,5 @@
 using UnityEngine;
 using HKPBResponse;
-using HKEvent;
 
 /// <summary>
 /// Hosts the mercenary screens: the detail page plus the level-up, star-up, battle and resonance

@@ -1,0 +1,1 @@
+// Stand-in: empty declarations of the namespaces that src/ imports and takes nothing from.
