@@ -1407,4 +1407,18 @@ public class CommonTools : MonoBehaviour
         Super,
     }
     #endregion
+    /// <summary>
+    /// 多语言表(DataBaseTables/language.json, id -> 文字)里的文字, 没有时返回空串
+    /// </summary>
+    public static string getLanguageValue(int _id)
+    {
+        if (languageDic == null)
+        {
+            TextAsset text = Resources.Load<TextAsset>("DataBaseTables/language");
+            languageDic = text == null ? new Dictionary<string, string>() : LitJson.JsonMapper.ToObject<Dictionary<string, string>>(text.text);
+        }
+        string value;
+        return languageDic.TryGetValue(_id.ToString(), out value) ? value : string.Empty;
+    }
+    private static Dictionary<string, string> languageDic;
 }

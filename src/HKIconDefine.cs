@@ -319,4 +319,13 @@ public class HKIconDefine
         }
         return _result;
     }
+	/// <summary>
+	/// 元素说明界面的三种攻击战力, 值是 PowerIconDict 的键
+	/// </summary>
+	public enum HKPowerEnum
+	{
+		PER_ATK_TYPE_1 = 1,
+		PER_ATK_TYPE_2 = 2,
+		PER_ATK_TYPE_3 = 3,
+	}
 }

@@ -723,4 +723,12 @@ public class HKItemDefine
         Int32 _rumber = _number > 4 ? 4 : _number;
         return EnglishNumber[_rumber];
     }
+
+    /// <summary>
+    /// 物品大类(kind)
+    /// </summary>
+    public enum ItemType
+    {
+        Equipment = 10,     //装备
+    }
 }

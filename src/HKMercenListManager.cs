@@ -5,6 +5,14 @@ using System.Collections.Generic;
 /// 佣兵列表管理器
 /// </summary>
 public partial class HKMercenListManager : HKSingletonMonoBehaviour<HKMercenListManager> {
+    /// <summary>
+    /// 佣兵列表的打开来源(与事件1070的参数一致)
+    /// </summary>
+    public enum MercenListType {
+        mercenWindow = 1,   //佣兵主界面
+        materialsAdd = 2,   //升星选材料
+    }
+
     public int comeFrome = (int)MercenListType.mercenWindow;
 	public List<HKMercenBaseData> selectedItemList = new List<HKMercenBaseData>();
 

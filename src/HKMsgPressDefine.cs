@@ -514,7 +514,7 @@ public class HKMsgPressDefine
 
         cmmdMap.AddOrReplace(-100104, C100104_MercenEnterEyes.parseData);
         cmmdMap.AddOrReplace(-100911, C100911_MercenPlaySpellMultiPlayer_Back.parseData);
-        cmmdMap.AddOrReplace(100910, C100910_MercenFloow_Back.parseData);
+        cmmdMap.AddOrReplace(-100910, C100910_MercenFloow_Back.parseData);
 
         //时装系统
         cmmdMap.AddOrReplace(-103101, C103101_FashionState_Back.parseData);

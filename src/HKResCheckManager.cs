@@ -117,7 +117,7 @@ public class HKResCheckManager : HKSingletonMonoBehaviour<HKResCheckManager> {
         }, (HTTPRequest req, HTTPResponse resp) =>
         {
             HKDebug.Log("ServerType get null url is " + GamePaths.downloadServerType, "g", "HKDEBUG");
-            HKSingletonMonoBehaviour<HKDefaultSceneResCheck>.GetInstance().ShowNoNetTips();
+            HKSingletonMonoBehaviour<HKDefaultScene_ResCheck>.GetInstance().ShowNoNetTips();
         });
     }
 
@@ -487,7 +487,7 @@ public class HKResCheckManager : HKSingletonMonoBehaviour<HKResCheckManager> {
         }
         else
         {
-            HKSingletonMonoBehaviour<HKDefaultSceneResCheck>.GetInstance().ShowNoNetTips();
+            HKSingletonMonoBehaviour<HKDefaultScene_ResCheck>.GetInstance().ShowNoNetTips();
         }
     }
 
@@ -520,7 +520,7 @@ public class HKResCheckManager : HKSingletonMonoBehaviour<HKResCheckManager> {
         }, (HTTPRequest req, HTTPResponse resp) =>
         {
             StringExpand.Log(GamePaths.downloadNetCheckUrl, ":文件访问失败");
-            HKSingletonMonoBehaviour<HKDefaultSceneResCheck>.GetInstance().ShowNoNetTips();
+            HKSingletonMonoBehaviour<HKDefaultScene_ResCheck>.GetInstance().ShowNoNetTips();
         });
 
     }
@@ -733,9 +733,9 @@ public class HKResCheckManager : HKSingletonMonoBehaviour<HKResCheckManager> {
         {
             if (req != null && resp != null)
             {
-                if (req.State == HTTPRequestStates.TimedOut && req.State == HTTPRequestStates.ConnectionTimedOut)
+                if (req.State == HTTPRequestStates.TimedOut || req.State == HTTPRequestStates.ConnectionTimedOut)
                 {
-                    HKSingletonMonoBehaviour<HKDefaultSceneResCheck>.GetInstance().ShowNoNetTips();
+                    HKSingletonMonoBehaviour<HKDefaultScene_ResCheck>.GetInstance().ShowNoNetTips();
                 }
                 else if (resp.StatusCode.ToString().Contains("404"))
                 {
@@ -756,7 +756,7 @@ public class HKResCheckManager : HKSingletonMonoBehaviour<HKResCheckManager> {
                 else
                 {
                     Debug.LogError("严重错误!" + req.State.ToString() + resp.StatusCode.ToString());
-                    HKSingletonMonoBehaviour<HKDefaultSceneResCheck>.GetInstance().ShowNoNetTips();
+                    HKSingletonMonoBehaviour<HKDefaultScene_ResCheck>.GetInstance().ShowNoNetTips();
                 }
             }
         });

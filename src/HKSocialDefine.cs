@@ -59,4 +59,14 @@ public class HKSocialDefine
 		ItemData,
 		TeamInvite
 	}
+
+	/// <summary>
+	/// 组队类型，与组队协议和队伍列表窗口的类型值一致
+	/// </summary>
+	public enum TeamType
+	{
+		EsTeamType_WorldBoss = 1,
+		EsTeamType_GuildMonster = 2,
+		EsTeamType_ClimbingTower = 3
+	}
 }

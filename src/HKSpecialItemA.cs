@@ -70,7 +70,7 @@ public class HKSpecialItemA : MonoBehaviour {
 			ticks.label = timeLabel;
 			ticks.onTimeOut = OnTimeOut;
 			ticks.onTimeUpdate = OnTimeUpdate;
-			ticks.Begin(leftSeconds, true);
+			ticks.Begin(leftSeconds, true, 0d);
 		}
 
 		// This darkens only items already in the pool, before CreateRewardList runs, so items made

@@ -214,6 +214,7 @@ public class HKSpriteDefine
 	/// </summary>
 	public enum HKSpritePower
 	{
+		Friend = 2,
 		Friendly = 2,
 		Enemy = 0,
 		Neutrality,

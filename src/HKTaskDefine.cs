@@ -59,6 +59,7 @@ public class HKTaskDefine
     /// </summary>
     public enum HKTaskState
     {
+        None = -1,     //没有任务状态
         CanAccept = 0, //可接取
         UNFINISHED = 1, //未完成
         NoSubmit = 2,   //可提交

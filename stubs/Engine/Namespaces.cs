@@ -1,1 +1,34 @@
-// Stand-in: empty declarations of the namespaces that src/ imports and takes nothing from.
+// Stand-in: declarations of the namespaces that src/ imports and takes nothing from. A namespace with no type is not
+// written to the assembly, so each holds one internal marker class; nothing in them is public.
+namespace UnityEngine.UI { internal static class Marker { } }
+namespace UnityEngine.SceneManagement { internal static class Marker { } }
+namespace UnityEngine.Events { internal static class Marker { } }
+namespace Data { internal static class Marker { } }
+namespace DG.Tweening { internal static class Marker { } }
+namespace CodeStage.AntiCheat.ObscuredTypes { internal static class Marker { } }
+namespace HKRecruityDefine { internal static class Marker { } }
+namespace HKH8640 { internal static class Marker { } }
+namespace U3D { internal static class Marker { } }
+namespace HKPBResponse { internal static class Marker { } }
+namespace numecs { internal static class Marker { } }
+namespace Seltatro { internal static class Marker { } }
+namespace Kernel.AssetBundle { internal static class Marker { } }
+namespace OnightProject.UI { internal static class Marker { } }
+namespace HKClient { internal static class Marker { } }
+namespace HKProtocolNet.PB { internal static class Marker { } }
+namespace SoyEngine { internal static class Marker { } }
+namespace SoyEngine.Proto39 { internal static class Marker { } }
+namespace SoyEngine.Proto37 { internal static class Marker { } }
+namespace HKProto { internal static class Marker { } }
+namespace HKProtocol { internal static class Marker { } }
+namespace Assets.HKBaseRes.HKArtScripts { internal static class Marker { } }
+namespace PigeonCoopToolkit.AllTheTags { internal static class Marker { } }
+namespace ProtoBuf { internal static class Marker { } }
+namespace HKDungeonSys { internal static class Marker { } }
+namespace Gartanor.Net { internal static class Marker { } }
+namespace SimpleNetSystem { internal static class Marker { } }
+namespace AssetBundles { internal static class Marker { } }
+namespace Hotfire.UI { internal static class Marker { } }
+namespace Utilities { internal static class Marker { } }
+namespace Utilities.Encoders { internal static class Marker { } }
+namespace cn.sharerec.reporttools { internal static class Marker { } }

@@ -1,0 +1,7 @@
+public class C100313_PassiveData_BACK
+{
+    public static void parseData()
+    {
+        // 此协议的数据在本程序中没有读取者 (this reply's data has no reader in this program).
+    }
+}

@@ -1,0 +1,14 @@
+using HKNetCore;
+
+/// <summary>
+/// 请求捐献返回: the new row's id and the soul's id, handed to HKMercenHunListManager.RequestDonationBack.
+/// </summary>
+public class C_104303_SendGuildMercenHunMsg
+{
+    public static void parseData()
+    {
+        int id = HKNetWorkMessageBack.ReadInt();
+        int mercenHunId = HKNetWorkMessageBack.ReadInt();
+        HKSingletonMonoBehaviour<HKMercenHunListManager>.GetInstance().RequestDonationBack(id, mercenHunId);
+    }
+}

@@ -1,0 +1,37 @@
+using UnityEngine;
+
+/// <summary>
+/// 主城主界面: 世界地图/好友/变强/裂缝/世界Boss按钮, 任务快捷栏和红点, 聊天提示
+/// </summary>
+public class HKCityMainWindowLayer : HKUIWindowBase
+{
+    public GameObject m_worldMapButton;
+    public HKMenuButtonControl m_friendsListBtn;
+    public HKMenuButtonControl m_moreStrongButton;
+    public HKMenuButtonControl m_riftButton;
+    public HKMenuButtonControl m_worldBossButton;
+    public GameObject m_quickTaskOfGuideObject;
+    public GameObject m_quickTaskOfDailyObject;
+    public GameObject m_quickTaskOfBranchObject;
+    public UISprite m_taskGuideRedPoint;
+    public UISprite m_taskDailyRedPoint;
+    public UISprite m_taskBranchRedPoint;
+    public Transform LockTargetMenuContainer;
+    public HKSocialTipManager tipManager;
+
+    public override void OnOpen()
+    {
+        base.OnOpen();
+        UpdateTaskButtonsState();
+    }
+
+    /// <summary>
+    /// 刷新支线/日常/引导任务的红点
+    /// </summary>
+    public void UpdateTaskButtonsState()
+    {
+        m_taskBranchRedPoint.gameObject.SetActive(HKTaskManager.GetInstance().HaveNoCommitTask_Branch());
+        m_taskDailyRedPoint.gameObject.SetActive(HKTaskDailyDataManager.GetInstance().HasFinished(0));
+        m_taskGuideRedPoint.gameObject.SetActive(HKTaskNoviceDataManager.GetInstance().HaveNoGetReward());
+    }
+}

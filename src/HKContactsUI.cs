@@ -1,0 +1,90 @@
+using System.Collections.Generic;
+using System.Text;
+using UnityEngine;
+
+/// <summary>
+/// 聊天窗口：左侧联系人(频道和私聊)，右侧当前联系人的消息
+/// </summary>
+public class HKContactsUI : MonoBehaviour
+{
+    public List<HKContactItem> items = new List<HKContactItem>();
+    public UILabel msgLabel;
+    [System.NonSerialized]
+    public HKContactItem currItem;      //当前选中的联系人，没有为null
+
+    /// <summary>
+    /// 按频道顺序加私聊重建联系人列表，并选中第一项
+    /// </summary>
+    public void Realign()
+    {
+        HKChatDataManager mgr = HKChatDataManager.GetInstance();
+        List<HKContactsData> contacts = new List<HKContactsData> { mgr.worldChatData, mgr.teamInviteData, mgr.guildInviteData, mgr.mailData };
+        if (HKGuildNetData.GetInstance().IsHaveGuild()) contacts.Insert(1, mgr.guildChatData);
+        if (HKTeamListNetData.GetInstance().IsHaveTeam()) contacts.Insert(1, mgr.teamChatData);
+        contacts.AddRange(mgr.privateChatData.Values);
+        for (int i = 0; i < items.Count; i++)
+        {
+            items[i].gameObject.SetActive(i < contacts.Count);
+            if (i < contacts.Count) items[i].SetData(contacts[i]);
+        }
+        Select(items.Count > 0 && contacts.Count > 0 ? items[0] : null);
+    }
+
+    public void AnchorChannel(HKSocialDefine.ChatChannel _channel)
+    {
+        Realign();
+        Select(items.Find(l => l.gameObject.activeSelf && l.data.channel == _channel) ?? currItem);
+    }
+
+    public void AnchorPlayer(int _playerId)
+    {
+        Realign();
+        Select(items.Find(l => l.gameObject.activeSelf && l.data.channel == HKSocialDefine.ChatChannel.Private && l.data.player_id == _playerId) ?? currItem);
+    }
+
+    /// <summary>
+    /// 收到新消息：记入对应联系人，是当前联系人就刷新消息，否则计未读
+    /// </summary>
+    public void AppendMsg(HKChatVo _vo)
+    {
+        HKChatDataManager mgr = HKChatDataManager.GetInstance();
+        HKContactsData data = mgr.GetChannelData(_vo.channel);
+        if (data == null) mgr.privateChatData.TryGetValue(_vo.sender_id, out data);
+        if (data == null) return;
+        if (!data.ChatList.Contains(_vo)) data.ChatList.Add(_vo);
+        if (currItem != null && currItem.data == data)
+        {
+            ShowMsg();
+        }
+        else
+        {
+            data.unReadNum++;
+            HKContactItem item = items.Find(l => l.data == data);
+            if (item != null) item.SetData(data);
+        }
+    }
+
+    private void Select(HKContactItem _item)
+    {
+        currItem = _item;
+        if (currItem == null)
+        {
+            msgLabel.text = string.Empty;
+            return;
+        }
+        currItem.data.unReadNum = 0;
+        currItem.SetData(currItem.data);
+        ShowMsg();
+    }
+
+    private void ShowMsg()
+    {
+        HKContactsData data = currItem.data;
+        StringBuilder sb = new StringBuilder();
+        foreach (HKChatVo vo in data.ChatList) sb.AppendLine(string.Format("[c7e8ef]{0}:[-][7eadb8]{1}[-]", vo.sender_name, vo.content));
+        foreach (HKMailVo vo in data.MailList) sb.AppendLine("[c7e8ef]" + vo.title + "[-]");
+        foreach (HKTeamInviteVo vo in data.TeamIntaiveList) sb.AppendLine("[c7e8ef]" + vo.leader_name + "[-] " + vo.subTitle);
+        foreach (HKGuildInviteVo vo in data.GuildIntaiveList) sb.AppendLine("[c7e8ef]" + vo.sendInviteHeroName + "[-] " + vo.subTitle);
+        msgLabel.text = sb.ToString();
+    }
+}

@@ -1,0 +1,39 @@
+using UnityEngine;
+
+/// <summary>
+/// 第一个场景的组件: 启动资源检测, 检测完成后初始化热更代码并打开登录窗口
+/// </summary>
+public class HKDefaultScene_ResCheck : HKSingletonMonoBehaviour<HKDefaultScene_ResCheck>
+{
+    void Start()
+    {
+        Init();
+    }
+
+    public void Init()
+    {
+        HKSingletonMonoBehaviour<HKUIManager>.GetInstance().OpenRoot(HKUIDefine.RootType.CommonUI, true);
+        HKSingletonMonoBehaviour<HKResCheckManager>.GetInstance().StartResCheck(OnResCheckState);
+    }
+
+    private void OnResCheckState(ResCheckStage _stage, float _progress, string _info)
+    {
+        Debug.Log(string.Format("[{0}] {1:P0} {2}", _stage, _progress, _info));
+        if (_stage == ResCheckStage.ResRebuildFinish)
+        {
+            HKSingletonMonoBehaviour<HKResCheckManager>.GetInstance().HotFixCodeInit();
+            HKSingletonMonoBehaviour<HKUIManager>.GetInstance().OpenWindow(HKUIDefine.WindowType.Login);
+        }
+    }
+
+    /// <summary>
+    /// 连不上资源服务器: 提示后重新检测
+    /// </summary>
+    public void ShowNoNetTips()
+    {
+        HKSingletonMonoBehaviour<HKDialogTools>.GetInstance().openoOneButtonDialogWindow((param) =>
+        {
+            Init();
+        }, "Network unavailable, please check your connection and retry.", null);
+    }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// 地牢布置界面的一个格子：房间、行列，格子上布置的模型和收取按钮
+/// </summary>
+public class HKDragObjectItem : MonoBehaviour
+{
+    public int roomId;
+    public int indexH;
+    public int indexV;
+    public GameObject gatherButton;
+    public HKDungeonModelBaseData modelData;
+
+    //有产出未收取时显示收取按钮
+    public void RefreshGatherButton()
+    {
+        if (gatherButton != null) gatherButton.SetActive(modelData != null && modelData.m_gold > 0);
+    }
+}

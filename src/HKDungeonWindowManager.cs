@@ -1,0 +1,90 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// 地下城主窗口: 布置, 进攻匹配, 排行, 积分, 升级, 战报等分页, 同一时间只显示一个
+/// </summary>
+public class HKDungeonWindowManager : HKUIWindowBase
+{
+    public GameObject m_modelDeployObject;      //布置(拖拽)
+    public GameObject m_matchPlayerObject;      //进攻匹配
+    public GameObject m_rankListObject;         //产出排行
+    public GameObject m_scoreListObject;        //积分排行
+    public GameObject m_upgradeObject;          //升级
+    public GameObject m_battleInfoObject;       //战报
+    public GameObject m_mercenInfoObject;       //佣兵信息
+    public GameObject m_mercenListInfoObject;   //房间佣兵列表
+    public GameObject m_trapInfoObject;         //陷阱信息
+    public GameObject m_redPointObject;
+    public UILabel m_coinOutputLabel;
+    public UILabel m_mercenOutputLabel;
+    public UILabel m_messageLabel;
+
+    public override void OnOpen()
+    {
+        base.OnOpen();
+        OpenLayer(string.Empty);
+        RefreshOutputData();
+        UpdateMessageLabel();
+        UpdateRedPoint();
+    }
+
+    /// <summary>
+    /// 按菜单按钮名打开分页, 未知名字回到布置页
+    /// </summary>
+    public void OpenLayer(string _layerName)
+    {
+        Dictionary<string, GameObject> layers = new Dictionary<string, GameObject>
+        {
+            { "Button_Match", m_matchPlayerObject },
+            { "Button_Rank", m_rankListObject },
+            { "Button_Score", m_scoreListObject },
+            { "Button_Upgrade", m_upgradeObject },
+            { "Button_BattleInfo", m_battleInfoObject },
+        };
+        GameObject target;
+        if (!layers.TryGetValue(_layerName ?? string.Empty, out target))
+        {
+            target = m_modelDeployObject;
+        }
+        foreach (GameObject layer in layers.Values)
+        {
+            layer.SetActive(layer == target);
+        }
+        m_modelDeployObject.SetActive(target == m_modelDeployObject);
+        if (target == m_battleInfoObject)
+        {
+            // 打开战报即为已查看
+            List<int> ids = new List<int>(HKDungeonNetData.GetInstance().m_dungeonBattleDataDic.Keys);
+            ids.ForEach(id => HKDungeonNetData.GetInstance().m_dungeonBattleDataDic[id] = false);
+        }
+    }
+
+    /// <summary>
+    /// 金币箱和佣兵的产出
+    /// </summary>
+    public void RefreshOutputData()
+    {
+        int[] coin = HKDungeonNetData.GetInstance().GetCoinBoxOutputPer();
+        int[] mercen = HKDungeonNetData.GetInstance().GetMercenOutputPer();
+        m_coinOutputLabel.text = string.Format("[c7e8ef]{0}[2fdcd6] / [-]{1}", coin[1], coin[2]);
+        m_mercenOutputLabel.text = string.Format("[c7e8ef]{0}[2fdcd6] / [-]{1}", mercen[1], mercen[2]);
+    }
+
+    public void UpdateMessageLabel()
+    {
+        m_messageLabel.text = string.Format("[7eadb8]Messages [c7e8ef]{0}", HKDungeonNetData.GetInstance().m_hotMessageList.Count);
+    }
+
+    /// <summary>
+    /// 产出满或有新战报时显示红点
+    /// </summary>
+    public void UpdateRedPoint()
+    {
+        int[] coin = HKDungeonNetData.GetInstance().GetCoinBoxOutputPer();
+        int[] mercen = HKDungeonNetData.GetInstance().GetMercenOutputPer();
+        int max = coin[2] + mercen[2];
+        bool full = max > 0 && coin[1] + mercen[1] >= max;
+        m_redPointObject.SetActive(full || HKDungeonNetData.GetInstance().HaveNewDataOfBattleDefense());
+    }
+}

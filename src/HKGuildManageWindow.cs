@@ -1,0 +1,39 @@
+/// <summary>
+/// 已加入公会时的公会管理窗口，包含成员详情页与申请审核页
+/// </summary>
+public class HKGuildManageWindow : HKUIWindowBase
+{
+    public UIButton btnBack;
+    public UILabel guildNameLabel;
+    public UILabel levelLabel;
+    public UILabel expLabel;
+    public HKGuildCheckWindow m_GuildCheckWin;
+    public HKGuildDetailsWindow m_GuildDetailsWin;
+
+    private void Start()
+    {
+        EventDelegate.Add(btnBack.onClick, OnBackClick);
+    }
+
+    public override void OnOpen()
+    {
+        base.OnOpen();
+        OnUpdateInfo();
+    }
+
+    /// <summary>
+    /// 刷新公会名、等级和经验(升级、经验变化时由 HKGuildManage 调用)
+    /// </summary>
+    public override void OnUpdateInfo()
+    {
+        HKGuildNetData net = HKGuildNetData.GetInstance();
+        guildNameLabel.text = net.guildName;
+        levelLabel.text = "Lv." + net.grade;
+        expLabel.text = net.currExp.ToString();
+    }
+
+    private void OnBackClick()
+    {
+        HKGuildNetData.GetInstance().CloseFirstLevelWin(HKUIDefine.WindowType.GuildManageWindow);
+    }
+}

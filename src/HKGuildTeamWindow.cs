@@ -1,0 +1,30 @@
+using UnityEngine;
+
+/// <summary>
+/// 公会试炼(公会BOSS组队)窗口
+/// </summary>
+public class HKGuildTeamWindow : HKUIWindowBase
+{
+    public UIButton btnBack;
+    public HKGuildBossLayer guildBossObj;
+    public GameObject teamListWin;     //组队列表的挂点
+
+    private void Start()
+    {
+        EventDelegate.Add(btnBack.onClick, OnBackClick);
+    }
+
+    private void OnBackClick()
+    {
+        HKGuildNetData.GetInstance().CloseFirstLevelWin(HKUIDefine.WindowType.GuildTeamWindow);
+    }
+
+    /// <summary>
+    /// 切换到组队列表页或BOSS页
+    /// </summary>
+    public void SetOpenTeamListWin(bool _open)
+    {
+        teamListWin.SetActive(_open);
+        guildBossObj.gameObject.SetActive(!_open);
+    }
+}

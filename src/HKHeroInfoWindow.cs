@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// 主角信息窗口：挂别的窗口的锚点，头部显示场景剩余时间
+/// </summary>
+public class HKHeroInfoWindow : HKUIWindowBase
+{
+    public Transform topOffset;
+    public Transform topLeftOffset;
+    public Transform m_rightOffset;
+    public UILabel lastTimeLabel;
+
+    /// <summary>
+    /// _sceneName 场景, _difficulty 难度文字, _lastTime 剩余秒数
+    /// </summary>
+    public void SetLastTime(string _sceneName, string _difficulty, int _lastTime)
+    {
+        if (lastTimeLabel == null) return;
+        lastTimeLabel.text = string.Format("{0:D2}:{1:D2}{2}", _lastTime / 60, _lastTime % 60, _difficulty);
+    }
+}

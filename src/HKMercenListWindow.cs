@@ -1,0 +1,75 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// 佣兵列表窗口: 从佣兵主界面打开时点选查看详情, 升星选材料时点选加入材料
+/// </summary>
+public class HKMercenListWindow : HKUIWindowBase
+{
+    public List<MercenSimpleItem> m_items = new List<MercenSimpleItem>();
+
+    void Awake()
+    {
+        for (int i = 0; i < m_items.Count; i++)
+        {
+            m_items[i].OnItemClick = OnItemClick;
+        }
+    }
+
+    public override void OnOpen()
+    {
+        base.OnOpen();
+        Refresh();
+    }
+
+    /// <summary>
+    /// 选材料时只列出可用的同种佣兵, 否则列出全部
+    /// </summary>
+    public void Refresh()
+    {
+        HKMercenNetData net = HKSingletonMonoBehaviour<HKMercenNetData>.GetInstance();
+        List<HKMercenBaseData> list = net.m_mercenNetData;
+        if (IsMaterialMode() && net.jinjie_Mercen != null)
+        {
+            list = net.GetUpStarList(net.GetUpStarSameType(net.jinjie_Mercen, net.jinjie_Mercen.configId));
+        }
+        for (int i = 0; i < m_items.Count; i++)
+        {
+            m_items[i].gameObject.SetActive(i < list.Count);
+            m_items[i].SetData(i < list.Count ? list[i] : null);
+        }
+    }
+
+    private bool IsMaterialMode()
+    {
+        return HKSingletonMonoBehaviour<HKMercenListManager>.GetInstance().comeFrome == (int)HKMercenListManager.MercenListType.materialsAdd;
+    }
+
+    private void OnItemClick(MercenSimpleItem _item)
+    {
+        if (_item.data == null)
+        {
+            return;
+        }
+        GameObject window = HKSingletonMonoBehaviour<HKUIManager>.GetInstance().GetWindow(HKUIDefine.WindowType.MercenWindow, false);
+        HKMercenWindowManager manager = window == null ? null : window.GetComponent<HKMercenWindowManager>();
+        if (IsMaterialMode())
+        {
+            List<HKMercenBaseData> materials = HKSingletonMonoBehaviour<HKMercenNetData>.GetInstance().materialList;
+            if (!materials.Contains(_item.data))
+            {
+                materials.Add(_item.data);
+            }
+            if (manager != null)
+            {
+                manager.upStarWin.SetMaterials();
+            }
+        }
+        else if (manager != null)
+        {
+            manager.detailInfo.currData = _item.data;
+            manager.ShowDetailInfoUI();
+        }
+        close();
+    }
+}

@@ -1,0 +1,31 @@
+/// <summary>
+/// 佣兵招募窗口
+/// </summary>
+public class HKMercenRecruitWindow : HKUIWindowBase
+{
+    public UILabel m_freeLabel;
+    public UILabel m_paramLabel;
+
+    public override void OnOpen()
+    {
+        base.OnOpen();
+        HKMercenRecruitManager manager = HKSingletonMonoBehaviour<HKMercenRecruitManager>.GetInstance();
+        SetData(manager.freeRecruitState, 0, manager.recruitParam, 0);
+    }
+
+    /// <summary>
+    /// 101212: 免费状态, 下次免费剩余秒数, 招募参数, 附加参数
+    /// </summary>
+    public void SetData(int _state, int _nextTime, int _recruitParam, int _extraParam)
+    {
+        if (_nextTime > 0)
+        {
+            m_freeLabel.text = string.Format("[7eadb8]Free after [c7e8ef]{0:D2}:{1:D2}:{2:D2}", _nextTime / 3600, _nextTime / 60 % 60, _nextTime % 60);
+        }
+        else
+        {
+            m_freeLabel.text = _state > 0 ? "[2fdcd6]Free now" : string.Empty;
+        }
+        m_paramLabel.text = string.Format("[7eadb8]{0}[-]", _recruitParam + _extraParam);
+    }
+}

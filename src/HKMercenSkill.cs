@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// 佣兵技能面板: 已学技能, 技能点和技能石数量
+/// </summary>
+public class HKMercenSkill : MonoBehaviour
+{
+    public List<HKMercenSkillItem> m_skillItems = new List<HKMercenSkillItem>();
+    public UILabel m_spellPointLabel;
+    public UILabel m_stoneNumLabel;
+    public int m_stoneItemId;       //技能石道具
+
+    public void SetSkillLevel(HKMercenBaseData _data)
+    {
+        for (int i = 0; i < m_skillItems.Count; i++)
+        {
+            bool has = _data != null && i < _data.spellCount;
+            m_skillItems[i].gameObject.SetActive(has);
+            if (has)
+            {
+                m_skillItems[i].SetData(_data.spellData[i].Key, _data.spellData[i].Value, true, false);
+            }
+        }
+        m_spellPointLabel.text = _data == null ? string.Empty : "[7eadb8]Skill Points [c7e8ef]" + _data.spellPoint;
+        SetExpendNum();
+    }
+
+    /// <summary>
+    /// 技能石拥有数
+    /// </summary>
+    public void SetExpendNum()
+    {
+        int num = HKSingletonMonoBehaviour<HKRoleItemManager>.GetInstance().getCountByItemModelId(m_stoneItemId);
+        m_stoneNumLabel.text = string.Format("[7eadb8]{0}[-]", num);
+    }
+}

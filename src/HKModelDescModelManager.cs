@@ -1,0 +1,47 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// 功能说明表(model_desc)管理器
+/// </summary>
+public class HKModelDescModelManager : HKSingletonMonoBehaviour<HKModelDescModelManager>
+{
+    public class Table : ScriptableObject
+    {
+        public List<TableModelDescModel> Datas = new List<TableModelDescModel>();
+    }
+
+    private readonly Dictionary<int, TableModelDescModel> datas = new Dictionary<int, TableModelDescModel>();
+
+    public void LoadAllData(System.Action _loadFinishEvent = null)
+    {
+        datas.Clear();
+        Table t = HKResLoad.GetInstance().LoadConfig("model_desc") as Table;
+        if (t == null)
+        {
+            t = Resources.Load<Table>("DataBaseTables/model_desc");
+        }
+        if (t == null)
+        {
+            HKDebug.Log("无法加载功能说明表");
+            return;
+        }
+        foreach (TableModelDescModel m in t.Datas)
+        {
+            datas[m.id] = m;
+        }
+    }
+
+    /// <summary>
+    /// 功能说明文字；没有返回空串
+    /// </summary>
+    public string GetContent_i18nById(CommonTools.ModelDescEnum _id)
+    {
+        if (datas.Count == 0)
+        {
+            LoadAllData();
+        }
+        TableModelDescModel model;
+        return datas.TryGetValue((int)_id, out model) ? model.content_i18n : string.Empty;
+    }
+}

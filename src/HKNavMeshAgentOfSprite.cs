@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// 精灵的寻路代理：挂了它的精灵才能自动寻路(寻路参数)
+/// </summary>
+public class HKNavMeshAgentOfSprite : MonoBehaviour
+{
+    public float speed = 6f;
+    /// <summary>离目标多近算到达</summary>
+    public float stoppingDistance = 0.5f;
+}

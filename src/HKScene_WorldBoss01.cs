@@ -1,0 +1,17 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// 世界Boss场景: 主角在服务器给的出生点入场
+/// </summary>
+public class HKScene_WorldBoss01 : HKSceneStateBaseModel
+{
+    //出生坐标, 进入前由 HKWorldBossManager 设置
+    public static Vector3 EnterPos;
+
+    public override void EnterScene(string _sceneName = null, Action _loadEndEvent = null)
+    {
+        HKSingletonMonoBehaviour<HKSpriteManager>.GetInstance().HeroEnterMap(EnterPos);
+        base.EnterScene(_sceneName, _loadEndEvent);
+    }
+}

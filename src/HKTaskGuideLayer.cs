@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// 新手引导任务列表
+/// </summary>
+public class HKTaskGuideLayer : MonoBehaviour
+{
+    public List<UILabel> itemLabels = new List<UILabel>();
+
+    /// <summary>
+    /// 按表顺序列出引导任务和状态，多余的行清空
+    /// </summary>
+    public void RefreshItemList()
+    {
+        List<Table_TaskNovice> all = HKTaskNoviceDataManager.GetInstance().GetTaskNoviceAll();
+        for (int i = 0; i < itemLabels.Count; i++)
+        {
+            if (i >= all.Count)
+            {
+                itemLabels[i].text = string.Empty;
+                continue;
+            }
+            string state = all[i].m_taskState == Table_TaskNovice.TaskNoviceState.NoGetReward ? "Receive"
+                : all[i].m_taskState == Table_TaskNovice.TaskNoviceState.Finish ? "Completed" : "Go";
+            itemLabels[i].text = string.Format("{0}  {1}", all[i].name_i18n, state);
+        }
+    }
+}

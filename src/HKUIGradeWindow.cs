@@ -1,0 +1,33 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// 战斗结算界面: 显示结果文字和用时, 关闭时回调
+/// </summary>
+public class HKUIGradeWindow : HKUIWindowBase
+{
+    public UILabel winLabel;
+    public UILabel timeLabel;
+    public GradeInfo gradeInfo;
+    private Action onCloseEvent;
+
+    public void ShowGrade(GradeInfo _info, Action _onClose, object _param)
+    {
+        gradeInfo = _info;
+        onCloseEvent = _onClose;
+        winLabel.text = _info.winText;
+        timeLabel.gameObject.SetActive(_info.showTimeObj);
+        timeLabel.text = !string.IsNullOrEmpty(_info.passTimeStr) ? _info.passTimeStr : (_info.passTime >= 0f ? ((int)_info.passTime).ToString() + "s" : string.Empty);
+    }
+
+    public override void OnClose()
+    {
+        base.OnClose();
+        if (onCloseEvent != null)
+        {
+            Action e = onCloseEvent;
+            onCloseEvent = null;
+            e();
+        }
+    }
+}

@@ -1,0 +1,115 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// 选择角色界面: 每个角色位一个按钮(空位点了去创建角色), 选中后进入游戏或删除
+/// </summary>
+public class HKUISelectRoleWindow : HKUIWindowBase
+{
+    public UIButton[] roleButtons;
+    public UIButton enterBtn;
+    public UIButton deleteBtn;
+    public List<HKHeroData> roles = new List<HKHeroData>();
+    public int selectedIndex;
+
+    void Awake()
+    {
+        for (int i = 0; i < roleButtons.Length; i++)
+        {
+            EventDelegate.Add(roleButtons[i].onClick, OnRoleClick);
+        }
+        EventDelegate.Add(enterBtn.onClick, OnEnterClick);
+        EventDelegate.Add(deleteBtn.onClick, OnDeleteClick);
+    }
+
+    public void SetRoleList(HKHeroData[] _roles)
+    {
+        roles = new List<HKHeroData>(_roles);
+        selectedIndex = 0;
+        RefreshRoles();
+    }
+
+    /// <summary>
+    /// 服务器确认删除了角色
+    /// </summary>
+    public void deleteHeroDataBack(int _heroId)
+    {
+        roles.RemoveAll(x => x.id == _heroId);
+        selectedIndex = 0;
+        if (roles.Count == 0)
+        {
+            OpenCreateRole(false);
+            return;
+        }
+        RefreshRoles();
+    }
+
+    private void RefreshRoles()
+    {
+        for (int i = 0; i < roleButtons.Length; i++)
+        {
+            UILabel label = roleButtons[i].GetComponent<UILabel>();
+            if (label != null)
+            {
+                label.text = i < roles.Count ? string.Format("{0}{1} Lv.{2}", i == selectedIndex ? "> " : string.Empty, roles[i].m_name_i18n, roles[i].level) : "Create Role";
+            }
+        }
+    }
+
+    private void OnRoleClick()
+    {
+        int index = System.Array.IndexOf(roleButtons, UIButton.current);
+        if (index >= roles.Count)
+        {
+            OpenCreateRole(true);
+            return;
+        }
+        selectedIndex = index;
+        RefreshRoles();
+    }
+
+    private void OpenCreateRole(bool _canBack)
+    {
+        close();
+        GameObject win = HKSingletonMonoBehaviour<HKUIManager>.GetInstance().OpenWindow(HKUIDefine.WindowType.CreateHeroWindow, false);
+        if (win != null)
+        {
+            win.GetComponent<HKCreateRoleWindow_New>().OpenWindow(_canBack);
+        }
+    }
+
+    /// <summary>
+    /// 用选中的角色进入游戏
+    /// </summary>
+    private void OnEnterClick()
+    {
+        if (selectedIndex >= roles.Count)
+        {
+            return;
+        }
+        HKHeroData data = roles[selectedIndex];
+        HKSpriteManager.heroId = data.id;
+        HKSpriteManager.selectedHeroOcc = (HKSpriteDefine.HKPlayerState)data.occupation;
+        HKSingletonMonoBehaviour<HKSpriteManager>.GetInstance().Hero.Data = data;
+        HKSingletonMonoBehaviour<HKSpriteManager>.GetInstance().Hero.LocalId = HKSpriteManager.heroId + "";
+        HKSingletonMonoBehaviour<HKSignInDataManager>.GetInstance().firstBuild = true;
+        HKRequestManager.getInstance().reqJoinGame(HKSpriteManager.heroId);
+        HKSingletonMonoBehaviour<HKWaittingWindowTools>.GetInstance().openWaittingWindow("Entering Game.....");
+    }
+
+    private void OnDeleteClick()
+    {
+        if (selectedIndex >= roles.Count)
+        {
+            return;
+        }
+        int heroId = roles[selectedIndex].id;
+        HKSingletonMonoBehaviour<HKDialogTools>.GetInstance().openCommonDialogWindow((isYes, param) =>
+        {
+            if (isYes)
+            {
+                HKRequestManager.getInstance().reqDeleteRole(heroId);
+            }
+        }, "Delete " + roles[selectedIndex].m_name_i18n + "?", null, "cancel", "confirm");
+    }
+}

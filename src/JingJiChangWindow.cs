@@ -1,0 +1,62 @@
+using UnityEngine;
+
+/// <summary>
+/// 竞技/探险/公会的分组入口窗口，同一窗口按 GroupStyle 显示不同分组
+/// </summary>
+public class JingJiChangWindow : HKUIWindowBase
+{
+    public enum GroupStyle
+    {
+        Pvp = 0,
+        Pve = 1,
+        Guild = 2,
+    }
+
+    public UILabel titleLabel;
+    public GameObject[] groups = new GameObject[0];     //按 GroupStyle 顺序
+    public UIButton btnShop;
+    public UIButton btnClose;
+    public GroupStyle currGroup;
+    private HKUIDefine.WindowType shopWindow = HKUIDefine.WindowType.None;
+
+    private void Awake()
+    {
+        EventDelegate.Add(btnShop.onClick, OnShopClick);
+        EventDelegate.Add(btnClose.onClick, OnCloseClick);
+    }
+
+    /// <summary>
+    /// 只显示该分组，标题为模块名
+    /// </summary>
+    public void ShowGroup(GroupStyle _style, string _title)
+    {
+        currGroup = _style;
+        titleLabel.text = _title;
+        for (int i = 0; i < groups.Length; i++)
+        {
+            groups[i].SetActive(i == (int)_style);
+        }
+    }
+
+    /// <summary>
+    /// 商店按钮打开的商店
+    /// </summary>
+    public void SetShop(HKUIDefine.WindowType _shop)
+    {
+        shopWindow = _shop;
+        btnShop.gameObject.SetActive(_shop != HKUIDefine.WindowType.None);
+    }
+
+    private void OnShopClick()
+    {
+        if (shopWindow != HKUIDefine.WindowType.None)
+        {
+            HKUIManager.GetInstance().OpenWindow(shopWindow, false);
+        }
+    }
+
+    private void OnCloseClick()
+    {
+        HKUIManager.GetInstance().CloseWindow(HKUIDefine.WindowType.JingJiChangWindow, true);
+    }
+}

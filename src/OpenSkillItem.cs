@@ -1,0 +1,9 @@
+/// <summary>
+/// 升级新开启的一个技能(技能开启提示用)
+/// </summary>
+public class OpenSkillItem
+{
+    public int spellId;
+    /// <summary>开启等级</summary>
+    public int openLevel;
+}
