@@ -132,7 +132,7 @@ public class HKNetManager : HKSingletonMonoBehaviour<HKNetManager>
             Array.Copy(frame, 4, body, 0, body.Length);
             if (!HKMsgPressDefine.getInstance().isContain(code))
             {
-                HKDebug.Log("未知消息 " + code + ", 跳过", "y", "HKDEBUG");
+                HKDebug.Error("消息接口：" + code + "没有定义, 跳过", "HKDEBUG");
                 continue;
             }
             HKNetWorkMessageBack.SetCurrent(code, body);

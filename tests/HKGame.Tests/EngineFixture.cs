@@ -1,0 +1,112 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using UnityEngine;
+using Xunit;
+
+// The client keeps its state in singletons and the engine stand-in in one static scene: tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Starts every test on an empty scene, with settings in a fresh folder.</summary>
+public abstract class EngineTest : IDisposable
+{
+	protected EngineTest()
+	{
+		EngineHost.Reset();
+		EngineHost.ResourcesPath = Path.Combine(AppContext.BaseDirectory, "Resources");
+		EngineHost.SettingsPath = Directory.CreateTempSubdirectory("hkgame").FullName;
+	}
+
+	public virtual void Dispose()
+	{
+		EngineHost.Reset();
+	}
+
+	/// <summary>Runs frames until the condition holds (or about five seconds of real time pass).</summary>
+	protected static bool FramesUntil(Func<bool> done)
+	{
+		for (int i = 0; i < 500 && !done(); i++)
+		{
+			EngineHost.Frame();
+			System.Threading.Thread.Sleep(10);
+		}
+		return done();
+	}
+}
+
+/// <summary>A game server on 127.0.0.1 that writes frames as the real one does: int32 length, int32 code, fields, big-endian.</summary>
+public sealed class FakeGameServer : IDisposable
+{
+	readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+	NetworkStream stream;
+
+	public FakeGameServer() { listener.Start(); }
+
+	public int Port => ((IPEndPoint)listener.LocalEndpoint).Port;
+
+	public void Accept() { stream = listener.AcceptTcpClient().GetStream(); }
+
+	public void Send(int code, params object[] fields)
+	{
+		var body = new MemoryStream();
+		Put(body, BitConverter.GetBytes(code));
+		foreach (object f in fields)
+		{
+			switch (f)
+			{
+				case byte b: body.WriteByte(b); break;
+				case bool z: body.WriteByte((byte)(z ? 1 : 0)); break;
+				case short s: Put(body, BitConverter.GetBytes(s)); break;
+				case int i: Put(body, BitConverter.GetBytes(i)); break;
+				case long l: Put(body, BitConverter.GetBytes(l)); break;
+				case float x: Put(body, BitConverter.GetBytes(x)); break;
+				case string t:
+					byte[] utf8 = Encoding.UTF8.GetBytes(t);
+					Put(body, BitConverter.GetBytes((short)utf8.Length));
+					body.Write(utf8);
+					break;
+			}
+		}
+		var frame = new MemoryStream();
+		Put(frame, BitConverter.GetBytes((int)body.Length));
+		body.WriteTo(frame);
+		stream.Write(frame.ToArray());
+	}
+
+	/// <summary>Reads one request frame and returns its code and its fields' bytes.</summary>
+	public (int code, byte[] fields) Receive()
+	{
+		byte[] head = ReadExactly(4);
+		byte[] rest = ReadExactly(BigEndian(head));
+		return (BigEndian(rest), rest[4..]);
+	}
+
+	byte[] ReadExactly(int n)
+	{
+		byte[] buf = new byte[n];
+		stream.ReadTimeout = 5000;
+		for (int got = 0; got < n; )
+		{
+			int r = stream.Read(buf, got, n - got);
+			if (r <= 0) throw new IOException("closed");
+			got += r;
+		}
+		return buf;
+	}
+
+	static int BigEndian(byte[] b) => (b[0] << 24) | (b[1] << 16) | (b[2] << 8) | b[3];
+
+	static void Put(Stream s, byte[] bytes)
+	{
+		if (BitConverter.IsLittleEndian) Array.Reverse(bytes);
+		s.Write(bytes);
+	}
+
+	public void Dispose()
+	{
+		stream?.Dispose();
+		listener.Stop();
+	}
+}

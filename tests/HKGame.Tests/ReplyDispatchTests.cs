@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using HKNetCore;
+using Xunit;
+
+/// <summary>Job 4: replies from the game server reach their handlers through HKMsgPressDefine's table.</summary>
+public class ReplyDispatchTests : EngineTest
+{
+	readonly FakeGameServer server = new FakeGameServer();
+
+	public ReplyDispatchTests()
+	{
+		HKMsgPressDefine.getInstance().init();
+		Assert.Equal(0, HKNetManager.GetInstance().ConnectServer("127.0.0.1", server.Port));
+		server.Accept();
+	}
+
+	public override void Dispose()
+	{
+		HKNetManager.GetInstance().Close();
+		server.Dispose();
+		base.Dispose();
+	}
+
+	[Fact]
+	public void AMountReplyLandsInTheMountData()
+	{
+		// -104502: level, exp, shown mount (none), then the owned mounts: one of id 3 at stage 2.
+		server.Send(-104502, 12, 340, (byte)0, (byte)1, (byte)3, (byte)2);
+
+		Assert.True(FramesUntil(() => HKMountDataManager.GetInstance().currLevel != null));
+		Assert.Equal(12, HKMountDataManager.GetInstance().currLevel.Level);
+		Assert.Equal(340, HKMountDataManager.GetInstance().currLevel.currExp);
+	}
+
+	[Fact]
+	public void AnUnknownCodeIsLoggedAndSkippedAndTheNextReplyStillArrives()
+	{
+		var log = new StringWriter();
+		TextWriter stderr = Console.Error;
+		Console.SetError(log);
+		try
+		{
+			server.Send(-777777, 1, 2, 3);
+			server.Send(-104502, 5, 0, (byte)0, (byte)0);
+			Assert.True(FramesUntil(() => HKMountDataManager.GetInstance().currLevel != null));
+		}
+		finally
+		{
+			Console.SetError(stderr);
+		}
+		Assert.False(HKMsgPressDefine.getInstance().isContain(-777777));
+		Assert.Contains("-777777", log.ToString());
+		Assert.Equal(5, HKMountDataManager.GetInstance().currLevel.Level);
+	}
+
+	[Fact]
+	public void EveryReplyIsRegisteredUnderItsNegativeCode()
+	{
+		Assert.True(HKMsgPressDefine.getInstance().isContain(-100910));
+		Assert.False(HKMsgPressDefine.getInstance().isContain(100910));
+	}
+
+	[Fact]
+	public void ARequestCarriesTheCodeOfItsReplyAndItsArguments()
+	{
+		HKRequestManager.getInstance().reqLoginAccount("ann", "pw");
+
+		var (code, fields) = server.Receive();
+		Assert.Equal(100001, code);
+		Assert.Equal(new byte[] { 0, 3, (byte)'a', (byte)'n', (byte)'n', 0, 2, (byte)'p', (byte)'w' }, fields);
+	}
+}
