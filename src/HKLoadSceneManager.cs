@@ -19,6 +19,15 @@ public class HKLoadSceneManager : HKSingletonMonoBehaviour<HKLoadSceneManager>
             Destroy(currScene.gameObject);
             currScene = null;
         }
+        // 换场景时, 随场景的窗口(表里 LifeByScene)一起销毁
+        foreach (HKUIDefine.WindowType _type in HKSingletonMonoBehaviour<HKUIManager>.GetInstance().GetActiveWindows())
+        {
+            WindowModel model = HKSingletonMonoBehaviour<HKUIWindowDataManager>.GetInstance().getModelByType(_type);
+            if (model != null && model.LifeByScene)
+            {
+                HKSingletonMonoBehaviour<HKUIManager>.GetInstance().CloseWindow(_type, true);
+            }
+        }
         Type sceneType = Type.GetType(_sceneName);
         if (sceneType == null || !typeof(HKSceneStateBaseModel).IsAssignableFrom(sceneType))
         {

@@ -36,7 +36,8 @@ public class HKResLoad
             asset = LoadFromBundle(_name);
             if (asset == null)
             {
-                asset = Resources.Load<Object>(key);
+                // 贴图以外都是预制体(模型, 界面)
+                asset = AssetBundleType.Texture.Equals(_type) ? Resources.Load<Object>(key) : Resources.Load<GameObject>(key);
             }
             if (asset == null)
             {

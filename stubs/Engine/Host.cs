@@ -133,13 +133,17 @@ namespace UnityEngine
             return true;
         }
 
-        // What the screen shows: one line "path: text" per active object with a visible label, in tree order.
+        // What the screen shows: "[path]" for each active window or list item (a copy of a prefab), and one line
+        // "path: text" per active object with a visible label, in tree order.
         public static string Show()
         {
             var sb = new StringBuilder();
             foreach (GameObject g in roots.ToList().Where(r => r.activeSelf).SelectMany(r => Subtree(r, false)))
+            {
+                if (g.isPrefab) sb.Append("[").Append(PathOf(g)).AppendLine("]");
                 foreach (UILabel l in g.GetComponents<UILabel>())
                     if (l.enabled && !string.IsNullOrEmpty(l.text)) sb.Append(PathOf(g)).Append(": ").AppendLine(l.text.Replace("\n", "\\n"));
+            }
             return sb.ToString();
         }
 

@@ -48,6 +48,7 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool isAsset;
+        internal bool isPrefab;     // a Resources prefab or a copy of one (a window, a list item)
         bool active = true;
         public Transform transform { get; }
         public int layer;

@@ -25,6 +25,10 @@ namespace UnityEngine
     //    children: objects (by path) to make, with the components they carry; a field finds its object by name
     //    anywhere in the prefab before a new child is made. arrays: length of an array/list field (children named
     //    field0, field1, ...) or the paths of its elements. labels: starting text of UILabels.
+    //    values: {"Panel/OkBtn": {"moduleType": "Bag"}}: public field values of the object's components, as the
+    //    prefab sets them in the inspector.
+    //    onClick: {"Panel/OkBtn": "OnOk"}: the button's onClick runs that method of the window's component, as the
+    //    prefab's inspector wiring does.
     //  - a Component type: that component of the prefab.
     public static class Resources
     {
@@ -158,6 +162,7 @@ namespace UnityEngine
             var go = new GameObject(last);
             EngineHost.roots.Remove(go);
             go.isAsset = true;
+            go.isPrefab = true;
             JsonElement view = default;
             string file = Path.Combine(EngineHost.ResourcesPath, path + ".json");
             if (File.Exists(file)) view = JsonDocument.Parse(File.ReadAllText(file)).RootElement;
@@ -185,6 +190,18 @@ namespace UnityEngine
                     GameObject child = Child(go, l.Name);
                     (child.GetComponent<UILabel>() ?? child.AddComponent<UILabel>()).text = l.Value.GetString();
                 }
+            if (hasView && view.TryGetProperty("values", out JsonElement values))
+                foreach (JsonProperty v in values.EnumerateObject())
+                    foreach (JsonProperty f in v.Value.EnumerateObject())
+                    {
+                        Component c = Child(go, v.Name).components.FirstOrDefault(x => x.GetType().GetField(f.Name) != null);
+                        FieldInfo fi = c?.GetType().GetField(f.Name);
+                        if (fi == null) Debug.LogWarning("view " + path + ": no field " + f.Name + " at " + v.Name);
+                        else fi.SetValue(c, FromJson(f.Value, fi.FieldType));
+                    }
+            if (hasView && view.TryGetProperty("onClick", out JsonElement clicks))
+                foreach (JsonProperty c in clicks.EnumerateObject())
+                    Child(go, c.Name).AddComponent<ViewOnClick>().method = c.Value.GetString();
             return go;
         }
 
@@ -272,6 +289,7 @@ namespace UnityEngine
                 if (pair.Key is Component c && !(c is Transform)) CopyFields(c, pair.Value, typeof(Component), map);
             clone.name = src.name + "(Clone)";
             clone.isAsset = false;
+            clone.isPrefab = src.isPrefab;
             if (parent != null) clone.transform.SetParent(parent, false); else EngineHost.roots.Add(clone);
             if (clone.activeInHierarchy) EngineHost.ActiveChanged(clone, true);
             return map[original];
@@ -411,6 +429,27 @@ namespace UnityEngine
             object obj = Activator.CreateInstance(type, true);
             if (e.ValueKind == JsonValueKind.Object) Fill(obj, e);
             return obj;
+        }
+    }
+
+    // A button's onClick wired in the prefab (view file "onClick"): on Awake it adds to the button's onClick list
+    // a call of the named method on the nearest component, up the tree, that has it.
+    internal class ViewOnClick : MonoBehaviour
+    {
+        public string method;
+
+        void Awake()
+        {
+            UIButton button = GetComponent<UIButton>() ?? gameObject.AddComponent<UIButton>();
+            for (Transform t = transform; t != null; t = t.parent)
+                foreach (MonoBehaviour mb in t.GetComponents<MonoBehaviour>())
+                {
+                    MethodInfo m = mb.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+                    if (m == null) continue;
+                    EventDelegate.Add(button.onClick, () => m.Invoke(mb, null));
+                    return;
+                }
+            Debug.LogWarning("view: no method " + method + " above " + name);
         }
     }
 }

@@ -1,8 +1,10 @@
-// Stand-in for the lzip (LZMA) decompression plug-in. .NET has no LZMA, so the stand-in unpacks gzip data: packed files
-// served to this client (version files, bundles) are gzipped. Returns 1 on success as the plug-in does, -1 otherwise.
+// Stand-in for the lzip (LZMA) decompression plug-in: hands the work on to SharpCompress's LZMA decoder. Data is in the
+// "lzma alone" format: 5 property bytes, the unpacked size (8 bytes, little-endian; all ones when unknown, the stream then
+// ends with an end marker), then the stream. Returns 1 on success as the plug-in does, -1 otherwise.
 #pragma warning disable CS8981 // the plug-in's class name is lower case
+using System;
 using System.IO;
-using System.IO.Compression;
+using SharpCompress.Compressors.LZMA;
 
 public static class lzip
 {
@@ -10,16 +12,20 @@ public static class lzip
     {
         outBuffer = null;
         outSize = 0;
+        if (inBuffer == null || inSize < 13 || inSize > inBuffer.Length) return -1;
         try
         {
-            using var src = new GZipStream(new MemoryStream(inBuffer, 0, (int)inSize), CompressionMode.Decompress);
+            byte[] props = inBuffer[..5];
+            long size = BitConverter.ToInt64(inBuffer, 5);
+            using var src = new LzmaStream(props, new MemoryStream(inBuffer, 13, (int)inSize - 13), inSize - 13, size);
             using var dst = new MemoryStream();
             src.CopyTo(dst);
+            if (size >= 0 && dst.Length != size) return -1;
             outBuffer = dst.ToArray();
             outSize = outBuffer.Length;
             return 1;
         }
-        catch (InvalidDataException) { return -1; }
+        catch (Exception) { return -1; }   // not LZMA, or cut short
     }
 
     // Unpacks inFile into the folder outPath, as a file named like inFile without its last extension.

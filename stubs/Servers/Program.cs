@@ -18,13 +18,13 @@ public static class Program
 			opt[args[i].TrimStart('-')] = args[i + 1];
 		if (!opt.ContainsKey("http-port") && !opt.ContainsKey("game-port"))
 		{
-			Console.Error.WriteLine("usage: Servers --http-port N --http-root DIR --game-port N --replies FILE");
+			Console.Error.WriteLine("usage: Servers --http-port N --http-root DIR --game-port N --replies FILE-OR-FOLDER");
 			return 2;
 		}
 		if (opt.TryGetValue("http-port", out var hp))
 			new Thread(() => ServeHttp(int.Parse(hp), opt.GetValueOrDefault("http-root", "."))) { IsBackground = true }.Start();
 		if (opt.TryGetValue("game-port", out var gp))
-			new Thread(() => ServeGame(int.Parse(gp), ReplyTable.Load(opt["replies"]))) { IsBackground = true }.Start();
+			new Thread(() => ServeGame(int.Parse(gp), ReplyTable.Load(opt.GetValueOrDefault("replies", ".")))) { IsBackground = true }.Start();
 		Console.WriteLine("servers ready");
 		Thread.Sleep(Timeout.Infinite);
 		return 0;
@@ -114,9 +114,19 @@ public class ReplyTable
 {
 	readonly Dictionary<string, List<byte[]>> frames = new Dictionary<string, List<byte[]>>();
 
-	public static ReplyTable Load(string file)
+	/// <summary>One replies file, or every *.txt file of a folder (in name order).</summary>
+	public static ReplyTable Load(string path)
 	{
 		var table = new ReplyTable();
+		string[] files = Directory.Exists(path) ? Directory.GetFiles(path, "*.txt") : new[] { path };
+		Array.Sort(files, StringComparer.Ordinal);
+		foreach (string file in files)
+			table.Read(file);
+		return table;
+	}
+
+	void Read(string file)
+	{
 		List<byte[]> current = null;
 		foreach (string raw in File.ReadAllLines(file))
 		{
@@ -126,13 +136,12 @@ public class ReplyTable
 			if (line.StartsWith("["))
 			{
 				string key = line.Trim('[', ']');
-				if (!table.frames.TryGetValue(key, out current))
-					table.frames[key] = current = new List<byte[]>();
+				if (!frames.TryGetValue(key, out current))
+					frames[key] = current = new List<byte[]>();
 			}
 			else
 				current.Add(Frame(line));
 		}
-		return table;
 	}
 
 	public void Send(Stream stream, string key)
