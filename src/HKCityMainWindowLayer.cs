@@ -19,6 +19,13 @@ public class HKCityMainWindowLayer : HKUIWindowBase
     public Transform LockTargetMenuContainer;
     public HKSocialTipManager tipManager;
 
+    private void Start()
+    {
+        // 好友按钮不在菜单窗口的按钮表里，自己打开好友窗口
+        m_friendsListBtn.Init();
+        m_friendsListBtn.onMenuBtnClick += _btn => HKUIManager.GetInstance().OpenWindow(HKUIDefine.WindowType.FriendsListsWindow, false);
+    }
+
     public override void OnOpen()
     {
         base.OnOpen();

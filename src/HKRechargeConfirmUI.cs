@@ -61,21 +61,24 @@ public class HKRechargeConfirmUI : MonoBehaviour {
             HKRequestManager.getInstance().reqRechargeInfo();
         }
 
+        // OnClose 会清空 callBack，先取出再关
+        Action<bool> cb = this.callBack;
         OnClose();
 
-        if (this.callBack != null)
+        if (cb != null)
         {
-            this.callBack(btn == okBtn);
+            cb(btn == okBtn);
         }
     }
 
     void OnBgClick(GameObject go)
     {
+        Action<bool> cb = this.callBack;
         OnClose();
 
-        if (this.callBack != null)
+        if (cb != null)
         {
-            this.callBack(false);
+            cb(false);
         }
     }
 }

@@ -108,7 +108,7 @@ public class HKRequestManager
     public void ReqMakingFriendByID(List<int> ids) { send(addList(bean(103708), ids)); }
     public void ReqMakingFriendHandler(int agree, List<int> ids) { send(addList(bean(103708, agree), ids)); }
     public void ReqDeleteForbiddenById(object playerId) { send(103708, playerId); }
-    public void ReqGiveSpById(object playerId) { send(103708, playerId); }
+    public void ReqGiveSpById(object playerId) { send(103707, playerId); }    // 赠送体力: answered by the give/receive counts
 
     // ---- 任务 ----
     public void sendMessageMarkIsFinish(object guideId) { send(100833, guideId); }

@@ -2,11 +2,12 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// 选择角色界面: 每个角色位一个按钮(空位点了去创建角色), 选中后进入游戏或删除
+/// 选择角色界面: 每个角色位一个 HKUISelectRoleItem(空位点了去创建角色), 选中后进入游戏或删除
 /// </summary>
 public class HKUISelectRoleWindow : HKUIWindowBase
 {
-    public UIButton[] roleButtons;
+    public HKUISelectRoleItem[] roleItems;
+    public UILabel selectedLabel;
     public UIButton enterBtn;
     public UIButton deleteBtn;
     public List<HKHeroData> roles = new List<HKHeroData>();
@@ -14,9 +15,10 @@ public class HKUISelectRoleWindow : HKUIWindowBase
 
     void Awake()
     {
-        for (int i = 0; i < roleButtons.Length; i++)
+        for (int i = 0; i < roleItems.Length; i++)
         {
-            EventDelegate.Add(roleButtons[i].onClick, OnRoleClick);
+            roleItems[i].OnSpriteHeroClick = OnRoleClick;
+            roleItems[i].OnCreateHeroClick = OnCreateClick;
         }
         EventDelegate.Add(enterBtn.onClick, OnEnterClick);
         EventDelegate.Add(deleteBtn.onClick, OnDeleteClick);
@@ -38,7 +40,7 @@ public class HKUISelectRoleWindow : HKUIWindowBase
         selectedIndex = 0;
         if (roles.Count == 0)
         {
-            OpenCreateRole(false);
+            OnCreateClick();
             return;
         }
         RefreshRoles();
@@ -46,35 +48,26 @@ public class HKUISelectRoleWindow : HKUIWindowBase
 
     private void RefreshRoles()
     {
-        for (int i = 0; i < roleButtons.Length; i++)
+        for (int i = 0; i < roleItems.Length; i++)
         {
-            UILabel label = roleButtons[i].GetComponent<UILabel>();
-            if (label != null)
-            {
-                label.text = i < roles.Count ? string.Format("{0}{1} Lv.{2}", i == selectedIndex ? "> " : string.Empty, roles[i].m_name_i18n, roles[i].level) : "Create Role";
-            }
+            roleItems[i].SetData(i < roles.Count ? roles[i] : null);
         }
+        selectedLabel.text = selectedIndex < roles.Count ? roles[selectedIndex].m_name_i18n : string.Empty;
     }
 
-    private void OnRoleClick()
+    private void OnRoleClick(HKHeroData _data)
     {
-        int index = System.Array.IndexOf(roleButtons, UIButton.current);
-        if (index >= roles.Count)
-        {
-            OpenCreateRole(true);
-            return;
-        }
-        selectedIndex = index;
+        selectedIndex = roles.IndexOf(_data);
         RefreshRoles();
     }
 
-    private void OpenCreateRole(bool _canBack)
+    private void OnCreateClick()
     {
         close();
         GameObject win = HKSingletonMonoBehaviour<HKUIManager>.GetInstance().OpenWindow(HKUIDefine.WindowType.CreateHeroWindow, false);
         if (win != null)
         {
-            win.GetComponent<HKCreateRoleWindow_New>().OpenWindow(_canBack);
+            win.GetComponent<HKCreateRoleWindow_New>().OpenWindow(roles.Count > 0);
         }
     }
 
@@ -92,7 +85,6 @@ public class HKUISelectRoleWindow : HKUIWindowBase
         HKSpriteManager.selectedHeroOcc = (HKSpriteDefine.HKPlayerState)data.occupation;
         HKSingletonMonoBehaviour<HKSpriteManager>.GetInstance().Hero.Data = data;
         HKSingletonMonoBehaviour<HKSpriteManager>.GetInstance().Hero.LocalId = HKSpriteManager.heroId + "";
-        HKSingletonMonoBehaviour<HKSignInDataManager>.GetInstance().firstBuild = true;
         HKRequestManager.getInstance().reqJoinGame(HKSpriteManager.heroId);
         HKSingletonMonoBehaviour<HKWaittingWindowTools>.GetInstance().openWaittingWindow("Entering Game.....");
     }

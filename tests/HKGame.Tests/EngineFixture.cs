@@ -48,6 +48,9 @@ public sealed class FakeGameServer : IDisposable
 
 	public void Accept() { stream = listener.AcceptTcpClient().GetStream(); }
 
+	/// <summary>Whether a request is waiting to be read.</summary>
+	public bool HasRequest => stream.DataAvailable;
+
 	public void Send(int code, params object[] fields)
 	{
 		var body = new MemoryStream();
@@ -109,4 +112,37 @@ public sealed class FakeGameServer : IDisposable
 		stream?.Dispose();
 		listener.Stop();
 	}
+}
+
+/// <summary>A web server on 127.0.0.1 answering GETs from a table of paths (404 for any other).</summary>
+public sealed class FakeWebServer : IDisposable
+{
+	public readonly System.Collections.Concurrent.ConcurrentDictionary<string, string> Files = new System.Collections.Concurrent.ConcurrentDictionary<string, string>();
+	readonly HttpListener http = new HttpListener();
+	public readonly string Root;
+
+	public FakeWebServer()
+	{
+		var probe = new TcpListener(IPAddress.Loopback, 0);
+		probe.Start();
+		Root = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+		probe.Stop();
+		http.Prefixes.Add(Root);
+		http.Start();
+		System.Threading.Tasks.Task.Run(() =>
+		{
+			while (http.IsListening)
+			{
+				HttpListenerContext ctx;
+				try { ctx = http.GetContext(); } catch { return; }
+				if (Files.TryGetValue(ctx.Request.Url.AbsolutePath.TrimStart('/'), out string body))
+					ctx.Response.OutputStream.Write(Encoding.UTF8.GetBytes(body));
+				else
+					ctx.Response.StatusCode = 404;
+				ctx.Response.Close();
+			}
+		});
+	}
+
+	public void Dispose() => http.Close();
 }

@@ -22,6 +22,7 @@ public class ResCheckTests : EngineTest
 	readonly List<string> asked = new List<string>();
 	readonly HttpListener http = new HttpListener();
 	readonly string settingsRoot = AssetServerConfig.GMServerRoot;
+	readonly int connecttime = HKResCheckManager.connecttime;
 	readonly string root;
 	string slowPath;
 
@@ -56,7 +57,7 @@ public class ResCheckTests : EngineTest
 	{
 		http.Close();
 		Rebase(root, settingsRoot);
-		HKResCheckManager.connecttime = 15;
+		HKResCheckManager.connecttime = connecttime;
 		HKResCheckManager.IsHasNewVersionStr = string.Empty;
 		HKResLoad.assetContentItemDic.Clear();
 		HKResCheckManager.assetBundleDic.Clear();

@@ -1,0 +1,108 @@
+using System;
+using System.Text;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Jobs 2, 3 and 6: login and server choice, the role list, joining the game and entering the main city.</summary>
+public class StartTests : EngineTest
+{
+	const string Login = "UIRoot/CommonUI/HKUILoginWindow/";
+	readonly FakeWebServer web = new FakeWebServer();
+	readonly FakeGameServer server = new FakeGameServer();
+	readonly string serverListUrl = GamePaths.serverListUrl;
+
+	public StartTests()
+	{
+		web.Files["ServerList.json"] = "[{\"id\":3,\"name\":\"Test\",\"ip\":\"127.0.0.1\",\"port\":" + server.Port + ",\"state\":103}]";
+		GamePaths.serverListUrl = web.Root + "ServerList.json";
+		HKMsgPressDefine.getInstance().init();
+		HKEventSystem.getInstance().init();
+	}
+
+	public override void Dispose()
+	{
+		GamePaths.serverListUrl = serverListUrl;
+		HKNetManager.GetInstance().Close();
+		server.Dispose();
+		web.Dispose();
+		base.Dispose();
+	}
+
+	void OpenLogin()
+	{
+		HKUIManager.GetInstance().OpenWindow(HKUIDefine.WindowType.Login);
+		Assert.True(FramesUntil(() => EngineHost.FindByPath(Login + "LastSelectServerName")?.GetComponent<UILabel>().text == "Test"));
+	}
+
+	static string Label(string path) => EngineHost.FindByPath(path)?.GetComponent<UILabel>()?.text;
+
+	[Fact]
+	public void TheTypedAccountLogsInToTheChosenServerAndIsThereOnTheNextStart()
+	{
+		OpenLogin();
+		EngineHost.Type(Login + "loginServerWindow/Account", "ann");
+		EngineHost.Type(Login + "loginServerWindow/Password", "pw");
+		EngineHost.Click(Login + "loginServerWindow/LoginBtn");
+		server.Accept();
+		EngineHost.Frame();
+
+		var (code, fields) = server.Receive();
+		Assert.Equal(100001, code);
+		Assert.Equal(Encoding.UTF8.GetBytes("\0\u0003ann\0\u0002pw"), fields);
+
+		// The next start (same settings folder) finds the account and the server.
+		EngineHost.Reset();
+		OpenLogin();
+		Assert.Equal("ann", EngineHost.FindByPath(Login + "loginServerWindow/Account").GetComponent<UIInput>().value);
+	}
+
+	[Fact]
+	public void AnEmptyAccountIsTurnedAwayWithTheCodesMessage()
+	{
+		OpenLogin();
+		EngineHost.Click(Login + "loginServerWindow/LoginBtn");
+		EngineHost.Frame();
+
+		Assert.Contains("Please fill in ID", EngineHost.Show());
+		Assert.False(HKNetManager.GetInstance().getConnectState());
+	}
+
+	[Fact]
+	public void AReturningPlayerChoosesARoleAndJoinsWithItsId()
+	{
+		Assert.Equal(0, HKNetManager.GetInstance().ConnectServer("127.0.0.1", server.Port));
+		server.Accept();
+		server.Send(-100003, (short)2, 7, "Ann", (byte)1, (short)12, 900, 50L, 100L, 8, "Bob", (byte)2, (short)3, 100, 0L, 100L);
+		Assert.True(FramesUntil(() => HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.SelectRole)));
+		Assert.Equal("Bob", Label("UIRoot/CommonUI/HKUISelectRoleWindow/Roles/Role1/labelName"));
+		EngineHost.Frame();
+
+		EngineHost.Click("UIRoot/CommonUI/HKUISelectRoleWindow/Roles/Role1/spriteHero");
+		EngineHost.Click("UIRoot/CommonUI/HKUISelectRoleWindow/enterBtn");
+
+		var (code, fields) = server.Receive();
+		Assert.Equal(100004, code);
+		Assert.Equal(new byte[] { 0, 0, 0, 8 }, fields);
+	}
+
+	[Fact]
+	public void JoiningEntersTheMainCityWithItsWindowsAndNpcs()
+	{
+		Assert.Equal(0, HKNetManager.GetInstance().ConnectServer("127.0.0.1", server.Port));
+		server.Accept();
+		server.Send(-100008, 7, "Ann", (byte)1, (short)1, 120, 0L, 100L);
+		Assert.True(FramesUntil(() => server.HasRequest));
+		Assert.Equal(100004, server.Receive().code);
+		server.Send(-100004, (short)0);
+		server.Send(-100006);
+
+		Assert.True(FramesUntil(() => HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.MenuWindow)));
+		Assert.Equal("HKScene_MainCity", HKLoadSceneManager.GetInstance().currSceneName);
+		Assert.Equal(7, HKSpriteManager.heroId);
+		Assert.NotNull(EngineHost.FindByPath("NPC_Blacksmith(Clone)"));
+		// Entering the city opens the view around the hero and asks for the shop list.
+		EngineHost.Frames(30);
+		Assert.Equal(100101, server.Receive().code);
+		Assert.Equal(101801, server.Receive().code);
+	}
+}
