@@ -1,7 +1,14 @@
+using HKNetCore;
+
+/// <summary>
+/// 自己地下城的基础数据: 等级, 金币 (HKDungeonBaseData 的字段顺序)
+/// </summary>
 public class C101232_HKDungeonBaseData_Back
 {
     public static void parseData()
     {
-        // 此协议的数据在本程序中没有读取者 (this reply's data has no reader in this program).
+        HKDungeonBaseData baseData = HKDungeonNetData.GetInstance().m_dungeonDataMyself.m_HKDungeonBaseData;
+        baseData.m_dungeonLevel = HKNetWorkMessageBack.ReadByte();
+        baseData.m_coinCount = HKNetWorkMessageBack.ReadInt();
     }
 }

@@ -1,7 +1,11 @@
+/// <summary>
+/// 进入时空裂隙 (answers RiftEnterForDefense / RiftEnterForDekaron): no fields; loads the rift
+/// scene, the one CommonTools.IsInRift and HKRiftNetData.IsShowTeamHeroListForLord name.
+/// </summary>
 public class C_104002_RiftEnterForDefense_Back
 {
     public static void parseData()
     {
-        // 此协议的数据在本程序中没有读取者 (this reply's data has no reader in this program).
+        HKSingletonMonoBehaviour<HKLoadSceneManager>.GetInstance().LoadSceneByLoadingScene("HKScene_ShiKongLieXi");
     }
 }

@@ -7,6 +7,9 @@ public class C_104021_RiftReceiveTimeReward
 {
     public static void parseData()
     {
-        HKSingletonMonoBehaviour<HKRiftNetData>.GetInstance().ChangeDefenseStateByReceive(HKNetWorkMessageBack.ReadInt());
+        int id = HKNetWorkMessageBack.ReadInt();
+        // 领取后该奖励记为已领取, 再刷新时显示为已领取
+        HKSingletonMonoBehaviour<HKRiftNetData>.GetInstance().receiveds.Add(id);
+        HKSingletonMonoBehaviour<HKRiftNetData>.GetInstance().ChangeDefenseStateByReceive(id);
     }
 }

@@ -22,6 +22,11 @@ public class HKDefaultScene_ResCheck : HKSingletonMonoBehaviour<HKDefaultScene_R
         if (_stage == ResCheckStage.ResRebuildFinish)
         {
             HKSingletonMonoBehaviour<HKResCheckManager>.GetInstance().HotFixCodeInit();
+            // 属性类型表(属性提示和佣兵属性名都要用), 只能注册一次
+            if (HKSpritePropertyDefine.PropertyType.Count == 0)
+            {
+                HKSpritePropertyDefine.InitProperty(null);
+            }
             HKSingletonMonoBehaviour<HKUIManager>.GetInstance().OpenWindow(HKUIDefine.WindowType.Login);
         }
     }

@@ -16,4 +16,16 @@ public class HKDragObjectItem : MonoBehaviour
     {
         if (gatherButton != null) gatherButton.SetActive(modelData != null && modelData.m_gold > 0);
     }
+
+    //收取这个格子所在房间(101240)
+    public void OnGatherClick()
+    {
+        HKRequestManager.getInstance().reqDungeonGatherSingleRoom(roomId);
+    }
+
+    //撤下格子上的模型(101238)
+    public void OnRemoveClick()
+    {
+        if (modelData != null) HKRequestManager.getInstance().reqDungeonRemoveModel(modelData.m_modelType, modelData.m_modelId);
+    }
 }

@@ -15,6 +15,19 @@ public class HKDragObjectManager : MonoBehaviour
     public GameObject m_gatherEffect;
     public UILabel m_diamondSurpriseLabel;
 
+    //打开布置页时按地下城数据摆上模型
+    void OnEnable()
+    {
+        HKDungeonModelData modelData = HKSingletonMonoBehaviour<HKDungeonNetData>.GetInstance().m_dungeonDataMyself.m_HKDungeonModelData;
+        foreach (HKDragObjectItem cell in m_dragCellItemManager.cells)
+        {
+            cell.modelData = modelData.m_modelList.Find(m => m.m_roomId == cell.roomId && m.m_indexH == cell.indexH && m.m_indexV == cell.indexV);
+        }
+        RefreshGatherOfModelButtons();
+        RefreshGatherOfRoomButtons();
+        RefreshDiamondSurpriseData();
+    }
+
     //服务器确认布置：模型放进格子
     public void DeployModelBack(HKDungeonModelBaseData _data)
     {
@@ -26,6 +39,7 @@ public class HKDragObjectManager : MonoBehaviour
 
     public void RemoveModelInDungeonBack(HKDungeonModelBaseData _data)
     {
+        HKSingletonMonoBehaviour<HKDungeonNetData>.GetInstance().m_dungeonDataMyself.m_HKDungeonModelData.RemoveModelData(_data.m_modelType, _data.m_modelId);
         HKDragObjectItem cell = m_dragCellItemManager.GetCellItem(_data.m_roomId, _data.m_indexH, _data.m_indexV);
         if (cell != null)
         {

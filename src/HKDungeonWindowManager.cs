@@ -19,6 +19,7 @@ public class HKDungeonWindowManager : HKUIWindowBase
     public UILabel m_coinOutputLabel;
     public UILabel m_mercenOutputLabel;
     public UILabel m_messageLabel;
+    public UILabel m_coinLabel;                 //等级和金币
 
     public override void OnOpen()
     {
@@ -52,6 +53,11 @@ public class HKDungeonWindowManager : HKUIWindowBase
             layer.SetActive(layer == target);
         }
         m_modelDeployObject.SetActive(target == m_modelDeployObject);
+        if (target == m_scoreListObject)
+        {
+            // 积分排行每次打开都向服务器要(101244), 返回后 DungeonScoreRankList 填表
+            HKRequestManager.getInstance().reqDungeonScoreList();
+        }
         if (target == m_battleInfoObject)
         {
             // 打开战报即为已查看
@@ -69,6 +75,8 @@ public class HKDungeonWindowManager : HKUIWindowBase
         int[] mercen = HKDungeonNetData.GetInstance().GetMercenOutputPer();
         m_coinOutputLabel.text = string.Format("[c7e8ef]{0}[2fdcd6] / [-]{1}", coin[1], coin[2]);
         m_mercenOutputLabel.text = string.Format("[c7e8ef]{0}[2fdcd6] / [-]{1}", mercen[1], mercen[2]);
+        HKDungeonBaseData baseData = HKDungeonNetData.GetInstance().m_dungeonDataMyself.m_HKDungeonBaseData;
+        m_coinLabel.text = string.Format("Lv.{0}  Gold {1}", baseData.m_dungeonLevel, baseData.m_coinCount);
     }
 
     public void UpdateMessageLabel()
@@ -86,5 +94,27 @@ public class HKDungeonWindowManager : HKUIWindowBase
         int max = coin[2] + mercen[2];
         bool full = max > 0 && coin[1] + mercen[1] >= max;
         m_redPointObject.SetActive(full || HKDungeonNetData.GetInstance().HaveNewDataOfBattleDefense());
+    }
+
+    /// <summary>
+    /// 分页菜单按钮(按钮名即分页名), 经事件 1118 打开, 战报为空时被拒
+    /// </summary>
+    public void OnLayerButtonClick()
+    {
+        HKEventSystem.getInstance().broadcastEvent(1118, UIButton.current.name);
+    }
+
+    //一键收取全部房间
+    public void OnGatherAllClick()
+    {
+        HKRequestManager.getInstance().reqDungeonGatherAllRoom();
+    }
+
+    //领取下一个钻石惊喜, 返回(101245)时记下这个序号
+    public void OnDiamondSurpriseClick()
+    {
+        HKDungeonNetData netData = HKDungeonNetData.GetInstance();
+        netData.m_getDiamondSurpriseIndex = netData.m_getDiamondSurpriseIndexList.Count;
+        HKRequestManager.getInstance().reqDungeonGetDiamondSurprise(netData.m_getDiamondSurpriseIndex);
     }
 }

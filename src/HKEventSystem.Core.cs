@@ -139,6 +139,8 @@ public partial class HKEventSystem
         on(HKEventDefineEnum.PopItemAdvice, OpenItemFromWindowByBuy);   // object[] {item, num, window}; = HKEvent.On_Click_Enough_Item
         // 主城 / NPC / 菜单
         on(1016, OpenNpcDialogueWindow);
+        on(1017, closeNpcDialogueWindow);        // HKNpcDialogueWindow 关闭, HKNpcL
+        on(1018, clickNpcJobsButton);           // HKNpcDialogueJobButton 职能代码
         on(HKRoleEvent.OPEN_MODUGLE, OnMenuBtnClick);       // 1019 moduleType
         on(1020, RefreshPlayerTreaSure);
         on(1090, OnMoneyChange);
@@ -166,6 +168,7 @@ public partial class HKEventSystem
         on(1043, RefreshMercenSpellPoint);
         on((int)Event_Type.ChooseMercenUIEvent, CanNoBattle);
         on(HKUICommandDefine.COMMAND_SHOW_MERCEN_DETAIL, OpenMercenRecruitWin);
+        on(HKUICommandDefine.COMMAND_SEND_MERCENLIST_GROW, o => HKSingletonMonoBehaviour<HKMercenListManager>.GetInstance().OpenMercenList(o));   // 1070 { 来源, 数量 }
         // 世界boss / 公会 / 组队
         on(1117, ChangeGuildTeam3dModel);
         on(1125, CloseTeamListWindow);          // = HKClientEvent.refreshRiftListNum

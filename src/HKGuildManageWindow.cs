@@ -19,6 +19,7 @@ public class HKGuildManageWindow : HKUIWindowBase
     {
         base.OnOpen();
         OnUpdateInfo();
+        HKRequestManager.getInstance().GuildGetMemberList();
     }
 
     /// <summary>

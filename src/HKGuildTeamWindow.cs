@@ -8,10 +8,21 @@ public class HKGuildTeamWindow : HKUIWindowBase
     public UIButton btnBack;
     public HKGuildBossLayer guildBossObj;
     public GameObject teamListWin;     //组队列表的挂点
+    public UIButton btnTeam;           //切到组队列表
 
     private void Start()
     {
         EventDelegate.Add(btnBack.onClick, OnBackClick);
+        EventDelegate.Add(btnTeam.onClick, OnTeamClick);
+    }
+
+    /// <summary>
+    /// 公会试炼的组队列表(队伍类型 2)挂到本窗口下打开
+    /// </summary>
+    private void OnTeamClick()
+    {
+        SetOpenTeamListWin(true);
+        HKEventSystem.getInstance().showTeamListWindow((int)HKSocialDefine.TeamType.EsTeamType_GuildMonster);
     }
 
     private void OnBackClick()

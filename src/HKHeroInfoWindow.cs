@@ -18,4 +18,20 @@ public class HKHeroInfoWindow : HKUIWindowBase
         if (lastTimeLabel == null) return;
         lastTimeLabel.text = string.Format("{0:D2}:{1:D2}{2}", _lastTime / 60, _lastTime % 60, _difficulty);
     }
+
+    /// <summary>
+    /// 头像旁的 VIP 图标：打开 VIP 特权窗口
+    /// </summary>
+    public void OnVipClick()
+    {
+        HKSingletonMonoBehaviour<HKUIManager>.GetInstance().OpenWindow(HKUIDefine.WindowType.VipRechargeWindow, false);
+    }
+
+    /// <summary>
+    /// 登录礼包图标：打开登录礼包窗口
+    /// </summary>
+    public void OnGiftClick()
+    {
+        HKSingletonMonoBehaviour<HKUIManager>.GetInstance().OpenWindow(HKUIDefine.WindowType.GiftWindow, false);
+    }
 }

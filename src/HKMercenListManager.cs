@@ -11,10 +11,19 @@ public partial class HKMercenListManager : HKSingletonMonoBehaviour<HKMercenList
     public enum MercenListType {
         mercenWindow = 1,   //佣兵主界面
         materialsAdd = 2,   //升星选材料
+        goFight = 3,        //出战位置选佣兵
     }
 
     public int comeFrome = (int)MercenListType.mercenWindow;
 	public List<HKMercenBaseData> selectedItemList = new List<HKMercenBaseData>();
+
+    /// <summary>
+    /// 事件1070 { 打开来源, 数量 }: 打开佣兵列表
+    /// </summary>
+    public void OpenMercenList(object _obj) {
+        comeFrome = (int)((object[])_obj)[0];
+        HKSingletonMonoBehaviour<HKUIManager>.GetInstance().OpenWindow(HKUIDefine.WindowType.MercenListWindow, false);
+    }
 
     /// <summary>
     /// Tips are only given when the list was opened from the main mercenary window. The devour list

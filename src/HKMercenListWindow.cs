@@ -65,10 +65,19 @@ public class HKMercenListWindow : HKUIWindowBase
                 manager.upStarWin.SetMaterials();
             }
         }
+        else if (manager != null && HKSingletonMonoBehaviour<HKMercenListManager>.GetInstance().comeFrome == (int)HKMercenListManager.MercenListType.goFight)
+        {
+            // 出战位置选中的佣兵: 由出战界面发上阵请求
+            HKSingletonMonoBehaviour<HKMercenNetData>.GetInstance().materialList.Clear();
+            HKSingletonMonoBehaviour<HKMercenNetData>.GetInstance().materialList.Add(_item.data);
+            manager.fightWin.SetAddItem();
+        }
         else if (manager != null)
         {
+            // 主界面的列表留着, 只换详情
             manager.detailInfo.currData = _item.data;
             manager.ShowDetailInfoUI();
+            return;
         }
         close();
     }

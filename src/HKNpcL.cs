@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 主城NPC：主角走近时触发对话(事件1016)，离开后可再次触发
+/// 主城NPC：点击时主角寻路过去；主角走近时触发对话(事件1016)，离开后可再次触发
 /// </summary>
 public class HKNpcL : HKSpriteL
 {
@@ -18,6 +18,8 @@ public class HKNpcL : HKSpriteL
         power = HKSpriteDefine.HKSpritePower.Neutrality;
         base.Init(data, _localId);
         IdleForce();
+        //点击NPC: 主角寻路过去, 到达后打开对话
+        UIEventListener.Get(gameObject).onClick = go => HKEventSystem.getInstance().broadcastEvent(1093, new int[] { _model.id, (int)HKApplicationDefine.NavToNpcType.Nav });
     }
 
     public void RemoveBoxCollider()

@@ -148,6 +148,19 @@ public class HKRequestManager
 
     // ---- 雀劫 ----
     public void reqQueRomitCityInfo() { send(101601); }
+    public void reqQueRomitEnter() { send(101602); }
+    public void reqQueRomitNextDice(int currentIndex) { send(101603, (byte)currentIndex); }
+    public void reqQueRomitBuyDice() { send(101605); }
+    public void reqQueRomitNextRoom() { send(101606); }
+    public void reqQueRomitQuit() { send(101610); }
+
+    // ---- 暗影地牢 ----
+    public void reqDungeonRemoveModel(int modelType, int modelId) { send(101238, (byte)modelType, modelId); }
+    public void reqDungeonGatherSingleRoom(int roomId) { send(101240, (byte)roomId); }
+    public void reqDungeonGatherAllRoom() { send(101241); }
+    public void reqDungeonHotMessage() { send(101243); }
+    public void reqDungeonScoreList() { send(101244); }
+    public void reqDungeonGetDiamondSurprise(int index) { send(101245, (byte)index); }
 
     // ---- 商城 / 排行 / 签到 / 礼包 / 活动 / 充值 / VIP ----
     public void GetShopList(int shopType, int page, int refresh) { send(101801, shopType, page, refresh); }
@@ -164,6 +177,9 @@ public class HKRequestManager
     public void RequsetVIPReceiveGift(byte vipLevel) { send(104103, vipLevel); }
 
     // ---- 公会 ----
+    public void GuildCreate(string guildName) { send(102201, guildName); }
+    public void GuildChangePlace(int playerId, int place) { send(102207, playerId, (byte)place); }
+    public void GuildGetMemberList() { send(102210); }
     public void GuildReplyInvite(object guildId, object senderId, int agree) { send(102226, guildId, senderId, agree); }
     public void SendGuildMercenHunMsg(object itemId) { send(104303, itemId); }
     public void DonationGuildMercenHun(object id) { send(104304, id); }

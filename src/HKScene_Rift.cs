@@ -19,6 +19,8 @@ public class HKScene_Rift : HKSceneStateBaseModel
         isLordSceneTimeOut = false;
         crystalDic.Clear();
         base.EnterScene(_sceneName, _loadEndEvent);
+        //场景界面: 申请列表, 收益, 强化魔印
+        HKSingletonMonoBehaviour<HKUIManager>.GetInstance().OpenWindow(HKUIDefine.WindowType.RiftSceneWin, false);
     }
 
     /// <summary>

@@ -62,6 +62,7 @@ public class HKSpaceCracksBuffModelManager : HKSingletonMonoBehaviour<HKSpaceCra
     }
 
     public List<Table_SpaceCracksBuffModel> GetSpaceCracksBuffModelAll() {
+        if (spaceCracksBuffModes.Count == 0) LoadAllData(); // 无人预先加载时, 首次读取时加载
         // The second OrderBy replaces the first ordering as primary key; because the sort is
         // stable, entries end up grouped by buff_group and, within a group, ordered by
         // currency_type.

@@ -52,6 +52,7 @@ public class HKSpaceCracksModelManager : HKSingletonMonoBehaviour<HKSpaceCracksM
     /// <param name="_id"></param>
     /// <returns></returns>
     public Table_SpaceCracksModel GetSpaceCracksModelById(int _id) {
+        if (spaceCracksModes.Count == 0) LoadAllData(); // 无人预先加载时, 首次读取时加载
         Table_SpaceCracksModel model;
         if (spaceCracksModes.TryGetValue(_id, out model))
             return model;

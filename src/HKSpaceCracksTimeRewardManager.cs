@@ -45,6 +45,7 @@ public class HKSpaceCracksTimeRewardManager : HKSingletonMonoBehaviour<HKSpaceCr
     /// Returns null, not an empty list, when nothing is loaded, so callers must null-check.
     /// </summary>
     public List<TableSpaceCracksTimeReward> GetAll() {
+        if (datas.Count == 0) LoadAllData(); // 无人预先加载时, 首次读取时加载
         if (datas.Count > 0)
             return datas.Values.ToList();
         return null;
@@ -57,6 +58,7 @@ public class HKSpaceCracksTimeRewardManager : HKSingletonMonoBehaviour<HKSpaceCr
     }
 
     public TableSpaceCracksTimeReward GetById(int id) {
+        if (datas.Count == 0) LoadAllData(); // 无人预先加载时, 首次读取时加载
         if (datas.ContainsKey(id)) {
             return datas[id];
         }

@@ -25,6 +25,7 @@ public class HKTaskManager : HKSingletonMonoBehaviour<HKTaskManager>
     public Dictionary<int, HKTaskObjective> m_taskObjectives = new Dictionary<int, HKTaskObjective>();
     private readonly Dictionary<int, Table_TaskModel> taskModels = new Dictionary<int, Table_TaskModel>();
     private int m_npcDialogueType;      //1 接取对话 -1 提交对话
+    public int NpcDialogueType { get { return m_npcDialogueType; } }
 
     /// <summary>
     /// 加载任务表

@@ -16,6 +16,8 @@ public class JingJiChangWindow : HKUIWindowBase
     public GameObject[] groups = new GameObject[0];     //按 GroupStyle 顺序
     public UIButton btnShop;
     public UIButton btnClose;
+    public UIButton btnGuildHall;       //公会分组: 公会大厅(没有公会时是公会列表)
+    public UIButton btnGuildTeam;       //公会分组: 公会试炼组队
     public GroupStyle currGroup;
     private HKUIDefine.WindowType shopWindow = HKUIDefine.WindowType.None;
 
@@ -23,6 +25,31 @@ public class JingJiChangWindow : HKUIWindowBase
     {
         EventDelegate.Add(btnShop.onClick, OnShopClick);
         EventDelegate.Add(btnClose.onClick, OnCloseClick);
+        EventDelegate.Add(btnGuildHall.onClick, OnGuildClick);
+        EventDelegate.Add(btnGuildTeam.onClick, OnGuildClick);
+    }
+
+    /// <summary>
+    /// 公会分组的入口: 没有公会只能打开公会列表(创建/申请)，其它公会窗口提示没有公会
+    /// </summary>
+    private void OnGuildClick()
+    {
+        HKGuildNetData net = HKGuildNetData.GetInstance();
+        if (UIButton.current == btnGuildHall)
+        {
+            HKGuildManage.OpenGuildWindow(net.IsHaveGuild() ? HKUIDefine.WindowType.GuildManageWindow : HKUIDefine.WindowType.GuildGetWindow, 0);
+        }
+        else if (!net.IsHaveGuild())
+        {
+            HKMsgTipsTools.GetInstance().sendRoleMsg("You don't have guild.", false);
+            return;
+        }
+        else
+        {
+            HKUIManager.GetInstance().OpenWindow(HKUIDefine.WindowType.GuildTeamWindow, false);
+        }
+        net.openFirstLevelGuildWinForWin = HKUIDefine.WindowType.JingJiChangWindow;
+        HKUIManager.GetInstance().CloseWindow(HKUIDefine.WindowType.JingJiChangWindow, false);
     }
 
     /// <summary>

@@ -33,7 +33,7 @@ public class MercenSimpleItem : MonoBehaviour
         bool has = _data != null && _data.model != null;
         m_emptyObject.SetActive(!has);
         m_iconSprite.gameObject.SetActive(has);
-        m_levelLabel.text = has ? "Lv." + _data.level : string.Empty;
+        m_levelLabel.text = has ? _data.model.m_name_i18n + " Lv." + _data.level : string.Empty;
         if (has)
         {
             HKIconManager.SetImage(m_iconSprite, HKAtlasDefine.MERCEN_ICON, _data.model.icon);

@@ -144,7 +144,7 @@ public class PingValueUtil
             pingValue = reviceTime - lastSendTime;
         } else {
             //当一直收不到服务器使用当前时间减去请求时间计算ping值
-            pingValue = DateTime.UtcNow.Ticks - lastSendTime;
+            pingValue = DateTime.Now.Ticks - lastSendTime;
         }
         // Ticks are 100 ns, so dividing by 10000 gives ms, e.g. 50,000,000 ticks gives 5000 ms.
         // The long division drops any fraction before the result becomes a double.

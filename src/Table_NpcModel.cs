@@ -15,4 +15,6 @@ public class Table_NpcModel
     /// 走到 NPC 跟前时的目标点
     /// </summary>
     public Vector3 local_around_point;
+    public string talk_i18n;            //对话
+    public int[] jobs;                  //职能按钮(HKEventSystem.clickNpcJobsButton 的代码)
 }

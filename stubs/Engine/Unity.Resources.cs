@@ -29,6 +29,7 @@ namespace UnityEngine
     //    prefab sets them in the inspector.
     //    onClick: {"Panel/OkBtn": "OnOk"}: the button's onClick runs that method of the window's component, as the
     //    prefab's inspector wiring does.
+    //    onChange: {"Tabs/Tab1": "OnTab1"}: the toggle's onChange runs that method when the toggle turns on.
     //  - a Component type: that component of the prefab.
     public static class Resources
     {
@@ -202,6 +203,13 @@ namespace UnityEngine
             if (hasView && view.TryGetProperty("onClick", out JsonElement clicks))
                 foreach (JsonProperty c in clicks.EnumerateObject())
                     Child(go, c.Name).AddComponent<ViewOnClick>().method = c.Value.GetString();
+            if (hasView && view.TryGetProperty("onChange", out JsonElement changes))
+                foreach (JsonProperty c in changes.EnumerateObject())
+                {
+                    ViewOnClick v = Child(go, c.Name).AddComponent<ViewOnClick>();
+                    v.method = c.Value.GetString();
+                    v.onToggleOn = true;
+                }
             return go;
         }
 
@@ -437,16 +445,19 @@ namespace UnityEngine
     internal class ViewOnClick : MonoBehaviour
     {
         public string method;
+        public bool onToggleOn;
 
         void Awake()
         {
-            UIButton button = GetComponent<UIButton>() ?? gameObject.AddComponent<UIButton>();
+            UIToggle toggle = onToggleOn ? GetComponent<UIToggle>() ?? gameObject.AddComponent<UIToggle>() : null;
+            UIButton button = toggle != null ? null : GetComponent<UIButton>() ?? gameObject.AddComponent<UIButton>();
             for (Transform t = transform; t != null; t = t.parent)
                 foreach (MonoBehaviour mb in t.GetComponents<MonoBehaviour>())
                 {
                     MethodInfo m = mb.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
                     if (m == null) continue;
-                    EventDelegate.Add(button.onClick, () => m.Invoke(mb, null));
+                    if (toggle != null) EventDelegate.Add(toggle.onChange, () => { if (toggle.value) m.Invoke(mb, null); });
+                    else EventDelegate.Add(button.onClick, () => m.Invoke(mb, null));
                     return;
                 }
             Debug.LogWarning("view: no method " + method + " above " + name);

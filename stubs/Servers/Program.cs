@@ -72,6 +72,7 @@ public static class Program
 			try
 			{
 				table.Send(stream, "connect");
+				var seen = new Dictionary<int, int>();
 				while (true)
 				{
 					byte[] head = ReadExactly(stream, 4);
@@ -82,7 +83,9 @@ public static class Program
 						break;
 					int code = BigEndian(rest, 0);
 					Console.WriteLine("game request " + code);
-					table.Send(stream, code.ToString());
+					seen[code] = seen.GetValueOrDefault(code) + 1;
+					string nth = code + "#" + seen[code];
+					table.Send(stream, table.Has(nth) ? nth : code.ToString());
 				}
 			}
 			catch (IOException) { }
@@ -106,7 +109,8 @@ public static class Program
 }
 
 /// <summary>
-/// The replies file: a line "[connect]" or "[CODE]" starts the frames sent for that request code;
+/// The replies file: a line "[connect]" or "[CODE]" starts the frames sent for that request code
+/// ("[CODE#N]": for the N-th request of that code only, sent instead of those of "[CODE]");
 /// each following line is one frame: the reply code, then typed fields
 /// (b: byte, z: bool, s: short, i: int, l: long, f: float, t: string up to the next field).
 /// </summary>
@@ -143,6 +147,8 @@ public class ReplyTable
 				current.Add(Frame(line));
 		}
 	}
+
+	public bool Has(string key) => frames.ContainsKey(key);
 
 	public void Send(Stream stream, string key)
 	{

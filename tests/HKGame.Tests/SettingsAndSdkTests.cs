@@ -1,0 +1,66 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Job 42 (the account settings window) and job 43 (the platform SDK bridge).</summary>
+public class SettingsAndSdkTests : EngineTest
+{
+	const string Settings = "UIRoot/CommonUI/HKUIGameSetting_UsernameSetting/";
+	readonly FakeGameServer server = new FakeGameServer();
+
+	public SettingsAndSdkTests()
+	{
+		HKMsgPressDefine.getInstance().init();
+		HKEventSystem.getInstance().init();
+		Assert.Equal(0, HKNetManager.GetInstance().ConnectServer("127.0.0.1", server.Port));
+		server.Accept();
+	}
+
+	public override void Dispose()
+	{
+		HKNetManager.GetInstance().Close();
+		server.Dispose();
+		base.Dispose();
+	}
+
+	void OpenSettingsFromTheCurrencyBar()
+	{
+		HKEventSystem.getInstance().broadcastEvent(1097, (int)HKTreaSureDefine.TreaSureType.Setting);
+		EngineHost.Frame();
+		Assert.True(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.GameSettingWindow));
+	}
+
+	[Fact]
+	public void TheSettingsButtonsReselectTheRoleChangeTheAccountOrQuit()
+	{
+		OpenSettingsFromTheCurrencyBar();
+		EngineHost.Click(Settings + "ReturnSelectBtn");
+		Assert.Equal(100003, server.Receive().code);
+		Assert.False(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.GameSettingWindow));
+
+		OpenSettingsFromTheCurrencyBar();
+		EngineHost.Click(Settings + "ChangeAccountBtn");
+		Assert.True(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.Login));
+		Assert.False(HKNetManager.GetInstance().getConnectState());
+
+		OpenSettingsFromTheCurrencyBar();
+		EngineHost.Click(Settings + "QuitGameBtn");
+		Assert.True(EngineHost.QuitRequested);
+	}
+
+	[Fact]
+	public void TheRatingActivityCountsOnlyAfterFifteenSecondsAway()
+	{
+		HKSpriteManager.GetInstance().Hero.LocalId = "7";
+		HKSDKUtils.GetInstance().FiveStartsActivity(42);
+		HKSDKUtils.GetInstance().appWillEnterForeground();
+		Assert.False(PlayerPrefs.HasKey("FiveStartsActivity7"));
+
+		HKSDKUtils.GetInstance().FiveStartsActivity(42);
+		PlayerPrefs.SetString("FiveStartsActivity7", DateTime.Now.AddSeconds(-20).ToString("yyyy-MM-dd HH:mm:ss"));
+		HKSDKUtils.GetInstance().appWillEnterForeground();
+		var (code, fields) = server.Receive();
+		Assert.Equal(103303, code);
+		Assert.Equal(new byte[] { 0, 0, 0, 42, 0, 0, 0, 1 }, fields);
+	}
+}
