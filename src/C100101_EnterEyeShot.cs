@@ -2,7 +2,8 @@ using UnityEngine;
 using HKNetCore;
 
 /// <summary>
-/// 玩家进入视野: a short count of players, each id int, m_name_i18n, occupation byte, level short,
+/// 玩家进入视野: a short count of players, each id int, m_name_i18n, occupation byte, m_type byte
+/// (0 player, 1 PVP robot, 2 ghost: HKSpriteManager.PLAYER_TYPE_*), level short,
 /// hp, hp_max ints, move_speed float and the position (x, y, z floats). Each one not yet shown is
 /// added by HKSpriteManager.AddPlayerEnterMap.
 /// </summary>
@@ -17,6 +18,7 @@ public class C100101_EnterEyeShot
             data.id = HKNetWorkMessageBack.ReadInt();
             data.m_name_i18n = HKNetWorkMessageBack.ReadString();
             data.occupation = HKNetWorkMessageBack.ReadByte();
+            data.m_type = HKNetWorkMessageBack.ReadByte();
             data.level = HKNetWorkMessageBack.ReadShort();
             data.hp = HKNetWorkMessageBack.ReadInt();
             data.hp_max = HKNetWorkMessageBack.ReadInt();

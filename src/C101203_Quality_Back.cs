@@ -14,6 +14,10 @@ public class C101203_Quality_Back
         if (data != null)
         {
             data.starServer = star;
+            // 新星级的模板, 元素值沿用
+            int element = CommonTools.GetMercenElementValue(data.model);
+            data.model = HKSingletonMonoBehaviour<HKMercenModelManager>.GetInstance().GetMercenSpellModel(data.configId, star);
+            CommonTools.SetMercenElement(data, element);
         }
         HKEventSystem.getInstance().broadcastEvent(1311, data);
     }

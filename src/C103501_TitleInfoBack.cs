@@ -3,7 +3,8 @@ using HKNetCore;
 
 /// <summary>
 /// 称号信息: HKTitleManager.data's fields in order (CurrentPropertyID, CurrentShowTitleID ints),
-/// then a short count of title units (layout of ReadUnit).
+/// then a short count of title units (layout of ReadUnit); open title panels (HKTitleItemInstance) are
+/// refreshed.
 /// </summary>
 public class C103501_TitleInfoBack
 {
@@ -16,6 +17,11 @@ public class C103501_TitleInfoBack
         for (int i = 0; i < count; i++)
         {
             ReadUnit(data);
+        }
+        // 打开着的称号详情跟着刷新
+        foreach (HKTitleItemInstance item in Object.FindObjectsOfType<HKTitleItemInstance>())
+        {
+            item.SetData();
         }
     }
 

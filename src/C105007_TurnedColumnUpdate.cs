@@ -1,7 +1,15 @@
+using HKNetCore;
+
+/// <summary>
+/// 变身栏位更新: HKTurnedDefine.TurnedData's fields in order, UnLockColumn then UnLockState (ints),
+/// into HKTurnManager.data; the menu's deity module opens once a column is unlocked.
+/// </summary>
 public class C105007_TurnedColumnUpdate
 {
     public static void parseData()
     {
-        // 此协议的数据在本程序中没有读取者 (this reply's data has no reader in this program).
+        HKTurnedDefine.TurnedData data = HKSingletonMonoBehaviour<HKTurnManager>.GetInstance().data;
+        data.UnLockColumn = HKNetWorkMessageBack.ReadInt();
+        data.UnLockState = HKNetWorkMessageBack.ReadInt();
     }
 }

@@ -1,6 +1,6 @@
 /// <summary>
 /// 加入队伍成功: the joined team (layout of C_102801_GetTeamList.ReadTeam, which makes it the
-/// hero's own team); an open HKTeamListWindow changes its row.
+/// hero's own team); an open HKTeamListWindow changes its row and its buttons.
 /// </summary>
 public class C_102809_JoinTeamSuccess
 {
@@ -11,6 +11,9 @@ public class C_102809_JoinTeamSuccess
         if (win != null && win.gameObject.activeInHierarchy)
         {
             win.ChangeTeamItem(team);
+            // 有了队伍: 创建/快速加入收起，其它队伍的加入按钮随之改变
+            win.SetButtonState();
+            win.ChangeItemBtns();
         }
     }
 }

@@ -143,7 +143,8 @@ public class HKCityMainManager : HKSingletonMonoBehaviour<HKCityMainManager>
 
     public void CheckFriendsListTip()
     {
-        ChangeShowTip(HKModuleDefine.moduleType.FriendsLists, HKSingletonMonoBehaviour<HKChatDataManager>.GetInstance().HasUnRead());
+        // 未读消息或还没看过的好友申请
+        ChangeShowTip(HKModuleDefine.moduleType.FriendsLists, HKSingletonMonoBehaviour<HKChatDataManager>.GetInstance().HasUnRead() || HKFriendsListDataManager.GetInstance().makingFriendTipList.Count > 0);
     }
 
     public void UpdateDungeonRedPoint()

@@ -24,6 +24,11 @@ public class HKCityMainWindowLayer : HKUIWindowBase
         // 好友按钮不在菜单窗口的按钮表里，自己打开好友窗口
         m_friendsListBtn.Init();
         m_friendsListBtn.onMenuBtnClick += _btn => HKUIManager.GetInstance().OpenWindow(HKUIDefine.WindowType.FriendsListsWindow, false);
+        // 变强按钮同样不在菜单里, 打开变强界面
+        m_moreStrongButton.Init();
+        m_moreStrongButton.onMenuBtnClick += _btn => HKUIManager.GetInstance().OpenWindow(HKUIDefine.WindowType.MoreStrong, false);
+        // 世界地图按钮走菜单的模块路由
+        UIEventListener.Get(m_worldMapButton).onClick += go => HKEventSystem.getInstance().broadcastEvent(1019, HKModuleDefine.moduleType.worldMap);
     }
 
     public override void OnOpen()

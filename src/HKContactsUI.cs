@@ -11,6 +11,19 @@ public class HKContactsUI : MonoBehaviour
     public UILabel msgLabel;
     [System.NonSerialized]
     public HKContactItem currItem;      //当前选中的联系人，没有为null
+    /// <summary>邮件行模板：选中邮件频道时每封邮件一行(标题、正文、附件)</summary>
+    public HKSingleEmailItem emailItem;
+    private readonly List<HKSingleEmailItem> emailRows = new List<HKSingleEmailItem>();
+
+    void Awake()
+    {
+        emailItem.gameObject.SetActive(false);
+        foreach (HKContactItem item in items)
+        {
+            HKContactItem contact = item;
+            UIEventListener.Get(contact.gameObject).onClick += go => Select(contact);
+        }
+    }
 
     /// <summary>
     /// 按频道顺序加私聊重建联系人列表，并选中第一项
@@ -82,9 +95,28 @@ public class HKContactsUI : MonoBehaviour
         HKContactsData data = currItem.data;
         StringBuilder sb = new StringBuilder();
         foreach (HKChatVo vo in data.ChatList) sb.AppendLine(string.Format("[c7e8ef]{0}:[-][7eadb8]{1}[-]", vo.sender_name, vo.content));
-        foreach (HKMailVo vo in data.MailList) sb.AppendLine("[c7e8ef]" + vo.title + "[-]");
+        ShowMails(data.MailList);
         foreach (HKTeamInviteVo vo in data.TeamIntaiveList) sb.AppendLine("[c7e8ef]" + vo.leader_name + "[-] " + vo.subTitle);
         foreach (HKGuildInviteVo vo in data.GuildIntaiveList) sb.AppendLine("[c7e8ef]" + vo.sendInviteHeroName + "[-] " + vo.subTitle);
         msgLabel.text = sb.ToString();
+    }
+
+    private void ShowMails(List<HKMailVo> _mails)
+    {
+        for (int i = 0; i < _mails.Count; i++)
+        {
+            if (i >= emailRows.Count)
+            {
+                HKSingleEmailItem row = NGUITools.AddChild(emailItem.transform.parent.gameObject, emailItem.gameObject).GetComponent<HKSingleEmailItem>();
+                row.name = "mail" + i;
+                emailRows.Add(row);
+            }
+            emailRows[i].gameObject.SetActive(true);
+            emailRows[i].SetData(_mails[i]);
+        }
+        for (int i = _mails.Count; i < emailRows.Count; i++)
+        {
+            emailRows[i].gameObject.SetActive(false);
+        }
     }
 }

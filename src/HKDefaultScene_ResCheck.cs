@@ -27,6 +27,8 @@ public class HKDefaultScene_ResCheck : HKSingletonMonoBehaviour<HKDefaultScene_R
             {
                 HKSpritePropertyDefine.InitProperty(null);
             }
+            // 各状态(死亡/眩晕/...)禁止的行为
+            HKSpriteStateDisableActionDefine.init(null);
             HKSingletonMonoBehaviour<HKUIManager>.GetInstance().OpenWindow(HKUIDefine.WindowType.Login);
         }
     }

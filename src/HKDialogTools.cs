@@ -68,7 +68,7 @@ public class HKDialogTools : HKSingletonMonoBehaviour<HKDialogTools>
     /// </summary>
     public void openBuySpConfirmUI(object _param, HKBuySpConfirmUI.styleTypeDefine _styleType)
     {
-        GetUI(ref buySpConfirmUI).gameObject.SetActive(true);
+        GetUI(ref buySpConfirmUI).Show(_styleType);
     }
 
     private void ShowDialog(string _content, object _param, string _cancelText, string _okText, NGUIText.Alignment _alignment, bool _showCancel)

@@ -14,9 +14,15 @@ public class HKEquipWindow : HKItemUpdateOrDelWindow
     public UISprite tipSp;
     /// <summary>换装特效</summary>
     public ParticleSystem changeEquipPar;
+    /// <summary>装备收集</summary>
+    public UIButton gatherBtn;
+    /// <summary>锻造(镶嵌)</summary>
+    public UIButton forgeBtn;
 
     void Awake()
     {
+        EventDelegate.Add(gatherBtn.onClick, () => HKUIManager.GetInstance().OpenWindow(HKUIDefine.WindowType.GatherEquipWindow));
+        EventDelegate.Add(forgeBtn.onClick, OnForgeClick);
         foreach (HKEquipViewL view in GetComponentsInChildren<HKEquipViewL>(true))
         {
             int pos;
@@ -79,6 +85,17 @@ public class HKEquipWindow : HKItemUpdateOrDelWindow
     {
         HKSingletonMonoBehaviour<HKUIManager>.GetInstance().PlayUIEffect(changeEquipPar, false, false);
         HKSingletonMonoBehaviour<HKUIManager>.GetInstance().PlayUIEffect(changeEquipPar, true, false);
+    }
+
+    /// <summary>
+    /// 关掉角色详情去锻造, 关闭镶嵌时按 ComeFrome 回到这里
+    /// </summary>
+    private void OnForgeClick()
+    {
+        HKForgeWindow.ComeFrome = HKUIDefine.WindowType.HeroDetailedInfoWindow;
+        HKForgeWindow.SubUI = 0;
+        HKUIManager.GetInstance().CloseWindow(HKUIDefine.WindowType.HeroDetailedInfoWindow);
+        HKUIManager.GetInstance().OpenWindow(HKUIDefine.WindowType.ForgeWindow);
     }
 
     /// <summary>

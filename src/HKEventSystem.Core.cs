@@ -23,7 +23,7 @@ public partial class HKEventSystem
     /// <summary>签到奖励提示里显示的物品.</summary>
     public HKItemDataL currTipData;
     /// <summary>物品变化时要刷新的窗口 (Equip and Bag are refreshed even while hidden).</summary>
-    public HKUIDefine.WindowType[] needUpdateWindow = new HKUIDefine.WindowType[] { HKUIDefine.WindowType.EquipWindow, HKUIDefine.WindowType.BagWindow };
+    public HKUIDefine.WindowType[] needUpdateWindow = new HKUIDefine.WindowType[] { HKUIDefine.WindowType.EquipWindow, HKUIDefine.WindowType.BagWindow, HKUIDefine.WindowType.ForgeWindow };
 
     public static HKEventSystem getInstance()
     {
@@ -136,6 +136,7 @@ public partial class HKEventSystem
         on(1026, autoEquipOver);
         on(HKCommandId.MSG_1161, GetGatherEquipReward);
         on((int)HKUIDefine.WindowMsgType.Inlay_FunBtnClick, OnFunBtnClick);
+        on((int)HKUIDefine.WindowMsgType.Pack_ItemClick, OnPackItemClick);
         on(HKEventDefineEnum.PopItemAdvice, OpenItemFromWindowByBuy);   // object[] {item, num, window}; = HKEvent.On_Click_Enough_Item
         // 主城 / NPC / 菜单
         on(1016, OpenNpcDialogueWindow);
@@ -152,6 +153,7 @@ public partial class HKEventSystem
         on(1137, DiamondMissing);
         on(HKEventDefineEnum.ShowMoreStrongMenuLayer, ShowFunctionDetailsItem);
         on(1059, PlayerLevelUpgrade);
+        on(1058, PlayerLevelUpgradeUIClose);    // HkPlayerLevelUpgradeWindow 关闭
         on(1105, OpenTaskAwardWindow);
         on(1109, SetTaskListDefaultButton);
         on((int)EventTypeEnum.SDKLoginSuccessful, IphoneLoginVerify);
@@ -169,6 +171,7 @@ public partial class HKEventSystem
         on((int)Event_Type.ChooseMercenUIEvent, CanNoBattle);
         on(HKUICommandDefine.COMMAND_SHOW_MERCEN_DETAIL, OpenMercenRecruitWin);
         on(HKUICommandDefine.COMMAND_SEND_MERCENLIST_GROW, o => HKSingletonMonoBehaviour<HKMercenListManager>.GetInstance().OpenMercenList(o));   // 1070 { 来源, 数量 }
+        on(1141, o => HKSingletonMonoBehaviour<HKMercenHunListManager>.GetInstance().ShowMercenHunList(o));   // 佣兵之魂列表 (来源)
         // 世界boss / 公会 / 组队
         on(1117, ChangeGuildTeam3dModel);
         on(1125, CloseTeamListWindow);          // = HKClientEvent.refreshRiftListNum
@@ -192,5 +195,11 @@ public partial class HKEventSystem
         on(1314, RefreshSimpleSocialTipState);
         on(1315, RefreshQuickTaskDes);
         on(1316, RefreshTaskGuideLayer);
+        // 战斗 (HKSpriteDefine.HKSpriteEvent; HKSpriteL 受伤, HKHeroL 碰到倒下的队友)
+        on(HKSpriteDefine.HKSpriteEvent.INJURED_DAM, InjuredDam);
+        on(HKSpriteDefine.HKSpriteEvent.ROBOT_INJURED_DAM, RobotInJureDam);
+        on(HKSpriteDefine.HKSpriteEvent.OPEN_HERO_TRIGGER, OpenHeroTrigger);
+        on(HKSpriteDefine.HKSpriteEvent.CLOSE_HERO_TRIGGER, closeHeroTrigger);
+        on(HKSpriteDefine.HKSpriteEvent.PLAYER_HP_CHANGE, PlayerHpChange);
     }
 }

@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// 锻造窗口：主界面 + 成长/镶嵌/宝石合成/熔炼/打造套装子界面
 /// </summary>
-public class HKForgeWindow : HKUIWindowBase
+public class HKForgeWindow : HKItemUpdateOrDelWindow
 {
     /// <summary>从哪个窗口打开，关闭镶嵌时回到那里</summary>
     public static HKUIDefine.WindowType ComeFrome = HKUIDefine.WindowType.ForgeWindow;
@@ -12,6 +12,8 @@ public class HKForgeWindow : HKUIWindowBase
     public static int SubUI = 0;
 
     public GameObject mainUI;
+    /// <summary>主界面上进镶嵌的按钮</summary>
+    public UIButton inlayBtn;
     public HKInlay inlay;
     public GameObject growupUI;
     public HKMaterialItem growupEquipItem;
@@ -24,11 +26,53 @@ public class HKForgeWindow : HKUIWindowBase
     public GameObject makeSuitUI;
     public HKMaterialItem makeSuitItem;
 
+    void Awake()
+    {
+        EventDelegate.Add(inlayBtn.onClick, () => ShowSub(inlay.gameObject));
+    }
+
     public override void OnOpen()
     {
         base.OnOpen();
         inlay.Init(this);
         ShowMainUI();
+        HKEventSystem.getInstance().addEventListener((int)HKUIDefine.WindowMsgType.Inlay_ShowPack, OnShowPack);
+    }
+
+    public override void OnClose()
+    {
+        base.OnClose();
+        HKEventSystem.getInstance().removeEventListener((int)HKUIDefine.WindowMsgType.Inlay_ShowPack, OnShowPack);
+    }
+
+    /// <summary>
+    /// 镶嵌要选装备或宝石: 背包按该用途(HKPackDefine.Style)打开
+    /// </summary>
+    private void OnShowPack(object _style)
+    {
+        HKUIManager.GetInstance().CloseWindow(HKUIDefine.WindowType.BagWindow);
+        HKPackWindow.mode = (HKPackDefine.Style)_style;
+        HKUIManager.GetInstance().OpenWindow(HKUIDefine.WindowType.BagWindow);
+    }
+
+    // 镶嵌/摘除/开孔返回的是装备的新数据
+    public override void addItem(HKItemDataL _item)
+    {
+        inlay.Refresh(_item);
+    }
+
+    public override void updateItem(HKItemDataL _item)
+    {
+        inlay.Refresh(_item);
+    }
+
+    // 锻造界面不显示背包格子, 物品移走或换位不用刷新
+    public override void removeItem(short _postion)
+    {
+    }
+
+    public override void exchangeItem(HKItemDataL _from, short _fromPos, HKItemDataL _to, short _toPos)
+    {
     }
 
     /// <summary>

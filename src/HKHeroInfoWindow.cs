@@ -9,6 +9,14 @@ public class HKHeroInfoWindow : HKUIWindowBase
     public Transform topLeftOffset;
     public Transform m_rightOffset;
     public UILabel lastTimeLabel;
+    /// <summary>货币栏(体力、金币、钻石)</summary>
+    public HKPlayerTreaSure treaSure;
+
+    void Start()
+    {
+        treaSure.Init();
+        treaSure.RefreshShow();
+    }
 
     /// <summary>
     /// _sceneName 场景, _difficulty 难度文字, _lastTime 剩余秒数

@@ -53,12 +53,36 @@ public class HKHeroL : HKPlayerL
     public override void Update()
     {
         base.Update();
+        if (this == HKSingletonMonoBehaviour<HKSpriteManager>.GetInstance().Hero) CheckDeadTrigger();
         if (!m_navToTarget || isDead) return;
         HKTransform.position = Vector3.MoveTowards(HKTransform.position, m_targetPosition, navSpeed * Time.deltaTime);
         if (Vector3.Distance(HKTransform.position, m_targetPosition) < 0.1f)
         {
             StopNavTarget();
         }
+    }
+
+    private HKSpriteL nearDead;     //碰到的倒下的队友
+    private const float TRIGGER_DISTANCE = 2f;
+
+    /// <summary>
+    /// 碰撞触发：走到倒下的其他玩家身边发 OpenHeroTrigger(倒下的, 主角)，离开时发 closeHeroTrigger
+    /// </summary>
+    private void CheckDeadTrigger()
+    {
+        HKSpriteL near = null;
+        foreach (HKPlayerL player in HKSingletonMonoBehaviour<HKSpriteManager>.GetInstance().otherPlayers.Values)
+        {
+            if (player.IsDead() && Vector3.Distance(player.HKTransform.position, HKTransform.position) < TRIGGER_DISTANCE)
+            {
+                near = player;
+                break;
+            }
+        }
+        if (near == nearDead) return;
+        if (nearDead != null) HKEventSystem.getInstance().broadcastEvent(HKSpriteDefine.HKSpriteEvent.CLOSE_HERO_TRIGGER, new object[] { nearDead, this });
+        nearDead = near;
+        if (near != null) HKEventSystem.getInstance().broadcastEvent(HKSpriteDefine.HKSpriteEvent.OPEN_HERO_TRIGGER, new object[] { near, this });
     }
 
     public void NavToTargetPosition(Vector3 _target, float _speed)
@@ -74,6 +98,21 @@ public class HKHeroL : HKPlayerL
         if (!m_navToTarget) return;
         m_navToTarget = false;
         IdleForce();
+    }
+
+    public HKSpriteL lockTarget;    //锁定攻击的目标
+
+    /// <summary>
+    /// 锁定目标并攻击(进入战斗，打开战斗按钮)：面向它，攻击消息交给服务器，伤害由答复结算
+    /// </summary>
+    public void AttackTarget(HKSpriteL _target)
+    {
+        if (isDead || IsDisable(HKSpriteDefine.HKDisableAction.SPELL)) return;
+        _target.isSelected = true;
+        lockTarget = _target;
+        HKSingletonMonoBehaviour<HKUIManager>.GetInstance().OpenWindow(HKUIDefine.WindowType.FightButton, false);
+        HKTransform.LookAt(_target.HKTransform);
+        HKSingletonMonoBehaviour<HKAttackMessageSendManager>.GetInstance().SendAttackMessage(_target);
     }
 
     //清除自动战斗AI的仇恨目标

@@ -12,6 +12,9 @@ public class HKHorseLevelManager : HKSingletonMonoBehaviour<HKHorseLevelManager>
     /// </summary>
     private readonly Dictionary<int, TableHorseLevelModel> datas = new Dictionary<int, TableHorseLevelModel>();
 
+    // 无人预先加载时, 单例建立时加载
+    protected override void Awake() { base.Awake(); LoadAllData(); }
+
     /// <summary>
     /// 加载数据
     /// </summary>

@@ -11,6 +11,9 @@ public class HKHorseStageManager : HKSingletonMonoBehaviour<HKHorseStageManager>
     /// </summary>
     private readonly Dictionary<int, List<TableHorseStageModel>> horsetStageDic = new Dictionary<int, List<TableHorseStageModel>>();
 
+    // 无人预先加载时, 单例建立时加载
+    protected override void Awake() { base.Awake(); LoadAllData(); }
+
     /// <summary>
     /// 加载数据
     /// </summary>

@@ -22,7 +22,8 @@ public partial class HKMercenListManager : HKSingletonMonoBehaviour<HKMercenList
     /// </summary>
     public void OpenMercenList(object _obj) {
         comeFrome = (int)((object[])_obj)[0];
-        HKSingletonMonoBehaviour<HKUIManager>.GetInstance().OpenWindow(HKUIDefine.WindowType.MercenListWindow, false);
+        // 已打开时按新的来源刷新
+        HKSingletonMonoBehaviour<HKUIManager>.GetInstance().OpenWindow(HKUIDefine.WindowType.MercenListWindow, false).GetComponent<HKMercenListWindow>().Refresh();
     }
 
     /// <summary>

@@ -7,9 +7,11 @@ using UnityEngine;
 public class HKMercenListWindow : HKUIWindowBase
 {
     public List<MercenSimpleItem> m_items = new List<MercenSimpleItem>();
+    public UIButton m_hunButton;    //佣兵之魂分页
 
     void Awake()
     {
+        EventDelegate.Add(m_hunButton.onClick, OnHunClick);
         for (int i = 0; i < m_items.Count; i++)
         {
             m_items[i].OnItemClick = OnItemClick;
@@ -37,6 +39,18 @@ public class HKMercenListWindow : HKUIWindowBase
         {
             m_items[i].gameObject.SetActive(i < list.Count);
             m_items[i].SetData(i < list.Count ? list[i] : null);
+        }
+    }
+
+    /// <summary>
+    /// 佣兵界面详情页切到佣兵之魂
+    /// </summary>
+    private void OnHunClick()
+    {
+        GameObject window = HKSingletonMonoBehaviour<HKUIManager>.GetInstance().GetWindow(HKUIDefine.WindowType.MercenWindow, false);
+        if (window != null)
+        {
+            window.GetComponent<HKMercenWindowManager>().ShowMercenHunUI(true);
         }
     }
 

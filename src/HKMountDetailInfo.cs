@@ -12,6 +12,7 @@ public class HKMountDetailInfo : MonoBehaviour
     public UIButton btnUpStage;         //升阶/合成
     public UIButton btnUpGrade;         //单次升级
     public UIButton btnUpGradeAll;      //连续升级
+    public UIButton btnRide;            //骑乘/下坐骑
     public UILabel labelName;
     public UILabel labelUpStageNum;     //升阶材料 当前/需要
     public UILabel labelLevel;
@@ -28,6 +29,7 @@ public class HKMountDetailInfo : MonoBehaviour
         EventDelegate.Add(btnUpStage.onClick, OnBtnClick);
         EventDelegate.Add(btnUpGrade.onClick, OnBtnClick);
         EventDelegate.Add(btnUpGradeAll.onClick, OnBtnClick);
+        EventDelegate.Add(btnRide.onClick, OnBtnClick);
     }
 
     private void OnBtnClick()
@@ -44,6 +46,12 @@ public class HKMountDetailInfo : MonoBehaviour
         else if (btn == btnUpGradeAll)
         {
             HKSingletonMonoBehaviour<HKMountDataManager>.GetInstance().ReqMountUpGrade(1);
+        }
+        else if (btn == btnRide && currData != null)
+        {
+            // 骑着选中的坐骑时下坐骑(0)，否则骑上它；结果由 C_104506 返回
+            bool riding = HKSingletonMonoBehaviour<HKMountDataManager>.GetInstance().currShowMountId == currData.id;
+            HKRequestManager.getInstance().ReqMountUp(riding ? 0 : currData.id);
         }
     }
 
@@ -112,6 +120,8 @@ public class HKMountDetailInfo : MonoBehaviour
         labelName.text = string.Format("[{0}]{1}[-]", HKItemDefine.getGradeFontColor_Str((byte)currData.horse_grade), currData.horse_name_i18n);
         btnUpStage.isEnabled = !owned || !getModel.isMaxStage;
         btnUpStage.GetComponentInChildren<UILabel>().text = owned ? "Advance" : "Compose";
+        btnRide.isEnabled = owned;
+        btnRide.GetComponentInChildren<UILabel>().text = HKSingletonMonoBehaviour<HKMountDataManager>.GetInstance().currShowMountId == currData.id ? "Dismount" : "Ride";
     }
 
     /// <summary>
@@ -129,13 +139,13 @@ public class HKMountDetailInfo : MonoBehaviour
     }
 
     /// <summary>
-    /// 升级按钮是否可用
+    /// 升级按钮的红点：能升级时显示；按钮一直可点，不能升级的原因由 ReqMountUpGrade 提示
     /// </summary>
     public void SetUpGradeBtns()
     {
         bool can = HKSingletonMonoBehaviour<HKMountDataManager>.GetInstance().IsCanUpgrade();
-        btnUpGrade.isEnabled = can;
-        btnUpGradeAll.isEnabled = can;
+        btnUpGrade.GetComponent<HKUIButton>().IsShowTips = can;
+        btnUpGradeAll.GetComponent<HKUIButton>().IsShowTips = can;
     }
 
     /// <summary>
@@ -158,6 +168,7 @@ public class HKMountDetailInfo : MonoBehaviour
         HKMountGetModel getModel;
         int stage = HKSingletonMonoBehaviour<HKMountDataManager>.GetInstance().mountGets.TryGetValue(currData.id, out getModel) ? getModel.Stage : 1;
         m_3dModelObject = HKSingletonMonoBehaviour<HKSpriteManager>.GetInstance().AddMountToUI(currData.id, stage, "HKSpriteLayer");
+        if (m_3dModelObject != null) m_3dModelObject.transform.parent = transform;
     }
 
     /// <summary>

@@ -8,6 +8,7 @@ public class HKNpcDialogueWindow : HKUIWindowBase
     public UILabel dialogueLabel;
     public UIButton closeBtn;
     public HKNpcDialogueJobButton[] jobButtons;
+    [UnityEngine.HideInInspector]
     public HKNpcL currNpc;
 
     private void Start()

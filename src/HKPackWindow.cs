@@ -50,7 +50,14 @@ public class HKPackWindow : HKItemUpdateOrDelWindow
         List<HKItemDataL> list = new List<HKItemDataL>();
         foreach (HKItemDataL item in HKSingletonMonoBehaviour<HKRoleItemManager>.GetInstance().getItems().Values)
         {
-            if (HKItemDefine.IsInNormalBag(item.postion) && item.itemModel != null && (kind == 0 || item.itemModel.kind == kind))
+            if (item.itemModel == null)
+            {
+                continue;
+            }
+            // 选镶嵌的装备: 身上和背包里的装备; 选宝石: 能镶到该装备部位的宝石
+            if (mode == HKPackDefine.Style.Inlay_Equip ? item.itemModel.IsEquip()
+                : mode == HKPackDefine.Style.Inlay_Stone ? item.itemModel.stoneProperty != null && item.itemModel.equipment_position == HKSingletonMonoBehaviour<HKForgeDataManager>.GetInstance().inlayEquip.itemModel.equipment_position
+                : HKItemDefine.IsInNormalBag(item.postion) && (kind == 0 || item.itemModel.kind == kind))
             {
                 list.Add(item);
             }
@@ -65,6 +72,7 @@ public class HKPackWindow : HKItemUpdateOrDelWindow
                 cells.Add(cell);
             }
             cells[i].gameObject.SetActive(true);
+            cells[i].name = list[i].postion.ToString();
             cells[i].SetData(list[i]);
         }
         for (int i = list.Count; i < cells.Count; i++)
@@ -81,6 +89,22 @@ public class HKPackWindow : HKItemUpdateOrDelWindow
     {
         if (_cell.data == null)
         {
+            return;
+        }
+        HKForgeDataManager forge = HKSingletonMonoBehaviour<HKForgeDataManager>.GetInstance();
+        if (mode == HKPackDefine.Style.Inlay_Equip)
+        {
+            forge.inlayEquip = _cell.data;
+            HKEventSystem.getInstance().broadcastEvent((int)HKUIDefine.WindowMsgType.Pack_ItemClick, _cell.data);
+            HKSingletonMonoBehaviour<HKUIManager>.GetInstance().CloseWindow(HKUIDefine.WindowType.BagWindow);
+            return;
+        }
+        if (mode == HKPackDefine.Style.Inlay_Stone)
+        {
+            // 选中的宝石镶到镶嵌界面选中的孔上
+            forge.inlayStone = _cell.data;
+            HKSingletonMonoBehaviour<HKUIManager>.GetInstance().CloseWindow(HKUIDefine.WindowType.BagWindow);
+            HKEventSystem.getInstance().broadcastEvent((int)HKUIDefine.WindowMsgType.Inlay_FunBtnClick, HKPackDefine.FunBtn.InlayBtn);
             return;
         }
         GameObject win = HKSingletonMonoBehaviour<HKUIManager>.GetInstance().OpenWindow(HKItemDefine.GetItemTipsByItemType(_cell.data.itemModel), false);

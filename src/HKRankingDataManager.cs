@@ -10,6 +10,11 @@ public class HKRankingDataManager : HKSingletonMonoBehaviour<HKRankingDataManage
     /// </summary>
     public Dictionary<HKRankingListDefine.Type, int> myRanking = NewRanking();
 
+    /// <summary>
+    /// 1V1竞技场排行榜(C_101310)
+    /// </summary>
+    public List<HKJingJiChang1V1Define.RankingData> jingJiChangRankingList = new List<HKJingJiChang1V1Define.RankingData>();
+
     private static Dictionary<HKRankingListDefine.Type, int> NewRanking()
     {
         Dictionary<HKRankingListDefine.Type, int> dic = new Dictionary<HKRankingListDefine.Type, int>();

@@ -93,9 +93,10 @@ public class HKRequestManager
     public void sendShenfuDropBlood() { send(101306); }
 
     // ---- 背包 / 锻造 ----
-    public void reqOpenSlot(object equipPos) { send(100508, equipPos); }
-    public void reqStoneItem_Add(object equipPos, byte slot, object stonePos) { send(100508, equipPos, slot, stonePos); }
-    public void reqStoneItem_Del(object equipPos, byte slot) { send(100508, equipPos, slot); }
+    // 镶嵌/摘除/开孔都以装备的新数据(100508)应答, Inlay_Type 记下是哪一种, HKInlay.Refresh 按它提示
+    public void reqOpenSlot(object equipPos) { HKForgeDataManager.GetInstance().Inlay_Type = 3; send(100508, equipPos); }
+    public void reqStoneItem_Add(object equipPos, byte slot, object stonePos) { HKForgeDataManager.GetInstance().Inlay_Type = 1; send(100508, equipPos, slot, stonePos); }
+    public void reqStoneItem_Del(object equipPos, byte slot) { HKForgeDataManager.GetInstance().Inlay_Type = 2; send(100508, equipPos, slot); }
     public void reqGrowupPreview(object equipPos, List<short> materialPos) { send(addList(bean(101700, equipPos), materialPos)); }
 
     // ---- 邮件 / 好友 / 聊天 ----
@@ -151,6 +152,8 @@ public class HKRequestManager
     public void reqQueRomitEnter() { send(101602); }
     public void reqQueRomitNextDice(int currentIndex) { send(101603, (byte)currentIndex); }
     public void reqQueRomitBuyDice() { send(101605); }
+    // 用钻石买体力/精力/金币(HKBuySpConfirmUI.styleTypeDefine), 以属性变化(100401)应答
+    public void reqBuySp(byte type) { send(100401, type); }
     public void reqQueRomitNextRoom() { send(101606); }
     public void reqQueRomitQuit() { send(101610); }
 
@@ -166,6 +169,7 @@ public class HKRequestManager
     public void GetShopList(int shopType, int page, int refresh) { send(101801, shopType, page, refresh); }
     public void BuyShopItem(object itemId, int num, object shopType) { send(101802, itemId, num, shopType); }
     public void reqRankingListData(int type) { send(102301, type); }
+    public void reqJingJiChang1V1RankingList() { send(101310); }
     public void reqDoSign(short signId) { send(102402, signId); }
     public void reqGetGift(byte day) { send(102501, day); }
     public void ReqGetActivityReward(object id) { send(103302, id); }
@@ -212,6 +216,8 @@ public class HKRequestManager
     public void ReqMountCompose(object mountId) { send(104503, mountId); }
     public void ReqMountUpStage(object mountId) { send(104504, mountId); }
     public void ReqMountUpGrade(int type) { send(104505, type); }
+    /// <summary>骑上坐骑(id)或下坐骑(0)</summary>
+    public void ReqMountUp(int mountId) { send(104506, mountId); }
     public void ReqGetGatherEquipReward(byte id) { send(104702, id); }
 
     /// <summary>心跳: PingValueUtil's packet, with the send time noted for the ping.</summary>

@@ -2,11 +2,11 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// 梅罗密室场景: 按地图节点摆出棋盘格子("QueRomitTraps" 下第 i 个为第 i 格), 打开密室信息窗口
+/// 梅罗密室场景: 摆出一个房间的棋盘格子("QueRomitTraps" 下第 i 个为第 i 格), 打开密室信息窗口; 离开时关掉信息窗口和奖励弹窗
 /// </summary>
 public class HKScene_QueRomit : HKSceneStateBaseModel
 {
-    //一个房间的格子数(含终点), 服务器节点少时也摆满
+    //一个房间的格子数, 最后一格是终点(进下一房间时高亮 Traps[7])
     public const int TrapCount = 8;
 
     public override void EnterScene(string _sceneName = null, Action _loadEndEvent = null)
@@ -28,6 +28,7 @@ public class HKScene_QueRomit : HKSceneStateBaseModel
     public override void ExitScene()
     {
         HKSingletonMonoBehaviour<HKUIManager>.GetInstance().CloseWindow(HKUIDefine.WindowType.QueRomitWindow, true);
+        HKSingletonMonoBehaviour<HKUIManager>.GetInstance().CloseWindow(HKUIDefine.WindowType.GetItemWindow, true);
         HKSingletonMonoBehaviour<QueRomitManager>.GetInstance().ChangeCamera(true);
         base.ExitScene();
     }

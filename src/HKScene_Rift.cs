@@ -19,8 +19,16 @@ public class HKScene_Rift : HKSceneStateBaseModel
         isLordSceneTimeOut = false;
         crystalDic.Clear();
         base.EnterScene(_sceneName, _loadEndEvent);
-        //场景界面: 申请列表, 收益, 强化魔印
+        //离开主城: 主城界面收起, 场景界面: 申请列表, 收益, 强化魔印
+        HKSingletonMonoBehaviour<HKUIManager>.GetInstance().CloseWindow(HKUIDefine.WindowType.RiftWindow, true);
+        HKSingletonMonoBehaviour<HKUIManager>.GetInstance().CloseRoot(HKUIDefine.RootType.CityUI);
         HKSingletonMonoBehaviour<HKUIManager>.GetInstance().OpenWindow(HKUIDefine.WindowType.RiftSceneWin, false);
+    }
+
+    public override void ExitScene()
+    {
+        HKSingletonMonoBehaviour<HKUIManager>.GetInstance().CloseWindow(HKUIDefine.WindowType.RiftSceneWin, true);
+        base.ExitScene();
     }
 
     /// <summary>

@@ -11,6 +11,9 @@ public class HKScene_WorldBoss01 : HKSceneStateBaseModel
 
     public override void EnterScene(string _sceneName = null, Action _loadEndEvent = null)
     {
+        //离开主城: 主城界面和世界BOSS界面收起
+        HKSingletonMonoBehaviour<HKUIManager>.GetInstance().CloseWindow(HKUIDefine.WindowType.WorldBossWindow, true);
+        HKSingletonMonoBehaviour<HKUIManager>.GetInstance().CloseRoot(HKUIDefine.RootType.CityUI);
         HKSingletonMonoBehaviour<HKSpriteManager>.GetInstance().HeroEnterMap(EnterPos);
         base.EnterScene(_sceneName, _loadEndEvent);
     }

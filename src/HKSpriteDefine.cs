@@ -151,6 +151,18 @@ public class HKSpriteDefine
 		public const string GHOST_PATH = "CH_H001_Ghost";
 	}
 
+	/// <summary>
+	/// 战斗事件id (HKEventSystem)
+	/// </summary>
+	public class HKSpriteEvent
+	{
+		public const int INJURED_DAM = 1401;			// object[] { 受伤者 HKSpriteData, int 伤害 }
+		public const int ROBOT_INJURED_DAM = 1402;		// object[] { 机器人 HKSpriteL, int 伤害, int 攻击者id }
+		public const int OPEN_HERO_TRIGGER = 1403;		// object[] { 死亡的精灵, 复活他的精灵 }
+		public const int CLOSE_HERO_TRIGGER = 1404;		// 同上
+		public const int PLAYER_HP_CHANGE = 1405;		// 主角的 HKSpriteData
+	}
+
 	public enum DeadActionStage
 	{
 		Start,

@@ -95,6 +95,7 @@ public class HKSpriteL : MonoBehaviour
         if (isDead || _attackParams == null) return;
         Data.HarmHP(_attackParams.damage);
         ui.ShowAttackNum(_attackParams.damage, false);
+        BroadcastInjured(_attackParams);
         if (Behavior != null) Behavior.OnInjured(_attackParams);
         if (Data.hp <= 0)
         {
@@ -102,6 +103,44 @@ public class HKSpriteL : MonoBehaviour
             return;
         }
         InjuredAction(_attackParams);
+    }
+
+    /// <summary>
+    /// 受伤后：伤害统计窗口记一笔，广播 InjuredDam；机器人另发 RobotInJureDam，主角另发 PlayerHpChange
+    /// </summary>
+    protected void BroadcastInjured(HKAttackParams _attackParams)
+    {
+        if (HKDamDebugWindow.instance != null && _attackParams.attacker != null && _attackParams.spell != null)
+        {
+            HKDamDebugWindow.instance.AddOneDam(_attackParams.attacker.Data, Data, _attackParams.spell.Data, _attackParams.damage);
+        }
+        HKEventSystem events = HKEventSystem.getInstance();
+        events.broadcastEvent(HKSpriteDefine.HKSpriteEvent.INJURED_DAM, new object[] { Data, _attackParams.damage });
+        if (this is HKSpritePVpRobotL)
+        {
+            int attacker = _attackParams.attacker != null ? _attackParams.attacker.Data.id : 0;
+            events.broadcastEvent(HKSpriteDefine.HKSpriteEvent.ROBOT_INJURED_DAM, new object[] { this, _attackParams.damage, attacker });
+        }
+        if (this is HKHeroL)
+        {
+            events.broadcastEvent(HKSpriteDefine.HKSpriteEvent.PLAYER_HP_CHANGE, Data);
+        }
+    }
+
+    /// <summary>
+    /// 点中敌对精灵：主角锁定它并攻击
+    /// </summary>
+    void OnClick()
+    {
+        if (power != HKSpriteDefine.HKSpritePower.Friendly && !isDead)
+        {
+            HKSingletonMonoBehaviour<HKSpriteManager>.GetInstance().Hero.AttackTarget(this);
+        }
+    }
+
+    void OnDestroy()
+    {
+        if (ui.xueTiao != null) Destroy(ui.xueTiao);
     }
 
     public virtual void InjuredAction(HKAttackParams _attackParams)
@@ -232,11 +271,31 @@ public class HKSpriteL : MonoBehaviour
         public HKSpriteL owner;
         public Color nameColor = Color.white;
         public HKHubIcon HubIcon = new HKHubIcon();
+        public GameObject xueTiao;      //头顶血条
 
         public void Init(HKSpriteL _owner)
         {
             owner = _owner;
             ChangeNameColor();
+            CreateXueTiao();
+        }
+
+        /// <summary>
+        /// 头顶血条(NPC除外)，挂在 UIRoot/HUD 下，以精灵名命名：按次数掉血(damage_type 1)的用 HKUIXueTiaoByTimes，其余用 HKUIXueTiao
+        /// </summary>
+        private void CreateXueTiao()
+        {
+            if (xueTiao != null) UnityEngine.Object.Destroy(xueTiao);
+            if (owner.Data == null || owner is HKNpcL) return;     //NPC没有血条
+            bool byTimes = owner.Data.damage_type == 1;
+            GameObject prefab = Resources.Load<GameObject>(byTimes ? "UIPrefabs/HKUIXueTiaoByTimes" : "UIPrefabs/HKUIXueTiao");
+            GameObject uiRoot = HKSingletonMonoBehaviour<HKUIManager>.GetInstance().GetRoot(HKUIDefine.RootType.CommonUI).transform.parent.gameObject;
+            Transform hud = uiRoot.transform.Find("HUD") ?? NGUITools.AddChild(uiRoot).transform;
+            hud.name = "HUD";
+            xueTiao = NGUITools.AddChild(hud.gameObject, prefab);
+            xueTiao.name = string.IsNullOrEmpty(owner.Data.m_name_i18n) ? owner.LocalId : owner.Data.m_name_i18n;
+            if (byTimes) xueTiao.GetComponent<HKUIXueTiaoByTimes>().Init(owner);
+            else xueTiao.GetComponent<HKUIXueTiao>().Init(owner);
         }
 
         //友方绿色，其他红色

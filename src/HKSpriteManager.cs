@@ -14,6 +14,10 @@ public class HKSpriteManager : HKSingletonMonoBehaviour<HKSpriteManager>
     public Dictionary<string, HKPlayerL> otherPlayers = new Dictionary<string, HKPlayerL>();
     public Dictionary<string, HKSpriteMonsterL> monsters = new Dictionary<string, HKSpriteMonsterL>();
 
+    /// <summary>进入视野的玩家种类(HKSpriteData.m_type)：0 玩家，1 PVP机器人，2 鬼</summary>
+    public const int PLAYER_TYPE_ROBOT = 1;
+    public const int PLAYER_TYPE_GHOST = 2;
+
     private HKHeroL hero;
     private HKSpriteData heroInitData;
     private int monsterLocalId;
@@ -39,6 +43,8 @@ public class HKSpriteManager : HKSingletonMonoBehaviour<HKSpriteManager>
     {
         GameObject go = new GameObject(_name);
         go.AddComponent<CharacterController>();
+        // 角色模型带动画控制器
+        go.AddComponent<Animator>();
         go.transform.position = _pos;
         go.transform.localEulerAngles = _euler;
         return go.AddComponent<T>();
@@ -65,7 +71,21 @@ public class HKSpriteManager : HKSingletonMonoBehaviour<HKSpriteManager>
     /// </summary>
     public HKPlayerL AddPlayerEnterMap(HKSpriteData _data, Vector3 _pos, bool _addToMap, bool _showUI)
     {
-        HKPlayerL player = CreateSprite<HKPlayerL>(_data.m_name_i18n, _pos, Vector3.zero);
+        HKPlayerL player;
+        if (_data.m_type == PLAYER_TYPE_ROBOT)
+        {
+            player = CreateSprite<HKSpritePVpRobotL>(_data.m_name_i18n, _pos, Vector3.zero);
+            player.Behavior = new HKAi_Behavior(player);
+            player.Behavior.Enter();
+        }
+        else if (_data.m_type == PLAYER_TYPE_GHOST)
+        {
+            player = CreateSprite<HKGhostL>(_data.m_name_i18n, _pos, Vector3.zero);
+        }
+        else
+        {
+            player = CreateSprite<HKPlayerL>(_data.m_name_i18n, _pos, Vector3.zero);
+        }
         player.Init(_data, _data.id + "");
         if (_addToMap)
         {
@@ -81,13 +101,18 @@ public class HKSpriteManager : HKSingletonMonoBehaviour<HKSpriteManager>
         data.id = _modelId;
         data.modelId = _modelId;
         data.m_name_i18n = model != null ? model.m_name_i18n : _modelId.ToString();
+        if (model != null)
+        {
+            data.hp = data.hp_max = model.hp;
+            data.damage_type = model.damage_type;
+        }
         GameObject go = new GameObject(data.m_name_i18n);
         go.AddComponent<CharacterController>();
         go.transform.position = _pos;
         go.transform.localEulerAngles = _euler;
         HKSpriteMonsterL monster = HKSingletonMonoBehaviour<HKMonsterFactory>.GetInstance().CreateMonster(_modelId, go);
         monster.power = HKSpriteDefine.HKSpritePower.Enemy;
-        monster.Init(data, "m" + (++monsterLocalId));
+        monster.Init(data, (++monsterLocalId).ToString());     //本地id 1,2,3... (伤害等答复按id找精灵)
         monsters[monster.LocalId] = monster;
         return monster;
     }

@@ -20,6 +20,12 @@ public class HKTreaSureItem : MonoBehaviour
         if (itemIcon != null) UIEventListener.Get(itemIcon).onClick += go => { if (onItemIconClick != null) onItemIconClick(this); };
     }
 
+    // 体力、金币等随属性变化, 每 10 帧重读一次
+    void Update()
+    {
+        if (Time.frameCount % 10 == 0) RefreshData();
+    }
+
     public void RefreshData()
     {
         HKSpriteData data = HKSingletonMonoBehaviour<HKSpriteManager>.GetInstance().Hero.Data;

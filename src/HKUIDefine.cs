@@ -26,6 +26,7 @@ public class HKUIDefine
     {
         Inlay_FunBtnClick = 9001,
         Inlay_ShowPack = 9002,
+        Pack_ItemClick = 9003,      // 锻造选材时点背包物品, HKItemDataL
     }
 
     /// <summary>
@@ -143,5 +144,6 @@ public class HKUIDefine
         XianshitehuiWindow,
         YhlbWindow,
         ZoneGuideWindow,
+        DamDebugWindow,     // 伤害统计(调试)
     }
 }

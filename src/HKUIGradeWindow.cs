@@ -8,6 +8,7 @@ public class HKUIGradeWindow : HKUIWindowBase
 {
     public UILabel winLabel;
     public UILabel timeLabel;
+    public UILabel riftDescLabel;   //时空裂隙结算说明
     public GradeInfo gradeInfo;
     private Action onCloseEvent;
 
@@ -16,6 +17,7 @@ public class HKUIGradeWindow : HKUIWindowBase
         gradeInfo = _info;
         onCloseEvent = _onClose;
         winLabel.text = _info.winText;
+        riftDescLabel.text = _info.RiftDesc;
         timeLabel.gameObject.SetActive(_info.showTimeObj);
         timeLabel.text = !string.IsNullOrEmpty(_info.passTimeStr) ? _info.passTimeStr : (_info.passTime >= 0f ? ((int)_info.passTime).ToString() + "s" : string.Empty);
     }

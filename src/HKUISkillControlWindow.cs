@@ -10,6 +10,26 @@ public class HKUISkillControlWindow : HKUIWindowBase
         OnUpdateInfo();
     }
 
+    /// <summary>
+    /// 普攻按钮：攻击锁定的目标
+    /// </summary>
+    public void OnAttackClick()
+    {
+        HKHeroL hero = HKSpriteManager.GetInstance().Hero;
+        if (hero.lockTarget != null && !hero.lockTarget.IsDead())
+        {
+            hero.AttackTarget(hero.lockTarget);
+        }
+    }
+
+    /// <summary>
+    /// 伤害统计(调试)窗口
+    /// </summary>
+    public void OnDamDebugClick()
+    {
+        HKUIManager.GetInstance().OpenWindow(HKUIDefine.WindowType.DamDebugWindow, false);
+    }
+
     public override void OnUpdateInfo()
     {
         base.OnUpdateInfo();

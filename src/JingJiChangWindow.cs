@@ -27,6 +27,18 @@ public class JingJiChangWindow : HKUIWindowBase
         EventDelegate.Add(btnClose.onClick, OnCloseClick);
         EventDelegate.Add(btnGuildHall.onClick, OnGuildClick);
         EventDelegate.Add(btnGuildTeam.onClick, OnGuildClick);
+        // 秘境探险分组里的功能入口(试炼之地, 梅罗密室...) 交给 MiJingTanXianElementClick
+        foreach (HKMenuButtonControl element in groups[(int)GroupStyle.Pve].GetComponentsInChildren<HKMenuButtonControl>(true))
+        {
+            element.Init();
+            element.onMenuBtnClick += OnPveElementClick;
+        }
+    }
+
+    private void OnPveElementClick(HKMenuButtonControl _btn)
+    {
+        HKEventSystem.getInstance().MiJingTanXianElementClick((int)_btn.moduleType);
+        HKUIManager.GetInstance().CloseWindow(HKUIDefine.WindowType.JingJiChangWindow, false);
     }
 
     /// <summary>

@@ -58,6 +58,7 @@ public class QueRomitManager : HKSingletonMonoBehaviour<QueRomitManager>
         {
             Traps[i] = root.transform.GetChild(i);
         }
+        ChangeGQTaskInfo();
     }
 
     /// <summary>
@@ -88,6 +89,7 @@ public class QueRomitManager : HKSingletonMonoBehaviour<QueRomitManager>
     public void ParamToCurrentTrigger(string _param)
     {
         currentTriggerParam = _param;
+        ChangeGQTaskInfo();
     }
 
     /// <summary>
@@ -115,6 +117,7 @@ public class QueRomitManager : HKSingletonMonoBehaviour<QueRomitManager>
             item.num = (short)num;
             items.Add(item);
         }
+        ChangeGQTaskInfo();
         HKDebug.Log(string.Format("密室触发器{0}完成, 位置{1}, 步数{2}, 奖励{3}件", _triggerIndex, _position, _step, items.Count), "g", "HKDEBUG");
         if (items.Count > 0)
         {

@@ -134,7 +134,7 @@ namespace UnityEngine
         }
 
         // What the screen shows: "[path]" for each active window or list item (a copy of a prefab), and one line
-        // "path: text" per active object with a visible label, in tree order.
+        // "path: text" per active object with a visible label ("path: 60%" for a slider whose bar is shown), in tree order.
         public static string Show()
         {
             var sb = new StringBuilder();
@@ -143,6 +143,8 @@ namespace UnityEngine
                 if (g.isPrefab) sb.Append("[").Append(PathOf(g)).AppendLine("]");
                 foreach (UILabel l in g.GetComponents<UILabel>())
                     if (l.enabled && !string.IsNullOrEmpty(l.text)) sb.Append(PathOf(g)).Append(": ").AppendLine(l.text.Replace("\n", "\\n"));
+                foreach (UISlider s in g.GetComponents<UISlider>())   // a slider (an HP bar) shows how full it is
+                    if (s.enabled && s.fg != null && s.fg.enabled) sb.Append(PathOf(g)).Append(": ").AppendLine((int)Math.Round(s.value * 100) + "%");
             }
             return sb.ToString();
         }

@@ -333,7 +333,7 @@ public class UIProgressBar : UIWidgetContainer
 {
     public static UIProgressBar current;
     public List<EventDelegate> onChange = new List<EventDelegate>();
-    UIWidget fg, bg;
+    internal UIWidget fg, bg;
     float v = 1f;
 
     public float value

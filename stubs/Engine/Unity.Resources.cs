@@ -27,6 +27,8 @@ namespace UnityEngine
     //    field0, field1, ...) or the paths of its elements. labels: starting text of UILabels.
     //    values: {"Panel/OkBtn": {"moduleType": "Bag"}}: public field values of the object's components, as the
     //    prefab sets them in the inspector.
+    //    inactive: ["Panel/List"]: objects the prefab holds switched off.
+    //    active: false saves the prefab inactive, so its copies wake (Awake, OnEnable) only when first shown.
     //    onClick: {"Panel/OkBtn": "OnOk"}: the button's onClick runs that method of the window's component, as the
     //    prefab's inspector wiring does.
     //    onChange: {"Tabs/Tab1": "OnTab1"}: the toggle's onChange runs that method when the toggle turns on.
@@ -200,6 +202,11 @@ namespace UnityEngine
                         if (fi == null) Debug.LogWarning("view " + path + ": no field " + f.Name + " at " + v.Name);
                         else fi.SetValue(c, FromJson(f.Value, fi.FieldType));
                     }
+            if (hasView && view.TryGetProperty("inactive", out JsonElement inactive))
+                foreach (JsonElement i in inactive.EnumerateArray())
+                    Child(go, i.GetString()).SetActive(false);
+            if (hasView && view.TryGetProperty("active", out JsonElement active) && active.ValueKind == JsonValueKind.False)
+                go.SetActive(false);
             if (hasView && view.TryGetProperty("onClick", out JsonElement clicks))
                 foreach (JsonProperty c in clicks.EnumerateObject())
                     Child(go, c.Name).AddComponent<ViewOnClick>().method = c.Value.GetString();

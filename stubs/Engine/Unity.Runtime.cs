@@ -28,8 +28,8 @@ namespace UnityEngine
 
     public static class Application
     {
-        // The stand-in runs as the editor would.
-        public static RuntimePlatform platform => OperatingSystem.IsMacOS() ? RuntimePlatform.OSXEditor : RuntimePlatform.WindowsEditor;
+        // The stand-in runs as the editor would; a test may set a device platform (and set it back).
+        public static RuntimePlatform platform { get; set; } = OperatingSystem.IsMacOS() ? RuntimePlatform.OSXEditor : RuntimePlatform.WindowsEditor;
         public static NetworkReachability internetReachability => EngineHost.Reachability;
         public static int targetFrameRate { get; set; } = -1;
         public static string persistentDataPath => EngineHost.SettingsPath;

@@ -18,7 +18,7 @@ public static class Program
 			opt[args[i].TrimStart('-')] = args[i + 1];
 		if (!opt.ContainsKey("http-port") && !opt.ContainsKey("game-port"))
 		{
-			Console.Error.WriteLine("usage: Servers --http-port N --http-root DIR --game-port N --replies FILE-OR-FOLDER");
+			Console.Error.WriteLine("usage: Servers --http-port N --http-root DIR --game-port N --replies FILES-OR-FOLDERS");
 			return 2;
 		}
 		if (opt.TryGetValue("http-port", out var hp))
@@ -118,14 +118,17 @@ public class ReplyTable
 {
 	readonly Dictionary<string, List<byte[]>> frames = new Dictionary<string, List<byte[]>>();
 
-	/// <summary>One replies file, or every *.txt file of a folder (in name order).</summary>
-	public static ReplyTable Load(string path)
+	/// <summary>Replies files, or folders of them (every *.txt in name order), separated by commas.</summary>
+	public static ReplyTable Load(string paths)
 	{
 		var table = new ReplyTable();
-		string[] files = Directory.Exists(path) ? Directory.GetFiles(path, "*.txt") : new[] { path };
-		Array.Sort(files, StringComparer.Ordinal);
-		foreach (string file in files)
-			table.Read(file);
+		foreach (string path in paths.Split(','))
+		{
+			string[] files = Directory.Exists(path) ? Directory.GetFiles(path, "*.txt") : new[] { path };
+			Array.Sort(files, StringComparer.Ordinal);
+			foreach (string file in files)
+				table.Read(file);
+		}
 		return table;
 	}
 

@@ -1,0 +1,274 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>Jobs 44-47: HP bars and the damage meter, combat entities and their rules, titles and the arena ranking, shared tools.</summary>
+public class CombatTests : EngineTest
+{
+	const string Meter = "UIRoot/CommonUI/HKDamDebugWindow/Windows1/";
+	const string Ranking = "UIRoot/CommonUI/HKRankingListWindow/";
+	readonly FakeGameServer server = new FakeGameServer();
+
+	public CombatTests()
+	{
+		HKSpritePropertyDefine.PropertyType.Clear();
+		HKSpritePropertyDefine.InitProperty(null);
+		HKSpriteStateDisableActionDefine.init(null);
+		HKMsgPressDefine.getInstance().init();
+		HKEventSystem.getInstance().init();
+		Assert.Equal(0, HKNetManager.GetInstance().ConnectServer("127.0.0.1", server.Port));
+		server.Accept();
+		HKSpriteManager.heroId = 1001;
+		HKHeroL hero = HKSpriteManager.GetInstance().Hero;
+		hero.Data.m_name_i18n = "Ann";
+		hero.Data.hp = hero.Data.hp_max = 1000;
+		HKSpriteManager.GetInstance().HeroEnterMap(Vector3.zero);
+	}
+
+	public override void Dispose()
+	{
+		HKNetManager.GetInstance().Close();
+		server.Dispose();
+		base.Dispose();
+	}
+
+	static string Label(string path) => EngineHost.FindByPath(path)?.GetComponent<UILabel>()?.text;
+	static float Bar(string name) => EngineHost.FindByPath("UIRoot/HUD/" + name).GetComponent<UISlider>().value;
+	static HKSpriteL Sprite(string id) => HKSpriteManager.GetInstance().FindSpriteByLocalId(id);
+
+	// The next request of that code (heartbeats and the like are passed over).
+	byte[] Request(int code)
+	{
+		for (int i = 0; i < 10; i++)
+		{
+			var (got, fields) = server.Receive();
+			if (got == code) return fields;
+		}
+		throw new Xunit.Sdk.XunitException("no request " + code);
+	}
+
+	// -102601: one monster of that model at (x, 0, 4); the n-th monster gets local id n.
+	void MonsterEntersView(int model, float x)
+	{
+		int before = HKSpriteManager.GetInstance().monsters.Count;
+		server.Send(-102601, (short)1, model, x, 0f, 4f, 180f);
+		Assert.True(FramesUntil(() => HKSpriteManager.GetInstance().monsters.Count > before));
+	}
+
+	// -100901: target, attacker, spell, damage, critical.
+	void Hurt(int target, int attacker, int spell, int damage) => server.Send(-100901, target, attacker, spell, damage, false);
+
+	// -100101: a player of that kind (1 robot, 2 ghost) near the hero.
+	void PlayerEntersView(int id, string name, byte kind, int hp)
+	{
+		server.Send(-100101, (short)1, id, name, (byte)1, kind, (short)10, hp, hp, 3f, 1f, 0f, 1f);
+		Assert.True(FramesUntil(() => Sprite(id + "") != null));
+	}
+
+	[Fact]
+	public void HitsFromTheServerMoveTheHpBarsAndTheDamageMeterCountsTheDummy()
+	{
+		MonsterEntersView(9001, 3f);
+		Assert.True(FramesUntil(() => Bar("Goblin") == 1f));
+		HKUIManager.GetInstance().OpenWindow(HKUIDefine.WindowType.DamDebugWindow, false);
+		EngineHost.Type("UIRoot/CommonUI/HKDamDebugWindow/Windows0/MonsterInput", "9002");
+		Assert.True(EngineHost.Click("UIRoot/CommonUI/HKDamDebugWindow/Windows0/AddBtn"));
+		Assert.True(EngineHost.Click(Meter + "Begin"));
+
+		Hurt(1, 1001, 1012, 400);
+		Hurt(2, 1001, 1012, 250);
+		Hurt(1001, 1, 0, 120);
+
+		Assert.True(FramesUntil(() => Bar("Training Dummy") == 0.75f));
+		Assert.Equal(0.6f, Bar("Goblin"), 3);
+		Assert.Equal(0.88f, Bar("Ann"), 3);
+		Assert.Equal("250", Label(Meter + "TotalDamunit/Value"));
+		Assert.Equal("Slash I", Label(Meter + "SkillsDamRoot/SkillDampre(Clone)/Key"));
+		Assert.Equal("250 (100.00 %)", Label(Meter + "SkillsDamRoot/SkillDampre(Clone)/Value"));
+	}
+
+	[Fact]
+	public void ATouchOnAMonsterAttacksItAndAKillingHitLeavesItDead()
+	{
+		MonsterEntersView(9001, 3f);
+		Assert.True(EngineHost.Click("Goblin"));
+		Assert.Equal(new byte[] { 0, 0, 0, 1 }, Request(100901));
+		Assert.True(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.FightButton));
+
+		Hurt(1, 1001, 1012, 1200);
+		Assert.True(FramesUntil(() => Sprite("1").IsDead()));
+		Hurt(1, 1001, 1012, 10);
+		EngineHost.Frames(5);
+		Assert.Equal(0, Sprite("1").Data.hp);
+		Assert.Equal("STATE_DEAD.dead", Sprite("1").ActionPlayAction.currentAction);
+		Assert.Equal(0f, Bar("Goblin"));
+	}
+
+	[Fact]
+	public void AStunnedHeroCannotStrikeUntilTheStunEnds()
+	{
+		MonsterEntersView(9001, 3f);
+		HKHeroL hero = HKSpriteManager.GetInstance().Hero;
+		hero.Stun();
+		Assert.True(EngineHost.Click("Goblin"));
+		Assert.False(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.FightButton));
+
+		hero.StunEnd();
+		Assert.True(EngineHost.Click("Goblin"));
+		Assert.Equal(new byte[] { 0, 0, 0, 1 }, Request(100901));
+	}
+
+	[Fact]
+	public void ABarThatCountsHitsLosesOneBlockPerHit()
+	{
+		MonsterEntersView(9003, 3f);
+		GameObject blocks = EngineHost.FindByPath("UIRoot/HUD/Crystal Totem/XueRoot");
+		Assert.Equal(5, blocks.transform.childCount);
+
+		Hurt(1, 1001, 1012, 1);
+		Hurt(1, 1001, 1012, 1);
+		Assert.True(FramesUntil(() => blocks.transform.childCount == 3));
+	}
+
+	[Fact]
+	public void ARobotTakesHitsAndTurnsOnItsAttackerWhileAGhostTakesNoHarm()
+	{
+		PlayerEntersView(2001, "Robot Rex", 1, 800);
+		PlayerEntersView(2002, "Shade", 2, 600);
+		var robot = Assert.IsType<HKSpritePVpRobotL>(Sprite("2001"));
+		var ghost = Assert.IsType<HKGhostL>(Sprite("2002"));
+		Assert.Equal(1f, robot.Data.spell_link_odds);
+		Assert.Equal(HKSpriteDefine.HKPlayerState.Fire, ghost.currentPlayerState);
+
+		Hurt(2001, 1001, 1012, 200);
+		Hurt(2002, 1001, 1012, 200);
+
+		Assert.True(FramesUntil(() => robot.Data.hp == 600));
+		EngineHost.Frames(2);
+		Assert.Equal(600, ghost.Data.hp);
+		ghost.Stun();
+		Assert.False(ghost.IsDisable(HKSpriteDefine.HKDisableAction.SPELL));
+		Assert.Equal(1f, Bar("Shade"));
+		Assert.Equal(0.75f, Bar("Robot Rex"), 3);
+		// The robot stands at (1, 0, 1), the hero at the origin: it now faces (-0.71, 0, -0.71).
+		Assert.Same(HKSpriteManager.GetInstance().Hero, robot.Behavior.Hatred.GetTarget());
+		Assert.True(robot.HKTransform.forward.x < -0.7f && robot.HKTransform.forward.z < -0.7f);
+	}
+
+	[Fact]
+	public void TheGhostBindsItsSpellsToKeysAndOrdersItsComboFromTheLastStroke()
+	{
+		PlayerEntersView(2002, "Shade", 2, 600);
+		var ghost = (HKGhostL)Sprite("2002");
+		ghost.InstallSpellDataById(1012);
+		ghost.InstallSpellDataById(1014);
+		ghost.InstallSpellDataById(1013);
+		Assert.Null(ghost.InstallSpellDataById(1013));
+		Assert.Equal(HKSpellDefine.SpellShortKey.Spell01, ghost.InstallSpellDataById(1202).SpellShortKey);
+
+		var combo = ghost.spellShortKeys[HKSpellDefine.SpellShortKey.NormalAttack];
+		Assert.Equal(new[] { 1014, 1013, 1012 }, combo.ConvertAll(s => s.Data.id));
+	}
+
+	[Fact]
+	public void TheAuraSpellFindsNoTargetWhereANormalAttackFindsTheNearestEnemy()
+	{
+		MonsterEntersView(9001, 3f);
+		HKHeroL hero = HKSpriteManager.GetInstance().Hero;
+		Assert.Same(Sprite("1"), hero.InstallSpellDataById(1012).AutoFindTarget());
+		var aura = Assert.IsType<HKSpell_5044>(hero.InstallSpellDataById(5044));
+		Assert.Null(aura.AutoFindTarget());
+	}
+
+	[Fact]
+	public void AHitOnTheSealStoneWarnsThePlayerAndTellsTheServer()
+	{
+		MonsterEntersView(10000, 3f);
+		Hurt(1, 1001, 1012, 100);
+		Assert.True(FramesUntil(() => Label("UIRoot/CommonUI/MsgTips") == "Seal stones is getting attack, please protect your seal stones."));
+		Request(101306);
+	}
+
+	[Fact]
+	public void WalkingUpToAFallenTeammateWithRevivesLeftLightsHisIcon()
+	{
+		server.Send(-101341, 2003, 1);
+		PlayerEntersView(2003, "Bran", 0, 900);
+		server.Send(-100403, 2003);
+		HKSpriteL bran = Sprite("2003");
+		Assert.True(FramesUntil(() => bran.ui.HubIcon.scale == 1.5f));
+		Assert.NotNull(bran.ui.HubIcon.onClick);
+
+		HKSpriteManager.GetInstance().Hero.HKTransform.position = new Vector3(10, 0, 10);
+		Assert.True(FramesUntil(() => bran.ui.HubIcon.scale == 1f));
+		Assert.Null(bran.ui.HubIcon.onClick);
+	}
+
+	[Fact]
+	public void TheArenaRankingFromTheServerFillsTheRankingWindow()
+	{
+		HKUIManager.GetInstance().OpenWindow(HKUIDefine.WindowType.RankingListWindow, false);
+		Request(101310);
+		server.Send(-101310, (short)2, 1, 2, "Kael", 32, 1, 2450, 40, 3, 7, 2, 1, "Mira", 30, 2, 2310, 35, 5, 10);
+
+		Assert.True(FramesUntil(() => Label(Ranking + "grid/itemPre(Clone)/m_playerName") == "Kael"));
+		var rows = EngineHost.FindByPath(Ranking + "grid").GetComponentsInChildren<HKJingJiChangRankingItem>();
+		Assert.Equal(2, rows.Length);
+		Assert.Equal("Icon_PowerUp", rows[0].m_sortState.spriteName);
+		Assert.Equal("Icon_PowerDown", rows[1].m_sortState.spriteName);
+		Assert.Equal("2310", rows[1].m_scoreLabel.text);
+	}
+
+	[Fact]
+	public void SettingATitleAsksTheServerAndItsAnswerTurnsTheButtonToDisable()
+	{
+		server.Send(-103501, 0, 0, (short)2, 3001, true, -1, 0, 3002, false, 37, 0);
+		Assert.True(FramesUntil(() => HKTitleManager.GetInstance().data.units.Count == 2));
+		HKUIManager.GetInstance().OpenWindow(HKUIDefine.WindowType.RankingListWindow, false);
+		Assert.True(EngineHost.Click(Ranking + "titleBtn"));
+		EngineHost.Frames(2);
+		Assert.Equal("Arena Champion", Label(Ranking + "titleItem/m_titleNameLabel"));
+		Assert.Equal("enable attribute", Label(Ranking + "titleItem/m_setAttributeButton"));
+
+		Assert.True(EngineHost.Click(Ranking + "titleItem/m_setAttributeButton"));
+		Assert.Equal(new byte[] { 1, 0, 0, 0x0b, 0xb9 }, Request(103501));
+		server.Send(-103501, 3001, 0, (short)0);
+		Assert.True(FramesUntil(() => Label(Ranking + "titleItem/m_setAttributeButton") == "Disable attribute"));
+	}
+
+	[Fact]
+	public void WithNoTitleTheTitleButtonIsTurnedAwayWithAMessage()
+	{
+		HKUIManager.GetInstance().OpenWindow(HKUIDefine.WindowType.RankingListWindow, false);
+		Assert.True(EngineHost.Click(Ranking + "titleBtn"));
+		Assert.Equal("You have no title yet.", Label("UIRoot/CommonUI/MsgTips"));
+		Assert.False(EngineHost.FindByPath(Ranking + "titleItem").activeSelf);
+	}
+
+	[Fact]
+	public void CommonToolsFormatsTimesAndNumbersAsTheRiftAndMountWindowsShowThem()
+	{
+		Assert.Equal("1Day01:01:01", CommonTools.GetMinTypeBySecond(90061));
+		Assert.Equal("01:01", CommonTools.GetMinTypeBySecond(61));
+		Assert.Equal("2h15min", CommonTools.GetHMinByMin(135));
+		Assert.Equal("2h", CommonTools.GetHMinByMin(120));
+		Assert.Equal("12.3%", CommonTools.ConvertAddValue(0.1234f));
+		Assert.Equal(2, CommonTools.GetHourRoundUp(3601));
+		Assert.Equal("9999", CommonTools.ItemValueFormat(9999));
+	}
+
+	[Fact]
+	public void SavedSettingsOutliveARestartAndADeletedKeyIsGone()
+	{
+		HKPlayerPrefs.SetInt("music", 0);
+		HKPlayerPrefs.SetString("lastServer", "Local");
+		string settings = EngineHost.SettingsPath;
+		EngineHost.Reset();
+		EngineHost.SettingsPath = settings;
+
+		Assert.True(HKPlayerPrefs.HasKey("music"));
+		Assert.Equal("Local", HKPlayerPrefs.GetString("lastServer"));
+		Assert.True(HKPlayerPrefs.DeleteKey("lastServer"));
+		Assert.False(HKPlayerPrefs.DeleteKey("lastServer"));
+		Assert.Equal("", HKPlayerPrefs.GetString("lastServer"));
+	}
+}

@@ -1,0 +1,286 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Jobs 12-16: the mercenary roster replies, the mercenary window, recruit results, souls and the battle line-up.</summary>
+public class MercenTests : EngineTest
+{
+	const string Win = "UIRoot/CommonUI/HKMercenWindowManager/";
+	const string List = "UIRoot/CommonUI/HKMercenListWindow/";
+	readonly FakeGameServer server = new FakeGameServer();
+
+	public MercenTests()
+	{
+		HKMsgPressDefine.getInstance().init();
+		HKEventSystem.getInstance().init();
+		if (HKSpritePropertyDefine.PropertyType.Count == 0)
+			HKSpritePropertyDefine.InitProperty(null);
+		Assert.Equal(0, HKNetManager.GetInstance().ConnectServer("127.0.0.1", server.Port));
+		server.Accept();
+		HKSingletonMonoBehaviour<HKUIManager>.GetInstance().OpenRoot(HKUIDefine.RootType.CommonUI, true);
+	}
+
+	public override void Dispose()
+	{
+		HKNetManager.GetInstance().Close();
+		server.Dispose();
+		base.Dispose();
+	}
+
+	static string Label(string path) => EngineHost.FindByPath(path)?.GetComponent<UILabel>()?.text;
+	static HKMercenNetData Net => HKMercenNetData.GetInstance();
+
+	// One mercenary of the 101207 roster: id, kind, star, level, fight slot, hp, read flag, element value.
+	static object[] Mercen(int id, int kind, byte star, short level, byte slot, int hp, byte read, int element)
+	{
+		return new object[] { id, kind, star, level, (byte)0, (byte)0, slot, hp, 150, 80, 30, 20, 150, 120, read, 900, 10, 300,
+			(short)0, kind == 1001 ? "20|1" : "40|1", element, (byte)0, 0, 0 };
+	}
+
+	// Two Flame Knights (501 in slot 1, 502 new) and a Frost Archer (503).
+	void SendRoster()
+	{
+		var fields = new List<object> { (byte)3 };
+		fields.AddRange(Mercen(501, 1001, 1, 5, 1, 1500, 1, 10));
+		fields.AddRange(Mercen(502, 1001, 1, 3, 0, 1300, 0, 10));
+		fields.AddRange(Mercen(503, 1002, 1, 4, 0, 1150, 1, 12));
+		fields.Add((short)3);
+		server.Send(-101207, fields.ToArray());
+		Assert.True(FramesUntil(() => Net.m_mercenNetData.Count == 3));
+	}
+
+	void OpenMercenWindow()
+	{
+		SendRoster();
+		HKEventSystem.getInstance().broadcastEvent(1019, (int)HKModuleDefine.moduleType.Mercen);
+		Assert.True(FramesUntil(() => Label(Win + "detailInfo/m_nameLabel") != null));
+	}
+
+	bool Click(string path)
+	{
+		bool done = EngineHost.Click(path);
+		for (int i = 0; i < 3; i++) EngineHost.Frame();
+		return done;
+	}
+
+	// ---- job 12: roster replies ----
+
+	[Fact]
+	public void TheRosterReplyFillsTheMercenariesAndTheirFightSlots()
+	{
+		SendRoster();
+
+		Assert.Equal("Flame Knight", Net.GetMercenBaseDataById(501).model.m_name_i18n);
+		Assert.Equal(12, Net.GetMercenBaseDataById(503).model.elment_ice);
+		Assert.True(Net.GetMercenBaseDataById(502).unread);
+		Assert.Equal(new Dictionary<int, int> { { 1, 501 } }, Net.m_indexDic);
+		Assert.Equal(new HashSet<int> { 1001, 1002 }, Net.m_hadMercenKind);
+	}
+
+	[Fact]
+	public void ADeleteReplyDropsTheMercenaryAndFreesItsSlot()
+	{
+		SendRoster();
+		server.Send(-101209, (byte)2, 501, 999);
+
+		Assert.True(FramesUntil(() => Net.m_mercenNetData.Count == 2));
+		Assert.Null(Net.GetMercenBaseDataById(501));
+		Assert.Empty(Net.m_indexDic);
+	}
+
+	[Fact]
+	public void TheSoulReplyKeepsOnlyTheSoulsStillOwned()
+	{
+		server.Send(-103801, 2, 9501, 12, 9502, 3);
+		Assert.True(FramesUntil(() => Net.GetMercenHunNumForItemId(9501) == 12));
+		server.Send(-103801, 1, 9502, 0);
+		Assert.True(FramesUntil(() => Net.GetMercenHunNumForItemId(9502) == 0));
+		Assert.Equal(12, Net.GetMercenHunNumForItemId(9501));
+	}
+
+	// ---- job 13: mercenary window ----
+
+	[Fact]
+	public void TheMenuOpensTheWindowOnTheFirstMercenaryWithTheRosterBeside()
+	{
+		OpenMercenWindow();
+
+		Assert.Equal("[02a90a]Flame Knight[-]", Label(Win + "detailInfo/m_nameLabel"));
+		Assert.Equal("Flame Knight Lv.5", Label(List + "m_items0/m_levelLabel"));
+		Assert.Equal("Frost Archer Lv.4", Label(List + "m_items2/m_levelLabel"));
+		Assert.True(Click(List + "m_items2"));
+		Assert.Equal("[3495d6]Frost Archer[-]", Label(Win + "detailInfo/m_nameLabel"));
+	}
+
+	[Fact]
+	public void WithoutMercenariesTheMenuAsksToRecruit()
+	{
+		HKEventSystem.getInstance().broadcastEvent(1019, (int)HKModuleDefine.moduleType.Mercen);
+
+		Assert.Equal("You don't have any mercenary, please recruit mercenary", Label("UIRoot/CommonUI/MsgTips"));
+		Assert.Null(EngineHost.FindByPath(Win));
+	}
+
+	[Fact]
+	public void TheStarUpSendsTheMaterialAndTheReplyRaisesTheStar()
+	{
+		server.Send(-100508, 9450, 2, (byte)3, (short)20, 0, (short)0);   // two Star Stones
+		OpenMercenWindow();
+		Assert.True(Click(Win + "detailInfo/m_jinjieButton"));
+		Assert.True(Click(Win + "upStarWin/autoInlayBtn"));
+		Assert.True(FramesUntil(() => Label(Win + "upStarWin/materialItemList0/m_levelLabel") == "Flame Knight Lv.3"));
+		Assert.True(Click(Win + "upStarWin/startBtn"));
+
+		var (code, fields) = server.Receive();
+		Assert.Equal(101203, code);
+		Assert.Equal(new byte[] { 0, 0, 1, 245, 1, 0, 0, 1, 246 }, fields);   // 501, one material: 502
+		server.Send(-101203, 501, (byte)2);
+		Assert.True(FramesUntil(() => Label("UIRoot/CommonUI/MsgTips") == "Star Upgrade Success"));
+		Assert.Equal("[5F7477]Lv.[C6E7EC]2", Label(Win + "upStarWin/lv_Now_Label"));
+		Assert.Equal(75f, Net.GetMercenBaseDataById(501).model.add_hp);
+	}
+
+	[Fact]
+	public void AStarUpWithoutASecondOfTheKindIsRefused()
+	{
+		OpenMercenWindow();
+		Assert.True(Click(List + "m_items2"));
+		Assert.True(Click(Win + "detailInfo/m_jinjieButton"));
+		Assert.True(Click(Win + "upStarWin/autoInlayBtn"));
+
+		Assert.Equal("Not enough Material mercenary", Label("UIRoot/CommonUI/MsgTips"));
+		Assert.Empty(Net.materialList);
+		Assert.False(server.HasRequest);
+	}
+
+	[Fact]
+	public void ABoughtSlotTakesAMercenaryFromTheList()
+	{
+		HKSpriteManager.GetInstance().Hero.Data.Diamond = 60;
+		OpenMercenWindow();
+		Assert.True(Click(Win + "detailInfo/m_fightButton"));
+		Assert.True(Click(Win + "fightWin/itemList1/m_buyButton"));
+		Assert.Equal("Confirm spend[77e8ef]50[-]diamond(s) to unlock?", Label("UIRoot/CommonUI/DialogWindow/Content"));
+		Assert.True(Click("UIRoot/CommonUI/DialogWindow/OkBtn"));
+		Assert.Equal(101215, server.Receive().code);
+		server.Send(-101215, (byte)2);
+		Assert.True(FramesUntil(() => Net.PositionNum == 2));
+		Assert.False(EngineHost.FindByPath(Win + "fightWin/itemList1/m_buyObject").activeSelf);
+
+		Assert.True(Click(Win + "fightWin/itemList1/m_addButton"));
+		Assert.True(Click(List + "m_items2"));
+		var (code, fields) = server.Receive();
+		Assert.Equal(101206, code);
+		Assert.Equal(new byte[] { 0, 0, 1, 247, 0, 0, 0, 2 }, fields);   // 503 to slot 2
+		server.Send(-101206, (short)1, 503, (byte)2);
+		Assert.True(FramesUntil(() => Label(Win + "fightWin/itemList1/m_infoObject/m_nameLabel") == "[3495d6]Frost Archer[-] Lv.4"));
+	}
+
+	[Fact]
+	public void ASlotBeyondTheDiamondsIsRefused()
+	{
+		HKSpriteManager.GetInstance().Hero.Data.Diamond = 30;
+		OpenMercenWindow();
+		Assert.True(Click(Win + "detailInfo/m_fightButton"));
+		Assert.True(Click(Win + "fightWin/itemList1/m_buyButton"));
+
+		Assert.Equal("Need to spend[77e8ef]50[-]diamond(s) to unlock", Label("UIRoot/CommonUI/MsgTips"));
+		Assert.False(server.HasRequest);
+	}
+
+	// ---- job 14: recruit results ----
+
+	[Fact]
+	public void TheCombinedMercenaryShowsOnlyOverTheSoulView()
+	{
+		OpenMercenWindow();
+		var model = new HKMercenAndItemModel { type = HKMercenAndItemModel.recruityType.mercen, mercenBaseData = Net.GetMercenBaseDataById(503) };
+		HKMercenGetManager.GetInstance().ShowMercenhunHeCheng(model);
+		Assert.False(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.MercenGetWindow));
+
+		HKUIManager.GetInstance().GetWindow<HKMercenWindowManager>(HKUIDefine.WindowType.MercenWindow, false).ShowMercenHunUI(true);
+		HKMercenGetManager.GetInstance().ShowMercenhunHeCheng(model);
+		Assert.Equal("[3495d6]Frost Archer[-]", Label("UIRoot/CommonUI/HKMercenGetWindow/itemDetail/item/nameLabel"));
+	}
+
+	[Fact]
+	public void TheStarUpPlanButtonOpensTheRecruitWindowWithItsState()
+	{
+		server.Send(-101212, (byte)1, 0, 3, (byte)1);
+		OpenMercenWindow();
+		Assert.True(Click(Win + "detailInfo/m_jinjieButton"));
+		Assert.True(Click(Win + "upStarWin/btnMercenRecruit"));
+
+		Assert.False(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.MercenWindow));
+		Assert.Equal(MercenDetailDataModel.openType.UpStart, Net.detailModel.OpenTypeWin);
+		Assert.Equal("[2fdcd6]Free now", Label("UIRoot/CommonUI/HKMercenRecruitWindow/m_freeLabel"));
+	}
+
+	// ---- job 15: souls and the guild soul donation ----
+
+	[Fact]
+	public void ADonationOfASoulNotOwnedIsRefused()
+	{
+		HKMercenHunListManager.GetInstance().DonationGuildMercenHun(new GuildMercenDonationItemModel { id = 7, mercenHunId = 9501 });
+
+		Assert.Equal("You don't have[3495d6]Frost Archer Soul[-]，unable to donate", Label("UIRoot/CommonUI/MsgTips"));
+		Assert.False(server.HasRequest);
+	}
+
+	[Fact]
+	public void ADonationOfAnOwnedSoulIsSent()
+	{
+		server.Send(-103801, 1, 9501, 12);
+		Assert.True(FramesUntil(() => Net.GetMercenHunNumForItemId(9501) == 12));
+		HKMercenHunListManager.GetInstance().DonationGuildMercenHun(new GuildMercenDonationItemModel { id = 7, mercenHunId = 9501 });
+
+		var (code, fields) = server.Receive();
+		Assert.Equal(104304, code);
+		Assert.Equal(new byte[] { 0, 0, 0, 7 }, fields);
+	}
+
+	[Fact]
+	public void TheDonationReplyShowsItsRewardInTheGetItemWindow()
+	{
+		server.Send(-104304, 9501);
+
+		// guild_mc_donate: 9501 rewards 500 Gold and a Star Stone.
+		Assert.True(FramesUntil(() => HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.GetItemWindow)));
+		Assert.Equal("500", Label("UIRoot/CommonUI/HKGetItemWindow/grid/itemTemplate(Clone)/numLabel"));
+		Assert.Equal(2, HKUIManager.GetInstance().GetWindow<HKGetItemWindow>(HKUIDefine.WindowType.GetItemWindow, false).GetComponentsInChildren<HKMaterialItem>().Length - 1);
+	}
+
+	// ---- job 16: recommended line-up ----
+
+	const string TuiJian = "UIRoot/CommonUI/HKTuiJinMercenBattleWindow/";
+
+	[Fact]
+	public void AgainstAFireBossTheIceMercenaryIsRecommendedAndSentToTheFreeSlot()
+	{
+		SendRoster();
+		server.Send(-101215, (byte)2);
+		Assert.True(FramesUntil(() => Net.PositionNum == 2));
+		HKEventSystem.getInstance().broadcastEvent(1160, (int)HKSpriteDefine.HKElementDefine.Fire);
+
+		Assert.Equal("5", Label(TuiJian + "m_currnetMercenaryList0/m_level"));
+		Assert.Equal("4", Label(TuiJian + "m_mercenItemList/item_100/m_level"));
+		Assert.True(Click(TuiJian + "m_mercenItemList/item_100"));
+		var (code, fields) = server.Receive();
+		Assert.Equal(101206, code);
+		Assert.Equal(new byte[] { 0, 0, 1, 247, 0, 0, 0, 2 }, fields);
+	}
+
+	[Fact]
+	public void TakingOffAMercenaryWithNoOtherOfTheElementIsRefused()
+	{
+		// Slot 1 holds the Flame Knight 501; three slots open, two empty, but one Flame Knight (502) to fill them.
+		SendRoster();
+		server.Send(-101215, (byte)3);
+		Assert.True(FramesUntil(() => Net.PositionNum == 3));
+		HKEventSystem.getInstance().broadcastEvent(1160, (int)HKSpriteDefine.HKElementDefine.Wind);   // Fire is recommended
+		Assert.True(Click(TuiJian + "m_currnetMercenaryList0"));
+
+		Assert.Equal(HKI18NDefine.Instance_Mercen17, Label("UIRoot/CommonUI/MsgTips"));
+		Assert.False(server.HasRequest);
+	}
+}
