@@ -128,11 +128,11 @@ public class HKSpriteL : MonoBehaviour
     }
 
     /// <summary>
-    /// 点中敌对精灵：主角锁定它并攻击
+    /// 点中敌对的怪物或机器人：主角锁定它并攻击
     /// </summary>
     void OnClick()
     {
-        if (power != HKSpriteDefine.HKSpritePower.Friendly && !isDead)
+        if ((this is HKSpriteMonsterL || this is HKSpritePVpRobotL) && power != HKSpriteDefine.HKSpritePower.Friendly && !isDead)
         {
             HKSingletonMonoBehaviour<HKSpriteManager>.GetInstance().Hero.AttackTarget(this);
         }
@@ -290,8 +290,12 @@ public class HKSpriteL : MonoBehaviour
             bool byTimes = owner.Data.damage_type == 1;
             GameObject prefab = Resources.Load<GameObject>(byTimes ? "UIPrefabs/HKUIXueTiaoByTimes" : "UIPrefabs/HKUIXueTiao");
             GameObject uiRoot = HKSingletonMonoBehaviour<HKUIManager>.GetInstance().GetRoot(HKUIDefine.RootType.CommonUI).transform.parent.gameObject;
-            Transform hud = uiRoot.transform.Find("HUD") ?? NGUITools.AddChild(uiRoot).transform;
-            hud.name = "HUD";
+            Transform hud = uiRoot.transform.Find("HUD");
+            if (hud == null)
+            {
+                hud = NGUITools.AddChild(uiRoot).transform;
+                hud.name = "HUD";
+            }
             xueTiao = NGUITools.AddChild(hud.gameObject, prefab);
             xueTiao.name = string.IsNullOrEmpty(owner.Data.m_name_i18n) ? owner.LocalId : owner.Data.m_name_i18n;
             if (byTimes) xueTiao.GetComponent<HKUIXueTiaoByTimes>().Init(owner);

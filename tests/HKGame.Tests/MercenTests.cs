@@ -53,7 +53,7 @@ public class MercenTests : EngineTest
 	{
 		SendRoster();
 		HKEventSystem.getInstance().broadcastEvent(1019, (int)HKModuleDefine.moduleType.Mercen);
-		Assert.True(FramesUntil(() => Label(Win + "detailInfo/m_nameLabel") != null));
+		Assert.True(FramesUntil(() => Label(Win + "detailInfo/m_mercenInfoObject/m_nameLabel") != null));
 	}
 
 	bool Click(string path)
@@ -105,11 +105,11 @@ public class MercenTests : EngineTest
 	{
 		OpenMercenWindow();
 
-		Assert.Equal("[02a90a]Flame Knight[-]", Label(Win + "detailInfo/m_nameLabel"));
+		Assert.Equal("[02a90a]Flame Knight[-]", Label(Win + "detailInfo/m_mercenInfoObject/m_nameLabel"));
 		Assert.Equal("Flame Knight Lv.5", Label(List + "m_items0/m_levelLabel"));
 		Assert.Equal("Frost Archer Lv.4", Label(List + "m_items2/m_levelLabel"));
 		Assert.True(Click(List + "m_items2"));
-		Assert.Equal("[3495d6]Frost Archer[-]", Label(Win + "detailInfo/m_nameLabel"));
+		Assert.Equal("[3495d6]Frost Archer[-]", Label(Win + "detailInfo/m_mercenInfoObject/m_nameLabel"));
 	}
 
 	[Fact]
@@ -198,7 +198,7 @@ public class MercenTests : EngineTest
 		HKMercenGetManager.GetInstance().ShowMercenhunHeCheng(model);
 		Assert.False(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.MercenGetWindow));
 
-		HKUIManager.GetInstance().GetWindow<HKMercenWindowManager>(HKUIDefine.WindowType.MercenWindow, false).ShowMercenHunUI(true);
+		Assert.True(Click(List + "m_hunButton"));
 		HKMercenGetManager.GetInstance().ShowMercenhunHeCheng(model);
 		Assert.Equal("[3495d6]Frost Archer[-]", Label("UIRoot/CommonUI/HKMercenGetWindow/itemDetail/item/nameLabel"));
 	}
@@ -217,6 +217,20 @@ public class MercenTests : EngineTest
 	}
 
 	// ---- job 15: souls and the guild soul donation ----
+
+	[Fact]
+	public void TheSoulsTabListsEachSoulAgainstWhatTheCombineNeeds()
+	{
+		server.Send(-103801, 1, 9501, 12);
+		OpenMercenWindow();
+		Assert.True(Click(List + "m_hunButton"));
+
+		const string Row = Win + "detailInfo/m_mercenHunObject/m_hunList/m_wrap/grid/itemPrefab(Clone)/";
+		Assert.Equal("Mercenary Soul", Label(Win + "m_titleLabel"));
+		Assert.Equal("[3495d6]Frost Archer Soul[-]", Label(Row + "m_nameLabel"));
+		Assert.Equal("[7eadb8][aa1236]12[-] / 20", Label(Row + "labelNum"));
+		Assert.False(EngineHost.FindByPath(Win + "detailInfo/m_mercenInfoObject").activeSelf);
+	}
 
 	[Fact]
 	public void ADonationOfASoulNotOwnedIsRefused()
@@ -268,6 +282,23 @@ public class MercenTests : EngineTest
 		var (code, fields) = server.Receive();
 		Assert.Equal(101206, code);
 		Assert.Equal(new byte[] { 0, 0, 1, 247, 0, 0, 0, 2 }, fields);
+	}
+
+	[Fact]
+	public void TheBattleSwitchWindowShowsTheLineUpOnlyInABattle()
+	{
+		SendRoster();
+		server.Send(-101206, (short)1, 503, (byte)2);
+		Assert.True(FramesUntil(() => Net.m_indexDic.Count == 2));
+		HKLoadSceneManager.GetInstance().currSceneName = "HKScene_MainCity";
+		HKUIManager.GetInstance().OpenWindow(HKUIDefine.WindowType.MercenSwitchWindow, false);
+		Assert.False(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.MercenSwitchWindow));
+
+		HKLoadSceneManager.GetInstance().currSceneName = "HKScene_WorldBoss02";
+		var win = HKUIManager.GetInstance().OpenWindow(HKUIDefine.WindowType.MercenSwitchWindow, false).GetComponent<HKUIMercenSwitchWindow>();
+		Assert.Equal("Mercen_1001", win.Mercenls[0].Icon.spriteName);
+		Assert.Equal(503, win.Mercenls[1].GetComponent<HKUIButton>().id);
+		Assert.False(win.Mercenls[2].gameObject.activeSelf);
 	}
 
 	[Fact]

@@ -1,0 +1,177 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>Job 23: the mount replies, the mount window (ride, dismount, stage, level, compose) and its refusals.</summary>
+public class MountTests : EngineTest
+{
+	const string Win = "UIRoot/CommonUI/HKUIMountWindow/";
+	readonly FakeGameServer server = new FakeGameServer();
+
+	public MountTests()
+	{
+		HKMsgPressDefine.getInstance().init();
+		HKEventSystem.getInstance().init();
+		Assert.Equal(0, HKNetManager.GetInstance().ConnectServer("127.0.0.1", server.Port));
+		server.Accept();
+		HKSpriteManager.heroId = 1001;
+		HKSpriteManager.GetInstance().HeroEnterMap(Vector3.zero);
+		HKSingletonMonoBehaviour<HKUIManager>.GetInstance().OpenRoot(HKUIDefine.RootType.CommonUI, true);
+	}
+
+	public override void Dispose()
+	{
+		HKNetManager.GetInstance().Close();
+		server.Dispose();
+		base.Dispose();
+	}
+
+	static string Label(string path) => EngineHost.FindByPath(path)?.GetComponent<UILabel>()?.text;
+	static HKMountDataManager Mounts => HKMountDataManager.GetInstance();
+
+	bool Click(string path)
+	{
+		bool done = EngineHost.Click(path);
+		for (int i = 0; i < 3; i++) EngineHost.Frame();
+		return done;
+	}
+
+	// The next request's code and fields.
+	(int code, byte[] fields) Request() => server.Receive();
+
+	// -104502 at that level (30 exp, no mount shown) with the owned mounts (id, stage pairs); -104601 with
+	// 25 War Wolf shards; then the menu's mount button.
+	void OpenMountWindow(int level, params byte[] owned)
+	{
+		var fields = new System.Collections.Generic.List<object> { level, 30, (byte)0, (byte)(owned.Length / 2) };
+		foreach (byte b in owned) fields.Add(b);
+		server.Send(-104502, fields.ToArray());
+		server.Send(-104601, 1, 9951, 25);
+		Assert.True(FramesUntil(() => Mounts.mountChips.Count == 1));
+		HKEventSystem.getInstance().broadcastEvent(1019, (int)HKModuleDefine.moduleType.Mount);
+		Assert.True(FramesUntil(() => Label(Win + "detail/labelLevel") != null));
+	}
+
+	// -100508: n Mount Feed (item 9953) in the bag.
+	void GiveFeed(int n)
+	{
+		server.Send(-100508, 9953, n, (byte)2, (short)21, 0, (short)0);
+		Assert.True(FramesUntil(() => HKRoleItemManager.GetInstance().getCountByItemModelId(9953) == n));
+	}
+
+	[Fact]
+	public void TheMountAndShardRepliesFillTheMountWindow()
+	{
+		OpenMountWindow(2, 1, 1, 2, 1);
+
+		Assert.Equal("[02a90a]War Wolf[-] 1Grade", Label(Win + "detail/leftItemLabels0"));
+		Assert.Equal("[3495d6]Storm Tiger[-] 1Grade", Label(Win + "detail/leftItemLabels1"));
+		Assert.Equal("[2fdcd6]25[-][7eadb8]/20[-]", Label(Win + "detail/labelUpStageNum"));
+		Assert.Equal("2", Label(Win + "detail/labelLevel"));
+	}
+
+	[Fact]
+	public void RideAndDismountGoThroughTheMountUpReply()
+	{
+		OpenMountWindow(2, 1, 1, 2, 1);
+
+		Assert.True(Click(Win + "detail/btnRide"));
+		var (code, fields) = Request();
+		Assert.Equal(104506, code);
+		Assert.Equal(new byte[] { 0, 0, 0, 1 }, fields);
+		server.Send(-104506, 1001, (byte)1, (byte)1);
+		Assert.True(FramesUntil(() => Mounts.currShowMountId == 1));
+		Assert.Equal("Rode[02a90a]War Wolf[-]", Label("UIRoot/CommonUI/MsgTips"));
+		Assert.Equal("Dismount", Label(Win + "detail/btnRide/Label"));
+		Assert.EndsWith("(Riding)", Label(Win + "detail/leftItemLabels0"));
+
+		Assert.True(Click(Win + "detail/btnRide"));
+		(code, fields) = Request();
+		Assert.Equal(104506, code);
+		Assert.Equal(new byte[] { 0, 0, 0, 0 }, fields);
+		server.Send(-104506, 1001, (byte)0);
+		Assert.True(FramesUntil(() => Mounts.currShowMountId == 0));
+		Assert.Equal("Ride", Label(Win + "detail/btnRide/Label"));
+	}
+
+	[Fact]
+	public void AStageUpShowsTheAdvancedMount()
+	{
+		OpenMountWindow(2, 1, 1, 2, 1);
+
+		Click(Win + "detail/btnUpStage");
+		Assert.Equal("Mount advance", Label(Win + "m_titleLabel"));
+		Click(Win + "upStage/upStageObj/btnUpStage");
+		Assert.Equal(104504, Request().code);
+		server.Send(-104504, 1001, (byte)1, (byte)2);
+
+		Assert.True(FramesUntil(() => Label(Win + "upStage/getObj/labelGetStage") == "2Grade"));
+		Assert.Equal("Congrats for successful advance", Label(Win + "upStage/getObj/labelTitle"));
+		Assert.Equal(2, Mounts.mountGets[1].Stage);
+	}
+
+	[Fact]
+	public void ALevelUpRaisesTheMountLevel()
+	{
+		OpenMountWindow(2, 1, 1);
+		GiveFeed(5);
+
+		Click(Win + "detail/btnUpGrade");
+		var (code, fields) = Request();
+		Assert.Equal(104505, code);
+		Assert.Equal(new byte[] { 0, 0, 0, 0 }, fields);
+		server.Send(-104505, (byte)0, 3, 0);
+
+		Assert.True(FramesUntil(() => Label(Win + "detail/labelLevel") == "3"));
+		Assert.Equal("Level Up success", Label("UIRoot/CommonUI/CommonMsg"));
+	}
+
+	[Fact]
+	public void AnUpgradeAtTheTopLevelIsRefused()
+	{
+		OpenMountWindow(3, 1, 1);
+		GiveFeed(5);
+
+		Click(Win + "detail/btnUpGrade");
+
+		Assert.Equal("Mount max Lv. reached, unable to upgrade", Label("UIRoot/CommonUI/MsgTips"));
+		Assert.False(server.HasRequest);
+	}
+
+	[Fact]
+	public void AnUpgradeWithoutMountFeedPointsToWhereItComesFrom()
+	{
+		OpenMountWindow(2, 1, 1);
+
+		Click(Win + "detail/btnUpGrade");
+
+		Assert.True(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.ItemFromWindow));
+		Assert.False(server.HasRequest);
+	}
+
+	[Fact]
+	public void AnUnownedMountIsComposedAndArrivesAtStageOne()
+	{
+		OpenMountWindow(2, 2, 1);
+
+		Assert.Equal("Compose", Label(Win + "detail/btnUpStage/Label"));
+		Click(Win + "detail/btnUpStage");
+		Click(Win + "upStage/upStageObj/btnCompose");
+		Assert.Equal(104503, Request().code);
+		server.Send(-104503, (byte)1);
+
+		Assert.True(FramesUntil(() => Label(Win + "upStage/getObj/labelTitle") == "Congratulation, you have receive"));
+		Assert.Equal(1, Mounts.mountGets[1].Stage);
+	}
+
+	[Fact]
+	public void AStageUpOfAnotherPlayerLeavesTheOwnMountsAlone()
+	{
+		OpenMountWindow(2, 1, 1);
+
+		server.Send(-104504, 2002, (byte)1, (byte)2);
+		server.Send(-104601, 1, 9951, 5);
+		Assert.True(FramesUntil(() => Mounts.GetNumByItemId(9951) == 5));
+
+		Assert.Equal(1, Mounts.mountGets[1].Stage);
+	}
+}
