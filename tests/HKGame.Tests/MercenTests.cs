@@ -264,7 +264,7 @@ public class MercenTests : EngineTest
 		Assert.Equal(2, HKUIManager.GetInstance().GetWindow<HKGetItemWindow>(HKUIDefine.WindowType.GetItemWindow, false).GetComponentsInChildren<HKMaterialItem>().Length - 1);
 	}
 
-	// ---- job 16: recommended line-up ----
+	// ---- job 16: battle switch and recommended line-up ----
 
 	const string TuiJian = "UIRoot/CommonUI/HKTuiJinMercenBattleWindow/";
 

@@ -174,4 +174,20 @@ public class MountTests : EngineTest
 
 		Assert.Equal(1, Mounts.mountGets[1].Stage);
 	}
+
+	[Fact]
+	public void AnotherPlayerRidesAndDismountsInTheMainCity()
+	{
+		HKLoadSceneManager.GetInstance().currSceneName = "HKScene_MainCity";
+		server.Send(-100101, (short)1, 2002, "Bob", (byte)1, (byte)0, (short)10, 500, 500, 3f, 1f, 0f, 1f);
+		Assert.True(FramesUntil(() => HKSpriteManager.GetInstance().FindPlayrById("2002") != null));
+		HKPlayerL bob = (HKPlayerL)HKSpriteManager.GetInstance().FindPlayrById("2002");
+
+		server.Send(-104506, 2002, (byte)2, (byte)1);
+		Assert.True(FramesUntil(() => bob.MountModule.isMountState));
+		Assert.Equal(0, Mounts.currShowMountId);
+
+		server.Send(-104506, 2002, (byte)0);
+		Assert.True(FramesUntil(() => !bob.MountModule.isMountState));
+	}
 }
