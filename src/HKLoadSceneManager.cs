@@ -18,6 +18,7 @@ public class HKLoadSceneManager : HKSingletonMonoBehaviour<HKLoadSceneManager>
             currScene.ExitScene();
             Destroy(currScene.gameObject);
             currScene = null;
+            HKSingletonMonoBehaviour<HKLoadSpriteManager>.GetInstance().ClearScene();
         }
         // 换场景时, 随场景的窗口(表里 LifeByScene)一起销毁
         foreach (HKUIDefine.WindowType _type in HKSingletonMonoBehaviour<HKUIManager>.GetInstance().GetActiveWindows())
