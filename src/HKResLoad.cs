@@ -37,7 +37,7 @@ public class HKResLoad
             if (asset == null)
             {
                 // 贴图以外都是预制体(模型, 界面)
-                asset = AssetBundleType.Texture.Equals(_type) ? Resources.Load<Object>(key) : Resources.Load<GameObject>(key);
+                asset = AssetBundleType.Texture.Equals(_type) ? Resources.Load<Texture>(key) : Resources.Load<GameObject>(key);
             }
             if (asset == null)
             {

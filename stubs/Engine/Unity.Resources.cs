@@ -67,6 +67,13 @@ namespace UnityEngine
             }
             if (file != null && (type == typeof(TextAsset) || type == typeof(Object)))
                 return new TextAsset { name = last, bytes = File.ReadAllBytes(file) };
+            // Art is not shipped: a texture is a blank placeholder named after the path.
+            if (typeof(Texture).IsAssignableFrom(type))
+            {
+                var texture = (Object)Activator.CreateInstance(type);
+                texture.name = last;
+                return texture;
+            }
             return null;
         }
 
