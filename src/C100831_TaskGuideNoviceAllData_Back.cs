@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using HKNetCore;
 
 /// <summary>
@@ -24,6 +25,10 @@ public class C100831_TaskGuideNoviceAllData_Back
         if (table != null)
         {
             table.m_taskState = (Table_TaskNovice.TaskNoviceState)state;
+            // 没做完或没领奖的引导任务等着玩家(主城右侧显示第一个), 领完奖的移出
+            List<int> want = HKSingletonMonoBehaviour<HKTaskNoviceDataManager>.GetInstance().m_wantGuideIdList;
+            if (table.m_taskState == Table_TaskNovice.TaskNoviceState.Finish) want.Remove(id);
+            else if (!want.Contains(id)) want.Add(id);
         }
     }
 }

@@ -28,7 +28,13 @@ public class HKCityMainWindowLayer : HKUIWindowBase
         m_moreStrongButton.Init();
         m_moreStrongButton.onMenuBtnClick += _btn => HKUIManager.GetInstance().OpenWindow(HKUIDefine.WindowType.MoreStrong, false);
         // 世界地图按钮走菜单的模块路由
-        UIEventListener.Get(m_worldMapButton).onClick += go => HKEventSystem.getInstance().broadcastEvent(1019, HKModuleDefine.moduleType.worldMap);
+        UIEventListener.Get(m_worldMapButton).onClick += go =>
+        {
+            // 按钮打开: 回到上次看的章节, 没有则最新解锁的章节(关闭时记下)
+            HKApplicationDefine.OpenWorldMapByButton = true;
+            HKApplicationDefine.CurrentChapterId = HKApplicationDefine.LastTimeChapterId > 0 ? HKApplicationDefine.LastTimeChapterId : HKChapterDataManager.GetInstance().NewestUnlockDefaultChapterId();
+            HKEventSystem.getInstance().broadcastEvent(1019, HKModuleDefine.moduleType.worldMap);
+        };
     }
 
     public override void OnOpen()
@@ -45,5 +51,6 @@ public class HKCityMainWindowLayer : HKUIWindowBase
         m_taskBranchRedPoint.gameObject.SetActive(HKTaskManager.GetInstance().HaveNoCommitTask_Branch());
         m_taskDailyRedPoint.gameObject.SetActive(HKTaskDailyDataManager.GetInstance().HasFinished(0));
         m_taskGuideRedPoint.gameObject.SetActive(HKTaskNoviceDataManager.GetInstance().HaveNoGetReward());
+        m_quickTaskOfGuideObject.SetActive(HKTaskNoviceDataManager.GetInstance().m_wantGuideIdList.Count > 0);
     }
 }

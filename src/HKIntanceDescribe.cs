@@ -114,6 +114,14 @@ public class HKIntanceDescribe : HKUIWindowBase
     }
 
     /// <summary>
+    /// 进入关卡按钮: 先打开本关的推荐佣兵阵容, 由它开始战斗
+    /// </summary>
+    public void OpenTuiJianMercen()
+    {
+        HKEventSystem.getInstance().ShowTuiJianElementLayerByInstacen(m_instanceId);
+    }
+
+    /// <summary>
     /// 刷新本关的最佳通关记录
     /// </summary>
     public void RefreshBestPass()

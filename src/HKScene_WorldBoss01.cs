@@ -16,5 +16,7 @@ public class HKScene_WorldBoss01 : HKSceneStateBaseModel
         HKSingletonMonoBehaviour<HKUIManager>.GetInstance().CloseRoot(HKUIDefine.RootType.CityUI);
         HKSingletonMonoBehaviour<HKSpriteManager>.GetInstance().HeroEnterMap(EnterPos);
         base.EnterScene(_sceneName, _loadEndEvent);
+        //战斗中切换佣兵(HKWorldBossManager 佣兵入场时刷新它)
+        HKSingletonMonoBehaviour<HKUIManager>.GetInstance().OpenWindow(HKUIDefine.WindowType.MercenSwitchWindow);
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -6,6 +7,21 @@ using UnityEngine;
 public class HKTaskGuideDesLayer : MonoBehaviour
 {
     public UILabel nameLabel;
+
+    private void Start()
+    {
+        // 点快捷栏: 去做(或领奖)当前的引导任务
+        UIEventListener.Get(gameObject).onClick += go =>
+        {
+            List<int> want = HKTaskNoviceDataManager.GetInstance().m_wantGuideIdList;
+            if (want.Count > 0) HKEventSystem.getInstance().TodoTaskGuide(new int[] { want[0], 0 });
+        };
+    }
+
+    private void OnEnable()
+    {
+        UpdateTaskInfo();
+    }
 
     /// <summary>
     /// 显示当前要做的引导任务

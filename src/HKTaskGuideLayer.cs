@@ -24,6 +24,9 @@ public class HKTaskGuideLayer : MonoBehaviour
             string state = all[i].m_taskState == Table_TaskNovice.TaskNoviceState.NoGetReward ? "Receive"
                 : all[i].m_taskState == Table_TaskNovice.TaskNoviceState.Finish ? "Completed" : "Go";
             itemLabels[i].text = string.Format("{0}  {1}", all[i].name_i18n, state);
+            // 点一行: 领奖(完成未领奖)或去做
+            int id = all[i].id;
+            UIEventListener.Get(itemLabels[i].gameObject).onClick = go => HKEventSystem.getInstance().TodoTaskGuide(new int[] { id, 1 });
         }
     }
 }

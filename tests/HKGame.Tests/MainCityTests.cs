@@ -156,6 +156,35 @@ public class MainCityTests : EngineTest
 		Assert.Equal(301, ReadInt(Request(100833), 0));
 	}
 
+	const string GuideBar = "UIRoot/CityUI/HKCityMainWindowLayer/m_quickTaskOfGuideObject";
+
+	[Fact]
+	public void Job11_TheCityGuideBarRunsTheGuideStepByStepAndItsLastStepTellsTheServer()
+	{
+		server.Send(-100831, (short)1, 301, (byte)1);
+		Assert.True(FramesUntil(() => EngineHost.FindByPath(GuideBar)?.activeSelf == true));
+		EngineHost.Frame();
+		EngineHost.Click(GuideBar);
+		Assert.Equal("Open your bag", Label("HKGuideManager/tipLabel"));
+		foreach (string button in new[] { "bagBtn", "skillBtn", "signinBtn", "mallBtn" })
+			EngineHost.Click(Menu + button);
+		Assert.Equal(301, ReadInt(Request(100833), 0));
+		Assert.Equal("", Label("HKGuideManager/tipLabel"));
+	}
+
+	[Fact]
+	public void Job11_AGuideTaskWithItsRewardWaitingOpensTheGuideListWhoseRowTakesTheReward()
+	{
+		server.Send(-100831, (short)1, 301, (byte)2);
+		Assert.True(FramesUntil(() => EngineHost.FindByPath(GuideBar)?.activeSelf == true));
+		EngineHost.Frame();
+		EngineHost.Click(GuideBar);
+		const string Row = "UIRoot/CommonUI/HKTaskGuideWindowManager/m_taskGuideObject/itemLabels0";
+		Assert.Equal("First Steps  Receive", Label(Row));
+		EngineHost.Click(Row);
+		Assert.Equal(301, ReadInt(Request(100833), 0));
+	}
+
 	[Fact]
 	public void Job38_TheDeityModuleIsTurnedAwayWhileNoColumnIsUnlocked()
 	{

@@ -285,6 +285,25 @@ public class MercenTests : EngineTest
 	}
 
 	[Fact]
+	public void AStagesEnterButtonRecommendsItsElementAndStartsTheStage()
+	{
+		SendRoster();
+		server.Send(-101103, (short)1, 10101, 0);
+		Assert.True(FramesUntil(() => HKChapterDataManager.GetInstance().GetFuBenDatById(10101) != null));
+		HKEventSystem.getInstance().broadcastEvent(1102, 10101);   // the map on the stage's chapter, then the stage's page
+		Assert.Equal(101117, server.Receive().code);
+		Assert.True(FramesUntil(() => HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.Instance_DefaultDiscribe)));
+		Assert.True(Click("UIRoot/CommonUI/HKIntanceDescribe/m_enterInstanceLayer/m_enterButton"));
+
+		// instance_config 900 (the Forest Road's) is Ice: the Frost Archer, not in a slot, is recommended.
+		Assert.Equal("4", Label(TuiJian + "m_mercenItemList/item_100/m_level"));
+		Assert.True(Click(TuiJian + "m_enterInstance"));
+		var (code, fields) = server.Receive();
+		Assert.Equal(101101, code);
+		Assert.Equal(new byte[] { 0, 0, 39, 117, 0, 0, 3, 132 }, fields);   // 10101, config 900
+	}
+
+	[Fact]
 	public void TheBattleSwitchWindowShowsTheLineUpOnlyInABattle()
 	{
 		SendRoster();

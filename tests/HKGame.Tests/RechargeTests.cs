@@ -201,6 +201,30 @@ public class RechargeTests : EngineTest
 	}
 
 	[Fact]
+	public void TheCarnivalWindowTakesTodaysDoneTaskButRefusesALaterDays()
+	{
+		const string Carnival = "UIRoot/CommonUI/HKCarnivalWindow/";
+		server.Send(-103304, 1);
+		server.Send(-100822, 3101, 1, false);   // day 1: done, reward not taken
+		server.Send(-100822, 3201, 1, false);   // day 2
+		Assert.True(FramesUntil(() => HKTaskDailyDataManager.GetInstance().m_taskDailys.Count == 2));
+		HKEventSystem.getInstance().broadcastEvent(1019, HKModuleDefine.moduleType.Carnival);
+		Assert.Equal("[c7e8ef]Log in on day 1", Label(Carnival + "itemGrid/item0/nameLabel"));
+
+		Assert.True(EngineHost.Click(Carnival + "itemGrid/item0/getBtn"));
+		var (code, fields) = server.Receive();
+		Assert.Equal(103302, code);
+		Assert.Equal(new byte[] { 0, 0, 12, 29 }, fields);   // 3101
+		server.Send(-103302, 3101);
+		Assert.True(FramesUntil(() => Shown(Carnival + "itemGrid/item0/yetGO")));
+
+		Assert.True(EngineHost.Click(Carnival + "tabs1"));
+		Assert.True(EngineHost.Click(Carnival + "itemGrid/item0/getBtn"));
+		Assert.Equal("Log in on day2 to claim", Label("UIRoot/CommonUI/MsgTips"));
+		Assert.False(server.HasRequest);
+	}
+
+	[Fact]
 	public void TodaysSignInCellSignsAndOnlyToday()
 	{
 		server.Send(-102401, 12, 3, 30, (short)2, 1, 2, (short)0);
