@@ -2,21 +2,16 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>Jobs 44-47: HP bars and the damage meter, combat entities and their rules, titles and the arena ranking, shared tools.</summary>
-public class CombatTests : EngineTest
+public class CombatTests : ConnectedTest
 {
 	const string Meter = "UIRoot/CommonUI/HKDamDebugWindow/Windows1/";
 	const string Ranking = "UIRoot/CommonUI/HKRankingListWindow/";
-	readonly FakeGameServer server = new FakeGameServer();
 
 	public CombatTests()
 	{
 		HKSpritePropertyDefine.PropertyType.Clear();
 		HKSpritePropertyDefine.InitProperty(null);
 		HKSpriteStateDisableActionDefine.init(null);
-		HKMsgPressDefine.getInstance().init();
-		HKEventSystem.getInstance().init();
-		Assert.Equal(0, HKNetManager.GetInstance().ConnectServer("127.0.0.1", server.Port));
-		server.Accept();
 		HKSpriteManager.heroId = 1001;
 		HKHeroL hero = HKSpriteManager.GetInstance().Hero;
 		hero.Data.m_name_i18n = "Ann";
@@ -24,14 +19,6 @@ public class CombatTests : EngineTest
 		HKSpriteManager.GetInstance().HeroEnterMap(Vector3.zero);
 	}
 
-	public override void Dispose()
-	{
-		HKNetManager.GetInstance().Close();
-		server.Dispose();
-		base.Dispose();
-	}
-
-	static string Label(string path) => EngineHost.FindByPath(path)?.GetComponent<UILabel>()?.text;
 	static float Bar(string name) => EngineHost.FindByPath("UIRoot/HUD/" + name).GetComponent<UISlider>().value;
 	static HKSpriteL Sprite(string id) => HKSpriteManager.GetInstance().FindSpriteByLocalId(id);
 

@@ -2,32 +2,18 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>Jobs 17-18: the shadow dungeon's replies and window, the Que-Romit dice chamber.</summary>
-public class DungeonTests : EngineTest
+public class DungeonTests : ConnectedTest
 {
 	const string Dungeon = "UIRoot/CommonUI/HKDungeonWindowManager/";
 	const string Chamber = "UIRoot/CommonUI/HKUIQueRomitInfoWindow/";
-	readonly FakeGameServer server = new FakeGameServer();
 
 	public DungeonTests()
 	{
-		HKMsgPressDefine.getInstance().init();
-		HKEventSystem.getInstance().init();
-		Assert.Equal(0, HKNetManager.GetInstance().ConnectServer("127.0.0.1", server.Port));
-		server.Accept();
 		HKSpriteManager.heroId = 1001;
 		HKSpriteManager.GetInstance().Hero.Data.id = 1001;
 		QueRomitManager.IsFinish = false;
 		HKGuanQiaPlay.Instance.ClearGuanQia();
 	}
-
-	public override void Dispose()
-	{
-		HKNetManager.GetInstance().Close();
-		server.Dispose();
-		base.Dispose();
-	}
-
-	static string Label(string path) => EngineHost.FindByPath(path)?.GetComponent<UILabel>()?.text;
 
 	// Own dungeon at level 2 with 300 gold: a mercenary (120 gold) in room 1 and a coin box (80) in room 2; then the menu's Dungeon button.
 	void EnterDungeon()

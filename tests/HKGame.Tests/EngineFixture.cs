@@ -24,6 +24,9 @@ public abstract class EngineTest : IDisposable
 		EngineHost.Reset();
 	}
 
+	/// <summary>The text of the label at that path, or null.</summary>
+	protected static string Label(string path) => EngineHost.FindByPath(path)?.GetComponent<UILabel>()?.text;
+
 	/// <summary>Runs frames until the condition holds (or about five seconds of real time pass).</summary>
 	protected static bool FramesUntil(Func<bool> done)
 	{
@@ -33,6 +36,27 @@ public abstract class EngineTest : IDisposable
 			System.Threading.Thread.Sleep(10);
 		}
 		return done();
+	}
+}
+
+/// <summary>A test whose client is connected to a FakeGameServer, with the reply table and the event listeners set up.</summary>
+public abstract class ConnectedTest : EngineTest
+{
+	protected readonly FakeGameServer server = new FakeGameServer();
+
+	protected ConnectedTest()
+	{
+		HKMsgPressDefine.getInstance().init();
+		HKEventSystem.getInstance().init();
+		Assert.Equal(0, HKNetManager.GetInstance().ConnectServer("127.0.0.1", server.Port));
+		server.Accept();
+	}
+
+	public override void Dispose()
+	{
+		HKNetManager.GetInstance().Close();
+		server.Dispose();
+		base.Dispose();
 	}
 }
 

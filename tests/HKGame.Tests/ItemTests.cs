@@ -33,7 +33,6 @@ public class ItemTests : EngineTest
 		base.Dispose();
 	}
 
-	static string Label(string path) => EngineHost.FindByPath(path)?.GetComponent<UILabel>()?.text;
 	static HKItemDataL At(int pos) => HKRoleItemManager.GetInstance().getItemByPostion(pos);
 
 	static bool Click(string path)

@@ -3,19 +3,14 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>Jobs 8-11 and 38-41: the main city's menu, NPC dialogue, quests, guide, deity, stronger guide, world map and level-up.</summary>
-public class MainCityTests : EngineTest
+public class MainCityTests : ConnectedTest
 {
 	const string Menu = "UIRoot/CityUI/HKMenuWindow/";
 	const string Dialogue = "UIRoot/CommonUI/HKNpcDialogueWindow/";
 	const string Progress = "UIRoot/CityUI/HKHeroInfoWindow/m_rightOffset/HKTaskProgressWindow/";
-	readonly FakeGameServer server = new FakeGameServer();
 
 	public MainCityTests()
 	{
-		HKMsgPressDefine.getInstance().init();
-		HKEventSystem.getInstance().init();
-		Assert.Equal(0, HKNetManager.GetInstance().ConnectServer("127.0.0.1", server.Port));
-		server.Accept();
 		// A new role joins and enters the city; the city asks for the view around the hero and the shop list.
 		server.Send(-100008, 7, "Ann", (byte)1, (short)1, 120, 0L, 100L);
 		Assert.True(FramesUntil(() => server.HasRequest));
@@ -29,15 +24,6 @@ public class MainCityTests : EngineTest
 		Assert.True(FramesUntil(() => HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.MenuWindow)));
 		EngineHost.Frames(10);
 	}
-
-	public override void Dispose()
-	{
-		HKNetManager.GetInstance().Close();
-		server.Dispose();
-		base.Dispose();
-	}
-
-	static string Label(string path) => EngineHost.FindByPath(path)?.GetComponent<UILabel>()?.text;
 
 	/// <summary>The fields of the next request of that code (the hero's position reports and heartbeats pass by).</summary>
 	byte[] Request(int code)

@@ -27,7 +27,6 @@ public class MercenTests : EngineTest
 		base.Dispose();
 	}
 
-	static string Label(string path) => EngineHost.FindByPath(path)?.GetComponent<UILabel>()?.text;
 	static HKMercenNetData Net => HKMercenNetData.GetInstance();
 
 	// One mercenary of the 101207 roster: id, kind, star, level, fight slot, hp, read flag, element value.

@@ -2,30 +2,17 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>Job 23: the mount replies, the mount window (ride, dismount, stage, level, compose) and its refusals.</summary>
-public class MountTests : EngineTest
+public class MountTests : ConnectedTest
 {
 	const string Win = "UIRoot/CommonUI/HKUIMountWindow/";
-	readonly FakeGameServer server = new FakeGameServer();
 
 	public MountTests()
 	{
-		HKMsgPressDefine.getInstance().init();
-		HKEventSystem.getInstance().init();
-		Assert.Equal(0, HKNetManager.GetInstance().ConnectServer("127.0.0.1", server.Port));
-		server.Accept();
 		HKSpriteManager.heroId = 1001;
 		HKSpriteManager.GetInstance().HeroEnterMap(Vector3.zero);
 		HKSingletonMonoBehaviour<HKUIManager>.GetInstance().OpenRoot(HKUIDefine.RootType.CommonUI, true);
 	}
 
-	public override void Dispose()
-	{
-		HKNetManager.GetInstance().Close();
-		server.Dispose();
-		base.Dispose();
-	}
-
-	static string Label(string path) => EngineHost.FindByPath(path)?.GetComponent<UILabel>()?.text;
 	static HKMountDataManager Mounts => HKMountDataManager.GetInstance();
 
 	bool Click(string path)

@@ -3,32 +3,18 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>Jobs 26-32: recharge, VIP and discount packs, limited offers, activities, carnival, sign-in, login gifts.</summary>
-public class RechargeTests : EngineTest
+public class RechargeTests : ConnectedTest
 {
 	const string Recharge = "UIRoot/CommonUI/HKUIRechargeMenuWindow/";
 	const string Vip = "UIRoot/CommonUI/HKUIBuyVipWindow/";
 	const string Offers = "UIRoot/CommonUI/HKXianshitehuiWindow/itemGrid/itemPrefab(Clone)/";
 	const string Activity = "UIRoot/CommonUI/HKActivityWindow/";
-	readonly FakeGameServer server = new FakeGameServer();
 
 	public RechargeTests()
 	{
-		HKMsgPressDefine.getInstance().init();
-		HKEventSystem.getInstance().init();
-		Assert.Equal(0, HKNetManager.GetInstance().ConnectServer("127.0.0.1", server.Port));
-		server.Accept();
 		if (HKSpritePropertyDefine.PropertyType.Count == 0)
 			HKSpritePropertyDefine.InitProperty(null);
 	}
-
-	public override void Dispose()
-	{
-		HKNetManager.GetInstance().Close();
-		server.Dispose();
-		base.Dispose();
-	}
-
-	static string Label(string path) => EngineHost.FindByPath(path)?.GetComponent<UILabel>()?.text;
 
 	static bool Shown(string path) => EngineHost.FindByPath(path)?.activeInHierarchy == true;
 

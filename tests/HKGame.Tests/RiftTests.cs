@@ -2,31 +2,17 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>Jobs 24-25: the space rift (list, details, defending, time rewards, buffs, result) and the world boss (window, ranking, entering, result).</summary>
-public class RiftTests : EngineTest
+public class RiftTests : ConnectedTest
 {
 	const string Rift = "UIRoot/CommonUI/HKUIRiftWindow/riftlistWin/";
 	const string Boss = "UIRoot/CommonUI/HKWorldBossWindow/";
-	readonly FakeGameServer server = new FakeGameServer();
 
 	public RiftTests()
 	{
-		HKMsgPressDefine.getInstance().init();
-		HKEventSystem.getInstance().init();
-		Assert.Equal(0, HKNetManager.GetInstance().ConnectServer("127.0.0.1", server.Port));
-		server.Accept();
 		HKSpriteManager.heroId = 1001;
 		HKSpriteManager.GetInstance().Hero.Data.id = 1001;
 		HKSpriteManager.GetInstance().Hero.LocalId = "1001";
 	}
-
-	public override void Dispose()
-	{
-		HKNetManager.GetInstance().Close();
-		server.Dispose();
-		base.Dispose();
-	}
-
-	static string Label(string path) => EngineHost.FindByPath(path)?.GetComponent<UILabel>()?.text;
 
 	// The next request of that code (heartbeats and the like are passed over).
 	byte[] Request(int code)

@@ -3,25 +3,10 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>Job 42 (the account settings window) and job 43 (the platform SDK bridge).</summary>
-public class SettingsAndSdkTests : EngineTest
+public class SettingsAndSdkTests : ConnectedTest
 {
 	const string Settings = "UIRoot/CommonUI/HKUIGameSetting_UsernameSetting/";
-	readonly FakeGameServer server = new FakeGameServer();
 
-	public SettingsAndSdkTests()
-	{
-		HKMsgPressDefine.getInstance().init();
-		HKEventSystem.getInstance().init();
-		Assert.Equal(0, HKNetManager.GetInstance().ConnectServer("127.0.0.1", server.Port));
-		server.Accept();
-	}
-
-	public override void Dispose()
-	{
-		HKNetManager.GetInstance().Close();
-		server.Dispose();
-		base.Dispose();
-	}
 
 	void OpenSettingsFromTheCurrencyBar()
 	{

@@ -3,31 +3,17 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>Jobs 19-22: the friends list, chat tips, the guild and the team list.</summary>
-public class SocialTests : EngineTest
+public class SocialTests : ConnectedTest
 {
 	const string Friends = "UIRoot/CommonUI/HKFriendsListWindow/";
 	const string Details = "UIRoot/CommonUI/HKGuildManageWindow/m_GuildDetailsWin/";
 	const string Teams = "UIRoot/CommonUI/HKTeamListWindow/";
-	readonly FakeGameServer server = new FakeGameServer();
 
 	public SocialTests()
 	{
-		HKMsgPressDefine.getInstance().init();
-		HKEventSystem.getInstance().init();
-		Assert.Equal(0, HKNetManager.GetInstance().ConnectServer("127.0.0.1", server.Port));
-		server.Accept();
 		HKSpriteManager.heroId = 1001;
 		HKSpriteManager.GetInstance().Hero.Data.id = 1001;
 	}
-
-	public override void Dispose()
-	{
-		HKNetManager.GetInstance().Close();
-		server.Dispose();
-		base.Dispose();
-	}
-
-	static string Label(string path) => EngineHost.FindByPath(path)?.GetComponent<UILabel>()?.text;
 
 	// One friend record as HKFriendInfoCommand reads it.
 	static object[] Friend(int id, string name, bool online, byte giftsLeft) =>

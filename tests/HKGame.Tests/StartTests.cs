@@ -34,8 +34,6 @@ public class StartTests : EngineTest
 		Assert.True(FramesUntil(() => EngineHost.FindByPath(Login + "LastSelectServerName")?.GetComponent<UILabel>().text == "Test"));
 	}
 
-	static string Label(string path) => EngineHost.FindByPath(path)?.GetComponent<UILabel>()?.text;
-
 	[Fact]
 	public void TheTypedAccountLogsInToTheChosenServerAndIsThereOnTheNextStart()
 	{
