@@ -1,7 +1,13 @@
+using HKNetCore;
+
+/// <summary>
+/// 购买限时特惠: the bought offer's id joins HKXianshitehuiWindow.buyList; an open window redraws.
+/// </summary>
 public class C104403_XianshitehuiItemBuy_Back
 {
     public static void parseData()
     {
-        // 此协议的数据在本程序中没有读取者 (this reply's data has no reader in this program).
+        HKSingletonMonoBehaviour<HKUIManager>.GetInstance().GetWindow<HKXianshitehuiWindow>(HKUIDefine.WindowType.XianshitehuiWindow).buyList.Add(HKNetWorkMessageBack.ReadInt());
+        HKSingletonMonoBehaviour<HKUIManager>.GetInstance().UpdateWindow(HKUIDefine.WindowType.XianshitehuiWindow);
     }
 }

@@ -34,6 +34,8 @@ public class HKRequestManager
         isNetCloseed = true;
         HKDebug.Error("网络连接已断开", "HKDEBUG");
         HKNetManager.GetInstance().Close();
+        // 停止心跳检测, 否则断线后 ping 超时又打开 "network unstable" 遮住重新登录
+        HKSingletonMonoBehaviour<HKHeartPackageSendToServer>.GetInstance().stop();
         HKSingletonMonoBehaviour<HKWaittingWindowTools>.GetInstance().closeWaittingWindow();
         HKSingletonMonoBehaviour<HKDialogTools>.GetInstance().openoOneButtonDialogWindow(o => HKApplicationEvent.ReloginWindow(true), "Network disconnected, please log in again.");
     }

@@ -397,6 +397,7 @@ public class HKResCheckManager : HKSingletonMonoBehaviour<HKResCheckManager> {
         {
             whiteManNo = 0;
             _action(ActionBack);
+            ActionBack();
         });
         this.PushState(ResCheckStage.ModelValidate, 0.2f, "User verification…");
     }
@@ -1319,7 +1320,7 @@ public class HKResCheckManager : HKSingletonMonoBehaviour<HKResCheckManager> {
                 Directory.CreateDirectory(savePath_01);
             }
 
-            FileStream newStreamfs = new FileStream(path_1, FileMode.OpenOrCreate);
+            FileStream newStreamfs = new FileStream(path_1, FileMode.Create);
             if (compressed)
             {
                 newStreamfs.Write(outLzmaBuf, 0, outLzmaBuf.Length);

@@ -16,7 +16,8 @@ public class HKUIGradeWindow : HKUIWindowBase
     {
         gradeInfo = _info;
         onCloseEvent = _onClose;
-        winLabel.text = _info.winText;
+        // 3 是失败 (GradeShowManager: 2 胜, 3 负)
+        winLabel.text = _info.CombatResults == 3 ? HKI18NDefine.common_lose : _info.winText;
         riftDescLabel.text = _info.RiftDesc;
         timeLabel.gameObject.SetActive(_info.showTimeObj);
         timeLabel.text = !string.IsNullOrEmpty(_info.passTimeStr) ? _info.passTimeStr : (_info.passTime >= 0f ? ((int)_info.passTime).ToString() + "s" : string.Empty);

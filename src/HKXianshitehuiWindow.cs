@@ -6,6 +6,8 @@ using UnityEngine;
 /// </summary>
 public class HKXianshitehuiWindow : HKUIWindowBase
 {
+    /// <summary>已买商品列表(答复 104402)</summary>
+    private const int ITEM_LIST_CODE = 104402;
     /// <summary>购买限时特惠商品(答复 104403)</summary>
     private const int ITEM_BUY_CODE = 104403;
 
@@ -18,6 +20,12 @@ public class HKXianshitehuiWindow : HKUIWindowBase
     private List<HKUIXianshitehuiItemItem> cacheItemList = new List<HKUIXianshitehuiItemItem>();
 
     public override void OnOpen()
+    {
+        HKNetManager.GetInstance().Send(HKNetCore.HKMessageBean.Instance(ITEM_LIST_CODE));
+        OnUpdateInfo();
+    }
+
+    public override void OnUpdateInfo()
     {
         List<TableXianshitehuiTypeModel> types = HKSingletonMonoBehaviour<HKXianshitehuiTypeManager>.GetInstance().GetXianshitehuiTypeAll();
         if (types == null)

@@ -121,6 +121,7 @@ public class RechargeTests : ConnectedTest
 	{
 		HKSpriteManager.GetInstance().Hero.Data.Diamond = 100;
 		HKUIManager.GetInstance().OpenWindow(HKUIDefine.WindowType.XianshitehuiWindow);
+		Assert.Equal(104402, server.Receive().code);
 		Assert.Equal("Weekend Offers", Label("UIRoot/CommonUI/HKXianshitehuiWindow/titleLabel"));
 		Assert.Equal("Health Potion", Label(Offers + "m_LabelName"));
 		Assert.Equal("[c7e8ef]20%Off", Label(Offers + "m_LabelSaleNum"));
@@ -132,9 +133,28 @@ public class RechargeTests : ConnectedTest
 	}
 
 	[Fact]
+	public void TheListReplyAndTheBuyReplyShowTheirOffersBought()
+	{
+		HKSpriteManager.GetInstance().Hero.Data.Diamond = 100;
+		HKUIManager.GetInstance().OpenWindow(HKUIDefine.WindowType.XianshitehuiWindow);
+		Assert.Equal(104402, server.Receive().code);
+		server.Send(-104402, (short)1, 2);
+		HKUIXianshitehuiItemItem[] rows() => EngineHost.FindByPath("UIRoot/CommonUI/HKXianshitehuiWindow/itemGrid").GetComponentsInChildren<HKUIXianshitehuiItemItem>();
+		Assert.True(FramesUntil(() => rows()[1].m_BuyOver.gameObject.activeSelf));
+		Assert.False(rows()[0].m_BuyOver.gameObject.activeSelf);
+
+		Assert.True(EngineHost.Click(Offers + "m_BtnBuy"));
+		Assert.Equal(104403, server.Receive().code);
+		server.Send(-104403, 1);
+		Assert.True(FramesUntil(() => !Shown(Offers + "m_BtnBuy")));
+		Assert.True(Shown(Offers + "m_BuyOver"));
+	}
+
+	[Fact]
 	public void ALimitedOfferBeyondTheDiamondsBringsTheRechargePromptWhoseOkOpensRecharge()
 	{
 		HKUIManager.GetInstance().OpenWindow(HKUIDefine.WindowType.XianshitehuiWindow);
+		Assert.Equal(104402, server.Receive().code);
 		Assert.True(EngineHost.Click(Offers + "m_BtnBuy"));
 		Assert.True(Shown("UIRoot/CommonUI/HKRechargeConfirmUI"));
 		Assert.False(server.HasRequest);

@@ -101,6 +101,17 @@ public class ResCheckTests : EngineTest
 		Assert.False(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.Login));
 	}
 
+	[Fact]
+	public void AWhitelistThatCannotBeFetchedGoesOnAsNotWhitelisted()
+	{
+		files.Remove("WhiteMan.txt");
+		new GameObject("HKDefaultScene_ResCheck").AddComponent<HKDefaultScene_ResCheck>();
+
+		Assert.True(FramesUntil(() => HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.Login)));
+		Assert.Equal(0, HKResCheckManager.whiteManNo);
+		lock (asked) Assert.Contains("WhiteMan.txt", asked);
+	}
+
 	static string DialogText()
 	{
 		GameObject content = EngineHost.FindByPath("DialogWindow/Content");
