@@ -258,6 +258,8 @@ public class HKResCheckManager : HKSingletonMonoBehaviour<HKResCheckManager> {
         {
             if (ReadStartVersionFileByIO(versionPath) != AssetServerConfig.AssetServerConfigVersion)
             {
+                //版本变了, 旧版本解压的资源包作废
+                DeleteOldAssetBundleDirectory();
                 string val = AssetServerConfig.AssetServerConfigVersion;
                 byte[] newb = System.Text.Encoding.Default.GetBytes(val);
                 File.WriteAllBytes(versionPath, newb);
