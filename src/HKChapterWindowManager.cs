@@ -43,7 +43,7 @@ public class HKChapterWindowManager : MonoBehaviour
     public void UpdateChatperInfo(int _chapterId)
     {
         m_chapterId = _chapterId;
-        m_selectButtonName.text = string.Format("[7eadb8]Chapter {0}  [c7e8ef]{1}", _chapterId, m_difficulty == HKChapterDataManager.DIFFICULTY_HARD ? "Epic" : "Normal");
+        m_selectButtonName.text = string.Format("[7eadb8]Chapter {0}  [c7e8ef]{1}", _chapterId, m_difficulty == HKChapterDataManager.DIFFICULTY_HARD ? "Epic" : HKI18NDefine.Instance_Default);
         ShowOrHideAllInstanceItem(0, true);
         RefreshLinHunUnlockButton();
     }

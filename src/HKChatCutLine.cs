@@ -12,7 +12,7 @@ public class HKChatCutLine
     {
         DateTime time = DateTimeOffset.FromUnixTimeSeconds(_time).LocalDateTime;
         TimeSpan span = DateTime.Now - time;
-        if (span.TotalMinutes < 1) return "Just now";
+        if (span.TotalMinutes < 1) return HKI18NDefine.ONLINE_STATE_JUEST;
         if (span.TotalHours < 1) return string.Format("{0}min ago", (int)span.TotalMinutes);
         if (span.TotalDays < 1) return string.Format("{0}h ago", (int)span.TotalHours);
         if (_showDate) return time.ToString("yyyy-MM-dd");

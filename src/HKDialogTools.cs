@@ -22,7 +22,7 @@ public class HKDialogTools : HKSingletonMonoBehaviour<HKDialogTools>
     /// 两个按钮的确认框: 点 _okText 回调 (true, _param), 点 _cancelText 回调 (false, _param);
     /// _isHideCancel 为 true 时只留确认按钮
     /// </summary>
-    public void openCommonDialogWindow(Action<bool, object> _callback, string _content, object _param = null, string _cancelText = "cancel", string _okText = "confirm", NGUIText.Alignment _alignment = NGUIText.Alignment.Center, bool _isHideCancel = false)
+    public void openCommonDialogWindow(Action<bool, object> _callback, string _content, object _param = null, string _cancelText = HKI18NDefine.Button_Cancle, string _okText = HKI18NDefine.Button_Affirm, NGUIText.Alignment _alignment = NGUIText.Alignment.Center, bool _isHideCancel = false)
     {
         ShowDialog(_content, _param, _cancelText, _okText, _alignment, !_isHideCancel);
         commonCallback = _callback;
@@ -33,7 +33,7 @@ public class HKDialogTools : HKSingletonMonoBehaviour<HKDialogTools>
     /// </summary>
     public void openoOneButtonDialogWindow(Action<object> _callback, string _content, object _param = null)
     {
-        ShowDialog(_content, _param, string.Empty, "confirm", NGUIText.Alignment.Center, false);
+        ShowDialog(_content, _param, string.Empty, HKI18NDefine.Button_Affirm, NGUIText.Alignment.Center, false);
         oneButtonCallback = _callback;
     }
 

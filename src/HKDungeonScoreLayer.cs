@@ -23,6 +23,6 @@ public class HKDungeonScoreLayer : MonoBehaviour
             }
         }
         int myRank = HKDungeonNetData.GetInstance().m_myselfScoreRankNum;
-        m_myRankLabel.text = myRank > 0 ? "[7eadb8]My rank [c7e8ef]" + myRank : "[7eadb8]Not ranked";
+        m_myRankLabel.text = myRank > 0 ? "[7eadb8]My rank [c7e8ef]" + myRank : HKI18NDefine.Guild_Team_RankingType3;
     }
 }

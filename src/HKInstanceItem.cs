@@ -21,7 +21,7 @@ public class HKInstanceItem : MonoBehaviour
     {
         if (HKSingletonMonoBehaviour<HKChapterDataManager>.GetInstance().GetFuBenDatById(m_instanceID) == null)
         {
-            HKSingletonMonoBehaviour<HKMsgTipsTools>.GetInstance().sendRoleMsg("Stage locked, please challenge previous stage", false);
+            HKSingletonMonoBehaviour<HKMsgTipsTools>.GetInstance().sendRoleMsg(HKI18NDefine.Instance_Lock, false);
             return;
         }
         HKEventSystem.getInstance().broadcastEvent(1028, m_instanceID);

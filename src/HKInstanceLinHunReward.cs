@@ -14,7 +14,7 @@ public class HKInstanceLinHunReward : MonoBehaviour
     public void RefreshLayer(int _chapterId)
     {
         int state = HKSingletonMonoBehaviour<HKChapterDataManager>.GetInstance().GetChapterUnlockLinHun(_chapterId);
-        stateLabel.text = state == 0 ? "Unlocked" : state == 1 ? "Unlocking..." : "Clear the chapter to unlock";
+        stateLabel.text = state == 0 ? HKI18NDefine.MagicElement_Tip_2 : state == 1 ? "Unlocking..." : "Clear the chapter to unlock";
         unlockBtn.gameObject.SetActive(state == 1);
     }
 }

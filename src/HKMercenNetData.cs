@@ -228,7 +228,7 @@ public class HKMercenNetData : HKSingletonMonoBehaviour<HKMercenNetData>
         int num = GetUpStarList(GetUpStarSameType(jinjie_Mercen, jinjie_Mercen.configId)).Count;
         if (num < _model.mercen_model_num)
         {
-            HKSingletonMonoBehaviour<HKMsgTipsTools>.GetInstance().sendRoleMsg("Not enough Material mercenary");
+            HKSingletonMonoBehaviour<HKMsgTipsTools>.GetInstance().sendRoleMsg(HKI18NDefine.Mercen_Num_Error3);
             return false;
         }
         return true;

@@ -119,9 +119,9 @@ public class HKMountDetailInfo : MonoBehaviour
         bool owned = HKSingletonMonoBehaviour<HKMountDataManager>.GetInstance().mountGets.TryGetValue(currData.id, out getModel);
         labelName.text = string.Format("[{0}]{1}[-]", HKItemDefine.getGradeFontColor_Str((byte)currData.horse_grade), currData.horse_name_i18n);
         btnUpStage.isEnabled = !owned || !getModel.isMaxStage;
-        btnUpStage.GetComponentInChildren<UILabel>().text = owned ? "Advance" : "Compose";
+        btnUpStage.GetComponentInChildren<UILabel>().text = owned ? HKI18NDefine.Mount_jinjie : "Compose";
         btnRide.isEnabled = owned;
-        btnRide.GetComponentInChildren<UILabel>().text = HKSingletonMonoBehaviour<HKMountDataManager>.GetInstance().currShowMountId == currData.id ? "Dismount" : "Ride";
+        btnRide.GetComponentInChildren<UILabel>().text = HKSingletonMonoBehaviour<HKMountDataManager>.GetInstance().currShowMountId == currData.id ? HKI18NDefine.Mount_xiama : HKI18NDefine.Mount_chengqi;
     }
 
     /// <summary>

@@ -40,7 +40,7 @@ public class HKRewardValueItem : MonoBehaviour
         progressLabel.text = System.Math.Min(_vo.Progress, _vo.value) + "/" + _vo.value;
         // 达到目标且未领取才能领
         getBtn.isEnabled = !_vo.isComplete && _vo.Progress >= _vo.value;
-        getBtnLabel.text = _vo.isComplete ? "Received" : "Receive";
+        getBtnLabel.text = _vo.isComplete ? HKI18NDefine.ButtonTitle_HasGet : HKI18NDefine.ButtonTitle_CanGet;
     }
 
     private void OnGetClick()

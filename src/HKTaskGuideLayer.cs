@@ -21,8 +21,8 @@ public class HKTaskGuideLayer : MonoBehaviour
                 itemLabels[i].text = string.Empty;
                 continue;
             }
-            string state = all[i].m_taskState == Table_TaskNovice.TaskNoviceState.NoGetReward ? "Receive"
-                : all[i].m_taskState == Table_TaskNovice.TaskNoviceState.Finish ? "Completed" : "Go";
+            string state = all[i].m_taskState == Table_TaskNovice.TaskNoviceState.NoGetReward ? HKI18NDefine.ButtonTitle_CanGet
+                : all[i].m_taskState == Table_TaskNovice.TaskNoviceState.Finish ? HKI18NDefine.ButtonTitle_Finished : "Go";
             itemLabels[i].text = string.Format("{0}  {1}", all[i].name_i18n, state);
             // 点一行: 领奖(完成未领奖)或去做
             int id = all[i].id;

@@ -159,7 +159,7 @@ public class HKTaskManager : HKSingletonMonoBehaviour<HKTaskManager>
     {
         if (_obj.m_taskState == HKTaskDefine.HKTaskState.NoSubmit || _obj.m_taskState == HKTaskDefine.HKTaskState.FINISHED)
         {
-            return "[2fdcd6]Completed[-]";
+            return "[2fdcd6]" + HKI18NDefine.ButtonTitle_Finished + "[-]";
         }
         Table_TaskModel model = _obj.m_taskJsonData;
         if (model.target_num > 0)

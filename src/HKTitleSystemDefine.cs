@@ -39,7 +39,7 @@ public class HKTitleSystemDefine
                 int left = Mathf.FloorToInt(surplusSeconds - (Time.time - surplusMark));
                 if (left <= 0)
                 {
-                    return "Expired";
+                    return HKI18NDefine.TIME_OVERDUE;
                 }
                 return string.Format("{0}d {1}h {2}m", left / 86400, left % 86400 / 3600, left % 3600 / 60);
             }

@@ -86,7 +86,7 @@ public class HKUISelectRoleWindow : HKUIWindowBase
         HKSingletonMonoBehaviour<HKSpriteManager>.GetInstance().Hero.Data = data;
         HKSingletonMonoBehaviour<HKSpriteManager>.GetInstance().Hero.LocalId = HKSpriteManager.heroId + "";
         HKRequestManager.getInstance().reqJoinGame(HKSpriteManager.heroId);
-        HKSingletonMonoBehaviour<HKWaittingWindowTools>.GetInstance().openWaittingWindow("Entering Game.....");
+        HKSingletonMonoBehaviour<HKWaittingWindowTools>.GetInstance().openWaittingWindow(HKI18NDefine.LOGIN_HERO_ING);
     }
 
     private void OnDeleteClick()
@@ -102,6 +102,6 @@ public class HKUISelectRoleWindow : HKUIWindowBase
             {
                 HKRequestManager.getInstance().reqDeleteRole(heroId);
             }
-        }, "Delete " + roles[selectedIndex].m_name_i18n + "?", null, "cancel", "confirm");
+        }, "Delete " + roles[selectedIndex].m_name_i18n + "?", null, HKI18NDefine.Button_Cancle, HKI18NDefine.Button_Affirm);
     }
 }

@@ -53,7 +53,7 @@ public class JingJiChangWindow : HKUIWindowBase
         }
         else if (!net.IsHaveGuild())
         {
-            HKMsgTipsTools.GetInstance().sendRoleMsg("You don't have guild.", false);
+            HKMsgTipsTools.GetInstance().sendRoleMsg(HKI18NDefine.Guild_OpenWin_Error2, false);
             return;
         }
         else
