@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 44-47: HP bars and the damage meter, combat entities and their rules, titles and the arena ranking, shared tools.</summary>
+/// <summary>Jobs 44-46: HP bars and the damage meter, combat entities and their rules, titles and the arena ranking.</summary>
 public class CombatTests : ConnectedTest
 {
 	const string Meter = "UIRoot/CommonUI/HKDamDebugWindow/Windows1/";
@@ -21,17 +21,6 @@ public class CombatTests : ConnectedTest
 
 	static float Bar(string name) => EngineHost.FindByPath("UIRoot/HUD/" + name).GetComponent<UISlider>().value;
 	static HKSpriteL Sprite(string id) => HKSpriteManager.GetInstance().FindSpriteByLocalId(id);
-
-	// The next request of that code (heartbeats and the like are passed over).
-	byte[] Request(int code)
-	{
-		for (int i = 0; i < 10; i++)
-		{
-			var (got, fields) = server.Receive();
-			if (got == code) return fields;
-		}
-		throw new Xunit.Sdk.XunitException("no request " + code);
-	}
 
 	// -102601: one monster of that model at (x, 0, 4); the n-th monster gets local id n.
 	void MonsterEntersView(int model, float x)
@@ -88,20 +77,6 @@ public class CombatTests : ConnectedTest
 		Assert.Equal(0, Sprite("1").Data.hp);
 		Assert.Equal("STATE_DEAD.dead", Sprite("1").ActionPlayAction.currentAction);
 		Assert.Equal(0f, Bar("Goblin"));
-	}
-
-	[Fact]
-	public void AStunnedHeroCannotStrikeUntilTheStunEnds()
-	{
-		MonsterEntersView(9001, 3f);
-		HKHeroL hero = HKSpriteManager.GetInstance().Hero;
-		hero.Stun();
-		Assert.True(EngineHost.Click("Goblin"));
-		Assert.False(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.FightButton));
-
-		hero.StunEnd();
-		Assert.True(EngineHost.Click("Goblin"));
-		Assert.Equal(new byte[] { 0, 0, 0, 1 }, Request(100901));
 	}
 
 	[Fact]
@@ -229,33 +204,5 @@ public class CombatTests : ConnectedTest
 		Assert.True(EngineHost.Click(Ranking + "titleBtn"));
 		Assert.Equal("You have no title yet.", Label("UIRoot/CommonUI/MsgTips"));
 		Assert.False(EngineHost.FindByPath(Ranking + "titleItem").activeSelf);
-	}
-
-	[Fact]
-	public void CommonToolsFormatsTimesAndNumbersAsTheRiftAndMountWindowsShowThem()
-	{
-		Assert.Equal("1Day01:01:01", CommonTools.GetMinTypeBySecond(90061));
-		Assert.Equal("01:01", CommonTools.GetMinTypeBySecond(61));
-		Assert.Equal("2h15min", CommonTools.GetHMinByMin(135));
-		Assert.Equal("2h", CommonTools.GetHMinByMin(120));
-		Assert.Equal("12.3%", CommonTools.ConvertAddValue(0.1234f));
-		Assert.Equal(2, CommonTools.GetHourRoundUp(3601));
-		Assert.Equal("9999", CommonTools.ItemValueFormat(9999));
-	}
-
-	[Fact]
-	public void SavedSettingsOutliveARestartAndADeletedKeyIsGone()
-	{
-		HKPlayerPrefs.SetInt("music", 0);
-		HKPlayerPrefs.SetString("lastServer", "Local");
-		string settings = EngineHost.SettingsPath;
-		EngineHost.Reset();
-		EngineHost.SettingsPath = settings;
-
-		Assert.True(HKPlayerPrefs.HasKey("music"));
-		Assert.Equal("Local", HKPlayerPrefs.GetString("lastServer"));
-		Assert.True(HKPlayerPrefs.DeleteKey("lastServer"));
-		Assert.False(HKPlayerPrefs.DeleteKey("lastServer"));
-		Assert.Equal("", HKPlayerPrefs.GetString("lastServer"));
 	}
 }

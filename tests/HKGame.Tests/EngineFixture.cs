@@ -27,6 +27,22 @@ public abstract class EngineTest : IDisposable
 	/// <summary>The text of the label at that path, or null.</summary>
 	protected static string Label(string path) => EngineHost.FindByPath(path)?.GetComponent<UILabel>()?.text;
 
+	/// <summary>Touches the GameObject at that path, then lets three frames pass.</summary>
+	protected static bool Click(string path)
+	{
+		bool done = EngineHost.Click(path);
+		for (int i = 0; i < 3; i++) EngineHost.Frame();
+		return done;
+	}
+
+	/// <summary>The fields of several parts in one row, as one reply frame takes them.</summary>
+	protected static object[] Flatten(params object[][] parts)
+	{
+		var all = new System.Collections.Generic.List<object>();
+		foreach (object[] p in parts) all.AddRange(p);
+		return all.ToArray();
+	}
+
 	/// <summary>Runs frames until the condition holds (or about five seconds of real time pass).</summary>
 	protected static bool FramesUntil(Func<bool> done)
 	{
@@ -57,6 +73,18 @@ public abstract class ConnectedTest : EngineTest
 		HKNetManager.GetInstance().Close();
 		server.Dispose();
 		base.Dispose();
+	}
+
+	/// <summary>The fields of the next request of that code (the hero's position reports and heartbeats pass by).</summary>
+	protected byte[] Request(int code)
+	{
+		for (int i = 0; i < 50; i++)
+		{
+			Assert.True(FramesUntil(() => server.HasRequest));
+			var (c, fields) = server.Receive();
+			if (c == code) return fields;
+		}
+		throw new Xunit.Sdk.XunitException("no request " + code);
 	}
 }
 
@@ -138,10 +166,13 @@ public sealed class FakeGameServer : IDisposable
 	}
 }
 
-/// <summary>A web server on 127.0.0.1 answering GETs from a table of paths (404 for any other).</summary>
+/// <summary>A web server on 127.0.0.1 answering GETs from a table of paths (404 for any other); it notes each path asked for.</summary>
 public sealed class FakeWebServer : IDisposable
 {
-	public readonly System.Collections.Concurrent.ConcurrentDictionary<string, string> Files = new System.Collections.Concurrent.ConcurrentDictionary<string, string>();
+	public readonly System.Collections.Concurrent.ConcurrentDictionary<string, byte[]> Files = new System.Collections.Concurrent.ConcurrentDictionary<string, byte[]>();
+	public readonly System.Collections.Concurrent.ConcurrentQueue<string> Asked = new System.Collections.Concurrent.ConcurrentQueue<string>();
+	/// <summary>A path answered only after three seconds.</summary>
+	public string SlowPath;
 	readonly HttpListener http = new HttpListener();
 	public readonly string Root;
 
@@ -159,13 +190,26 @@ public sealed class FakeWebServer : IDisposable
 			{
 				HttpListenerContext ctx;
 				try { ctx = http.GetContext(); } catch { return; }
-				if (Files.TryGetValue(ctx.Request.Url.AbsolutePath.TrimStart('/'), out string body))
-					ctx.Response.OutputStream.Write(Encoding.UTF8.GetBytes(body));
-				else
-					ctx.Response.StatusCode = 404;
-				ctx.Response.Close();
+				System.Threading.Tasks.Task.Run(() => Answer(ctx));
 			}
 		});
+	}
+
+	void Answer(HttpListenerContext ctx)
+	{
+		string path = ctx.Request.Url.AbsolutePath.TrimStart('/');
+		Asked.Enqueue(path);
+		try
+		{
+			if (path == SlowPath)
+				System.Threading.Thread.Sleep(3000);
+			if (Files.TryGetValue(path, out byte[] body))
+				ctx.Response.OutputStream.Write(body);
+			else
+				ctx.Response.StatusCode = 404;
+			ctx.Response.Close();
+		}
+		catch (Exception) { }   // the client gave up, or the test ended
 	}
 
 	public void Dispose() => http.Close();

@@ -2,15 +2,10 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>Job 5: the heartbeat, the ping it measures and what a lost connection does.</summary>
-public class HeartbeatTests : EngineTest
+public class HeartbeatTests : ConnectedTest
 {
-	readonly FakeGameServer server = new FakeGameServer();
-
 	public HeartbeatTests()
 	{
-		HKMsgPressDefine.getInstance().init();
-		Assert.Equal(0, HKNetManager.GetInstance().ConnectServer("127.0.0.1", server.Port));
-		server.Accept();
 		// Joining the game starts the heartbeat and the ping.
 		server.Send(-100004, (short)0);
 		Assert.True(FramesUntil(() => PingValueUtil.Instance.isStart()));
@@ -20,8 +15,6 @@ public class HeartbeatTests : EngineTest
 	{
 		HKSampleHeartSendManager.GetInstance().StopSendHeart();
 		HKHeartPackageSendToServer.GetInstance().stop();
-		HKNetManager.GetInstance().Close();
-		server.Dispose();
 		base.Dispose();
 	}
 

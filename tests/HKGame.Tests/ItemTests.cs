@@ -3,44 +3,25 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>Jobs 33-37: equipment collection, mail, item information/sources/bag updates, gem inlay, currency bar.</summary>
-public class ItemTests : EngineTest
+public class ItemTests : ConnectedTest
 {
 	const string Gather = "UIRoot/CommonUI/HKGatherEquipWindow/";
 	const string Bag = "UIRoot/CommonUI/HKPackWindow/";
 	const string Inlay = "UIRoot/CommonUI/HKForgeWindow/inlay/";
 	const string Mail = "UIRoot/CommonUI/HKChatWindow/contactsUI/";
 	const string Tips = "UIRoot/CommonUI/MsgTips";
-	readonly FakeGameServer server = new FakeGameServer();
 
 	public ItemTests()
 	{
-		HKMsgPressDefine.getInstance().init();
-		HKEventSystem.getInstance().init();
 		if (HKSpritePropertyDefine.PropertyType.Count == 0)
 			HKSpritePropertyDefine.InitProperty(null);
 		HKSpriteManager.heroId = 1001;
 		HKSpriteManager.GetInstance().Hero.Data.id = 1001;
 		HKSpriteManager.GetInstance().Hero.LocalId = "1001";
-		Assert.Equal(0, HKNetManager.GetInstance().ConnectServer("127.0.0.1", server.Port));
-		server.Accept();
 		HKUIManager.GetInstance().OpenRoot(HKUIDefine.RootType.CommonUI, true);
 	}
 
-	public override void Dispose()
-	{
-		HKNetManager.GetInstance().Close();
-		server.Dispose();
-		base.Dispose();
-	}
-
 	static HKItemDataL At(int pos) => HKRoleItemManager.GetInstance().getItemByPostion(pos);
-
-	static bool Click(string path)
-	{
-		bool done = EngineHost.Click(path);
-		for (int i = 0; i < 3; i++) EngineHost.Frame();
-		return done;
-	}
 
 	// One item as C100508_OneItemBack reads it: model, count, grade, position, capacity, gem slots.
 	static object[] Item(int model, int num, short pos, params int[] stones)

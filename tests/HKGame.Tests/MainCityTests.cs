@@ -25,18 +25,6 @@ public class MainCityTests : ConnectedTest
 		EngineHost.Frames(10);
 	}
 
-	/// <summary>The fields of the next request of that code (the hero's position reports and heartbeats pass by).</summary>
-	byte[] Request(int code)
-	{
-		for (int i = 0; i < 50; i++)
-		{
-			Assert.True(FramesUntil(() => server.HasRequest));
-			var (c, fields) = server.Receive();
-			if (c == code) return fields;
-		}
-		throw new Exception("no request " + code);
-	}
-
 	static int ReadInt(byte[] b, int at) => (b[at] << 24) | (b[at + 1] << 16) | (b[at + 2] << 8) | b[at + 3];
 
 	[Fact]

@@ -3,28 +3,16 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>Jobs 12-16: the mercenary roster replies, the mercenary window, recruit results, souls and the battle line-up.</summary>
-public class MercenTests : EngineTest
+public class MercenTests : ConnectedTest
 {
 	const string Win = "UIRoot/CommonUI/HKMercenWindowManager/";
 	const string List = "UIRoot/CommonUI/HKMercenListWindow/";
-	readonly FakeGameServer server = new FakeGameServer();
 
 	public MercenTests()
 	{
-		HKMsgPressDefine.getInstance().init();
-		HKEventSystem.getInstance().init();
 		if (HKSpritePropertyDefine.PropertyType.Count == 0)
 			HKSpritePropertyDefine.InitProperty(null);
-		Assert.Equal(0, HKNetManager.GetInstance().ConnectServer("127.0.0.1", server.Port));
-		server.Accept();
 		HKSingletonMonoBehaviour<HKUIManager>.GetInstance().OpenRoot(HKUIDefine.RootType.CommonUI, true);
-	}
-
-	public override void Dispose()
-	{
-		HKNetManager.GetInstance().Close();
-		server.Dispose();
-		base.Dispose();
 	}
 
 	static HKMercenNetData Net => HKMercenNetData.GetInstance();
@@ -53,13 +41,6 @@ public class MercenTests : EngineTest
 		SendRoster();
 		HKEventSystem.getInstance().broadcastEvent(1019, (int)HKModuleDefine.moduleType.Mercen);
 		Assert.True(FramesUntil(() => Label(Win + "detailInfo/m_mercenInfoObject/m_nameLabel") != null));
-	}
-
-	bool Click(string path)
-	{
-		bool done = EngineHost.Click(path);
-		for (int i = 0; i < 3; i++) EngineHost.Frame();
-		return done;
 	}
 
 	// ---- job 12: roster replies ----

@@ -15,16 +15,6 @@ public class MountTests : ConnectedTest
 
 	static HKMountDataManager Mounts => HKMountDataManager.GetInstance();
 
-	bool Click(string path)
-	{
-		bool done = EngineHost.Click(path);
-		for (int i = 0; i < 3; i++) EngineHost.Frame();
-		return done;
-	}
-
-	// The next request's code and fields.
-	(int code, byte[] fields) Request() => server.Receive();
-
 	// -104502 at that level (30 exp, no mount shown) with the owned mounts (id, stage pairs); -104601 with
 	// 25 War Wolf shards; then the menu's mount button.
 	void OpenMountWindow(int level, params byte[] owned)
@@ -62,7 +52,7 @@ public class MountTests : ConnectedTest
 		OpenMountWindow(2, 1, 1, 2, 1);
 
 		Assert.True(Click(Win + "detail/btnRide"));
-		var (code, fields) = Request();
+		var (code, fields) = server.Receive();
 		Assert.Equal(104506, code);
 		Assert.Equal(new byte[] { 0, 0, 0, 1 }, fields);
 		server.Send(-104506, 1001, (byte)1, (byte)1);
@@ -72,7 +62,7 @@ public class MountTests : ConnectedTest
 		Assert.EndsWith("(Riding)", Label(Win + "detail/leftItemLabels0"));
 
 		Assert.True(Click(Win + "detail/btnRide"));
-		(code, fields) = Request();
+		(code, fields) = server.Receive();
 		Assert.Equal(104506, code);
 		Assert.Equal(new byte[] { 0, 0, 0, 0 }, fields);
 		server.Send(-104506, 1001, (byte)0);
@@ -88,7 +78,7 @@ public class MountTests : ConnectedTest
 		Click(Win + "detail/btnUpStage");
 		Assert.Equal("Mount advance", Label(Win + "m_titleLabel"));
 		Click(Win + "upStage/upStageObj/btnUpStage");
-		Assert.Equal(104504, Request().code);
+		Assert.Equal(104504, server.Receive().code);
 		server.Send(-104504, 1001, (byte)1, (byte)2);
 
 		Assert.True(FramesUntil(() => Label(Win + "upStage/getObj/labelGetStage") == "2Grade"));
@@ -103,7 +93,7 @@ public class MountTests : ConnectedTest
 		GiveFeed(5);
 
 		Click(Win + "detail/btnUpGrade");
-		var (code, fields) = Request();
+		var (code, fields) = server.Receive();
 		Assert.Equal(104505, code);
 		Assert.Equal(new byte[] { 0, 0, 0, 0 }, fields);
 		server.Send(-104505, (byte)0, 3, 0);
@@ -143,7 +133,7 @@ public class MountTests : ConnectedTest
 		Assert.Equal("Compose", Label(Win + "detail/btnUpStage/Label"));
 		Click(Win + "detail/btnUpStage");
 		Click(Win + "upStage/upStageObj/btnCompose");
-		Assert.Equal(104503, Request().code);
+		Assert.Equal(104503, server.Receive().code);
 		server.Send(-104503, (byte)1);
 
 		Assert.True(FramesUntil(() => Label(Win + "upStage/getObj/labelTitle") == "Congratulation, you have receive"));

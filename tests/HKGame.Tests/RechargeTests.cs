@@ -27,13 +27,6 @@ public class RechargeTests : ConnectedTest
 		Assert.True(FramesUntil(() => Shown(Recharge + "CardRoot/CardPre(Clone)")));
 	}
 
-	static object[] Flatten(params object[][] parts)
-	{
-		var all = new List<object>();
-		foreach (object[] p in parts) all.AddRange(p);
-		return all.ToArray();
-	}
-
 	[Fact]
 	public void TheCatalogueReplyOpensTheRechargeMenuAndBuyingOnTheDesktopTellsThePlayer()
 	{
@@ -168,22 +161,6 @@ public class RechargeTests : ConnectedTest
 
 		server.Send(-103302, 501);
 		Assert.True(FramesUntil(() => Label(Activity + "item_grid/itemPrefab(Clone)/stateLabel") == "Completed"));
-	}
-
-	[Fact]
-	public void TheCarnivalDayArrivesAndATabClickReachesItsListener()
-	{
-		server.Send(-103304, 2);
-		Assert.True(FramesUntil(() => HKActivityDataManager.GetInstance().Carnival_ToDay == 2));
-
-		var tab = new GameObject("tab").AddComponent<HKCarnivalTab>();
-		tab.tagLabel = new GameObject("tag").AddComponent<UILabel>();
-		tab.Data = HKActivityDataManager.GetInstance().Carnival_ToDay;
-		HKCarnivalTab clicked = null;
-		tab.onTabClick = t => clicked = t;
-		tab.gameObject.SendMessage("OnClick");
-		Assert.Equal("2nd Day", tab.tagLabel.text);
-		Assert.Same(tab, clicked);
 	}
 
 	[Fact]

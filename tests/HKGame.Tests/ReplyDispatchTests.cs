@@ -4,24 +4,8 @@ using HKNetCore;
 using Xunit;
 
 /// <summary>Job 4: replies from the game server reach their handlers through HKMsgPressDefine's table.</summary>
-public class ReplyDispatchTests : EngineTest
+public class ReplyDispatchTests : ConnectedTest
 {
-	readonly FakeGameServer server = new FakeGameServer();
-
-	public ReplyDispatchTests()
-	{
-		HKMsgPressDefine.getInstance().init();
-		Assert.Equal(0, HKNetManager.GetInstance().ConnectServer("127.0.0.1", server.Port));
-		server.Accept();
-	}
-
-	public override void Dispose()
-	{
-		HKNetManager.GetInstance().Close();
-		server.Dispose();
-		base.Dispose();
-	}
-
 	[Fact]
 	public void AMountReplyLandsInTheMountData()
 	{
@@ -55,10 +39,11 @@ public class ReplyDispatchTests : EngineTest
 	}
 
 	[Fact]
-	public void EveryReplyIsRegisteredUnderItsNegativeCode()
+	public void EveryReplyIsRegisteredUnderANegativeCode()
 	{
-		Assert.True(HKMsgPressDefine.getInstance().isContain(-100910));
-		Assert.False(HKMsgPressDefine.getInstance().isContain(100910));
+		// Not always its own: -200001 and -103401 take the handlers named 200002 and 103041.
+		Assert.NotEmpty(HKMsgPressDefine.cmmdMap);
+		Assert.All(HKMsgPressDefine.cmmdMap.Keys, code => Assert.True(code < 0));
 	}
 
 	[Fact]

@@ -3,12 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
-using System.Threading;
-using System.Threading.Tasks;
 using SharpCompress.Compressors.LZMA;
 using UnityEngine;
 using Xunit;
@@ -17,28 +13,15 @@ using Xunit;
 public class ResCheckTests : EngineTest
 {
 	const string VersionFile = "AssetBundles/Scenes/HKVersion.assetBundle.compress";
-	// What the server answers: path under its root -> body (404 for any other path).
-	readonly Dictionary<string, byte[]> files = new Dictionary<string, byte[]>();
-	readonly List<string> asked = new List<string>();
-	readonly HttpListener http = new HttpListener();
+	readonly FakeWebServer web = new FakeWebServer();
 	readonly string settingsRoot = AssetServerConfig.GMServerRoot;
 	readonly int connecttime = HKResCheckManager.connecttime;
-	readonly string root;
-	string slowPath;
 
 	public ResCheckTests()
 	{
-		var probe = new TcpListener(IPAddress.Loopback, 0);
-		probe.Start();
-		root = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-		probe.Stop();
-		http.Prefixes.Add(root);
-		http.Start();
-		Task.Run(Serve);
-
-		files["WhiteMan.txt"] = Encoding.UTF8.GetBytes("0");
-		files["ServerType.txt"] = Encoding.UTF8.GetBytes("test#0");
-		files["NetCheck.txt"] = Encoding.UTF8.GetBytes("Scenes|1$Please update the game#false");
+		web.Files["WhiteMan.txt"] = Encoding.UTF8.GetBytes("0");
+		web.Files["ServerType.txt"] = Encoding.UTF8.GetBytes("test#0");
+		web.Files["NetCheck.txt"] = Encoding.UTF8.GetBytes("Scenes|1$Please update the game#false");
 		// A bundle (a zip of "<asset>.<class>.json" entries) packed as served: magic, length with the "compressed" bit, LZMA.
 		var zip = new MemoryStream();
 		using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
@@ -46,17 +29,17 @@ public class ResCheckTests : EngineTest
 			entry.Write("[{\"id\": 7, \"horse_name_i18n\": \"Test Stag\"}]");
 		byte[] packed = Lzma(zip.ToArray());
 		byte[] bundle = [.. "HKAB"u8, .. BitConverter.GetBytes(packed.Length | int.MinValue), .. packed];
-		files["AssetBundles/Scenes/horse_model.assetBundle.compress"] = bundle;
-		files[VersionFile] = Lzma(Encoding.UTF8.GetBytes("{\"guid\":\"g1\",\"bundleName\":\"horse_model\",\"kind\":0,\"MD5\":\"M1\",\"versoinNum\":1,\"downloadSize\":" + bundle.Length + "}~"));
+		web.Files["AssetBundles/Scenes/horse_model.assetBundle.compress"] = bundle;
+		web.Files[VersionFile] = Lzma(Encoding.UTF8.GetBytes("{\"guid\":\"g1\",\"bundleName\":\"horse_model\",\"kind\":0,\"MD5\":\"M1\",\"versoinNum\":1,\"downloadSize\":" + bundle.Length + "}~"));
 
 		// The settings are read once per process: keep their paths, under this server's root.
-		Rebase(settingsRoot, root);
+		Rebase(settingsRoot, web.Root);
 	}
 
 	public override void Dispose()
 	{
-		http.Close();
-		Rebase(root, settingsRoot);
+		web.Dispose();
+		Rebase(web.Root, settingsRoot);
 		HKResCheckManager.connecttime = connecttime;
 		HKResCheckManager.IsHasNewVersionStr = string.Empty;
 		HKResLoad.assetContentItemDic.Clear();
@@ -79,20 +62,20 @@ public class ResCheckTests : EngineTest
 	[Fact]
 	public void AForcedUpdateShowsTheNoticeWhoseButtonQuits()
 	{
-		files["NetCheck.txt"] = Encoding.UTF8.GetBytes("Scenes|2$Please update the game#true");
+		web.Files["NetCheck.txt"] = Encoding.UTF8.GetBytes("Scenes|2$Please update the game#true");
 		new GameObject("HKDefaultScene_ResCheck").AddComponent<HKDefaultScene_ResCheck>();
 
 		Assert.True(FramesUntil(() => DialogText() == "Please update the game"));
 		Assert.True(EngineHost.Click("DialogWindow/OkBtn"));
 		Assert.True(EngineHost.QuitRequested);
-		lock (asked) Assert.DoesNotContain(asked, p => p.StartsWith("AssetBundles/"));
+		Assert.DoesNotContain(web.Asked, p => p.StartsWith("AssetBundles/"));
 		Assert.False(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.Login));
 	}
 
 	[Fact]
 	public void AVersionFileThatTimesOutShowsTheNoNetworkTip()
 	{
-		slowPath = VersionFile;
+		web.SlowPath = VersionFile;
 		HKResCheckManager.connecttime = 1;
 		new GameObject("HKDefaultScene_ResCheck").AddComponent<HKDefaultScene_ResCheck>();
 
@@ -122,33 +105,5 @@ public class ResCheckTests : EngineTest
 		encoder.Write(data, 0, data.Length);
 		encoder.Close();
 		return [.. encoder.Properties, .. BitConverter.GetBytes((long)data.Length), .. packed.ToArray()];
-	}
-
-	async Task Serve()
-	{
-		while (http.IsListening)
-		{
-			HttpListenerContext ctx;
-			try { ctx = await http.GetContextAsync(); }
-			catch (Exception) { return; }
-			_ = Task.Run(() => Answer(ctx));
-		}
-	}
-
-	void Answer(HttpListenerContext ctx)
-	{
-		string path = ctx.Request.Url.AbsolutePath.TrimStart('/');
-		lock (asked) asked.Add(path);
-		try
-		{
-			if (path == slowPath)
-				Thread.Sleep(3000);
-			if (files.TryGetValue(path, out byte[] body))
-				ctx.Response.OutputStream.Write(body, 0, body.Length);
-			else
-				ctx.Response.StatusCode = 404;
-			ctx.Response.Close();
-		}
-		catch (Exception) { }   // the client gave up, or the test ended
 	}
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 24-25: the space rift (list, details, defending, time rewards, buffs, result) and the world boss (window, ranking, entering, result).</summary>
+/// <summary>Jobs 24-25: the space rift (list, details, defending, time rewards, buffs, result) and the world boss (window, ranking, entering, result); job 47: CommonTools' formatting as they show it.</summary>
 public class RiftTests : ConnectedTest
 {
 	const string Rift = "UIRoot/CommonUI/HKUIRiftWindow/riftlistWin/";
@@ -12,17 +12,6 @@ public class RiftTests : ConnectedTest
 		HKSpriteManager.heroId = 1001;
 		HKSpriteManager.GetInstance().Hero.Data.id = 1001;
 		HKSpriteManager.GetInstance().Hero.LocalId = "1001";
-	}
-
-	// The next request of that code (heartbeats and the like are passed over).
-	byte[] Request(int code)
-	{
-		for (int i = 0; i < 10; i++)
-		{
-			var (got, fields) = server.Receive();
-			if (got == code) return fields;
-		}
-		throw new Xunit.Sdk.XunitException("no request " + code);
 	}
 
 	// The rift window with three rifts: 1 defended by one (normal), 2 being challenged, 3 empty; 45 minutes defended, nothing claimed.
@@ -122,6 +111,18 @@ public class RiftTests : ConnectedTest
 		Request(101334);
 		server.Send(-101334, 7001, 7002, 3, 50, 20, 0, (short)1, 3001);
 		Assert.True(FramesUntil(() => Label(Boss + "BossNameUILabel") == "Titan of Flame"));
+	}
+
+	[Fact]
+	public void CommonToolsFormatsTimesAndNumbersAsTheRiftAndMountWindowsShowThem()
+	{
+		Assert.Equal("1Day01:01:01", CommonTools.GetMinTypeBySecond(90061));
+		Assert.Equal("01:01", CommonTools.GetMinTypeBySecond(61));
+		Assert.Equal("2h15min", CommonTools.GetHMinByMin(135));
+		Assert.Equal("2h", CommonTools.GetHMinByMin(120));
+		Assert.Equal("12.3%", CommonTools.ConvertAddValue(0.1234f));
+		Assert.Equal(2, CommonTools.GetHourRoundUp(3601));
+		Assert.Equal("9999", CommonTools.ItemValueFormat(9999));
 	}
 
 	[Fact]

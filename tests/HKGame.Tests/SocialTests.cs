@@ -19,13 +19,6 @@ public class SocialTests : ConnectedTest
 	static object[] Friend(int id, string name, bool online, byte giftsLeft) =>
 		new object[] { id, name, (byte)1, (short)10, (byte)0, 500, "", "", online, 0L, giftsLeft, (byte)0 };
 
-	static object[] Flatten(object[][] parts)
-	{
-		var all = new List<object>();
-		foreach (object[] p in parts) all.AddRange(p);
-		return all.ToArray();
-	}
-
 	void SendFriends(params object[][] friends)
 	{
 		var fields = new List<object> { (short)friends.Length };

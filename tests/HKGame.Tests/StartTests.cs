@@ -13,7 +13,7 @@ public class StartTests : EngineTest
 
 	public StartTests()
 	{
-		web.Files["ServerList.json"] = "[{\"id\":3,\"name\":\"Test\",\"ip\":\"127.0.0.1\",\"port\":" + server.Port + ",\"state\":103}]";
+		web.Files["ServerList.json"] = Encoding.UTF8.GetBytes("[{\"id\":3,\"name\":\"Test\",\"ip\":\"127.0.0.1\",\"port\":" + server.Port + ",\"state\":103}]");
 		GamePaths.serverListUrl = web.Root + "ServerList.json";
 		HKMsgPressDefine.getInstance().init();
 		HKEventSystem.getInstance().init();
