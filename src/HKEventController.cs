@@ -8,13 +8,6 @@ public class HKEventController : HKSingletonMonoBehaviour<HKEventController>
 {
     private readonly Dictionary<string, Action<object>> globleEvents = new Dictionary<string, Action<object>>();
 
-    public void AddGlobleEvent(string name, Action<object> listener)
-    {
-        Action<object> old;
-        globleEvents.TryGetValue(name, out old);
-        globleEvents[name] = old + listener;
-    }
-
     public void SendGlobleEvent(string name, object value)
     {
         Action<object> listener;

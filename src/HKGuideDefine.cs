@@ -8,7 +8,6 @@ public class HKGuideDefine
     /// </summary>
     public static class guideType
     {
-        public const int Scene = 1;
         public const int UI = 2;
     }
 }

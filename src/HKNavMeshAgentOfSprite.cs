@@ -6,6 +6,4 @@ using UnityEngine;
 public class HKNavMeshAgentOfSprite : MonoBehaviour
 {
     public float speed = 6f;
-    /// <summary>离目标多近算到达</summary>
-    public float stoppingDistance = 0.5f;
 }

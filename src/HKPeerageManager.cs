@@ -10,7 +10,6 @@ public class HKPeerageManager : HKSingletonMonoBehaviour<HKPeerageManager>
     {
         /// <summary>当前爵位等级</summary>
         public int currentLevel;
-        public string peerageName;
     }
 
     public PeerageData Data = new PeerageData();

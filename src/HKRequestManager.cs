@@ -161,7 +161,6 @@ public class HKRequestManager
     public void reqDungeonRemoveModel(int modelType, int modelId) { send(101238, (byte)modelType, modelId); }
     public void reqDungeonGatherSingleRoom(int roomId) { send(101240, (byte)roomId); }
     public void reqDungeonGatherAllRoom() { send(101241); }
-    public void reqDungeonHotMessage() { send(101243); }
     public void reqDungeonScoreList() { send(101244); }
     public void reqDungeonGetDiamondSurprise(int index) { send(101245, (byte)index); }
 

@@ -5,7 +5,6 @@ public class HKUIFocusWindow
 {
     public class TitleType
     {
-        public static readonly TitleType Npc = new TitleType("Npc");
         public static readonly TitleType Boss = new TitleType("Boss");
 
         public readonly string name;

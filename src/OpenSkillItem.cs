@@ -3,7 +3,4 @@
 /// </summary>
 public class OpenSkillItem
 {
-    public int spellId;
-    /// <summary>开启等级</summary>
-    public int openLevel;
 }

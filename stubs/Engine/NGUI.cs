@@ -89,7 +89,6 @@ public class UIWidget : UIRect
     public override float alpha { get => color.a; set { Color c = color; c.a = value; color = c; } }
     public int width { get; set; } = 100;
     public int height { get; set; } = 100;
-    public int depth { get; set; }
     public Vector2 localSize => new Vector2(width, height);
     public void Invalidate(bool includeChildren) { }   // nothing is drawn
     public void MakePixelPerfect() { }                 // no art: the size stays as set
@@ -253,12 +252,8 @@ public class UITable : UIWidgetContainer
 {
     public delegate void OnReposition();
 
-    public bool hideInactive = true;
     public OnReposition onReposition;
     public bool repositionNow { get; set; }
-
-    public List<Transform> GetChildList() =>
-        transform.children.Where(t => !hideInactive || t.gameObject.activeSelf).ToList();
 
     public virtual void Reposition()
     {
@@ -449,13 +444,6 @@ public class TweenColor : UITweener
 {
     public Color from = Color.white, to = Color.white;
     protected override void Apply(bool atEnd) { UIWidget w = GetComponent<UIWidget>(); if (w != null) w.color = atEnd ? to : from; }
-    public static TweenColor Begin(GameObject go, float duration, Color color)
-    {
-        TweenColor tw = go.GetComponent<TweenColor>() ?? go.AddComponent<TweenColor>();
-        tw.from = go.GetComponent<UIWidget>()?.color ?? Color.white;
-        tw.to = color;
-        return Begin<TweenColor>(go, duration);
-    }
 }
 
 public class TweenPosition : UITweener

@@ -137,7 +137,6 @@ namespace UnityEngine
             var key = (Math.Min(layer1, layer2), Math.Max(layer1, layer2));
             if (ignore) ignored.Add(key); else ignored.Remove(key);
         }
-        public static bool GetIgnoreLayerCollision(int layer1, int layer2) => ignored.Contains((Math.Min(layer1, layer2), Math.Max(layer1, layer2)));
     }
 
     public class Camera : Behaviour
@@ -163,9 +162,6 @@ namespace UnityEngine
     }
     public class CharacterController : Collider
     {
-        public Vector3 center { get; set; }
-        public float height { get; set; } = 2f;
-        public float radius { get; set; } = 0.5f;
     }
     public class Collider2D : Behaviour
     {
