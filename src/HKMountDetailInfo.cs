@@ -91,7 +91,7 @@ public class HKMountDetailInfo : MonoBehaviour
             }
             TableHorseModel dt = all[i];
             HKMountGetModel getModel;
-            string state = mgr.mountGets.TryGetValue(dt.id, out getModel) ? string.Format("{0}Grade", getModel.Stage) : "Not obtained";
+            string state = mgr.mountGets.TryGetValue(dt.id, out getModel) ? getModel.Stage + HKI18NDefine.stage : "Not obtained";
             string riding = mgr.currShowMountId == dt.id ? "(Riding)" : string.Empty;
             leftItemLabels[i].text = string.Format("[{0}]{1}[-] {2}{3}", HKItemDefine.getGradeFontColor_Str((byte)dt.horse_grade), dt.horse_name_i18n, state, riding);
         }
