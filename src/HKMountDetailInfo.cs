@@ -91,7 +91,7 @@ public class HKMountDetailInfo : MonoBehaviour
             }
             TableHorseModel dt = all[i];
             HKMountGetModel getModel;
-            string state = mgr.mountGets.TryGetValue(dt.id, out getModel) ? string.Format("{0}Grade", getModel.Stage) : "Not obtained";
+            string state = mgr.mountGets.TryGetValue(dt.id, out getModel) ? getModel.Stage + HKI18NDefine.stage : "Not obtained";
             string riding = mgr.currShowMountId == dt.id ? "(Riding)" : string.Empty;
             leftItemLabels[i].text = string.Format("[{0}]{1}[-] {2}{3}", HKItemDefine.getGradeFontColor_Str((byte)dt.horse_grade), dt.horse_name_i18n, state, riding);
         }
@@ -119,9 +119,9 @@ public class HKMountDetailInfo : MonoBehaviour
         bool owned = HKSingletonMonoBehaviour<HKMountDataManager>.GetInstance().mountGets.TryGetValue(currData.id, out getModel);
         labelName.text = string.Format("[{0}]{1}[-]", HKItemDefine.getGradeFontColor_Str((byte)currData.horse_grade), currData.horse_name_i18n);
         btnUpStage.isEnabled = !owned || !getModel.isMaxStage;
-        btnUpStage.GetComponentInChildren<UILabel>().text = owned ? "Advance" : "Compose";
+        btnUpStage.GetComponentInChildren<UILabel>().text = owned ? HKI18NDefine.Mount_jinjie : "Compose";
         btnRide.isEnabled = owned;
-        btnRide.GetComponentInChildren<UILabel>().text = HKSingletonMonoBehaviour<HKMountDataManager>.GetInstance().currShowMountId == currData.id ? "Dismount" : "Ride";
+        btnRide.GetComponentInChildren<UILabel>().text = HKSingletonMonoBehaviour<HKMountDataManager>.GetInstance().currShowMountId == currData.id ? HKI18NDefine.Mount_xiama : HKI18NDefine.Mount_chengqi;
     }
 
     /// <summary>
