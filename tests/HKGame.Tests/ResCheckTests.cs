@@ -87,12 +87,12 @@ public class ResCheckTests : EngineTest
 	[Fact]
 	public void AWhitelistThatCannotBeFetchedGoesOnAsNotWhitelisted()
 	{
-		files.Remove("WhiteMan.txt");
+		web.Files.TryRemove("WhiteMan.txt", out _);
 		new GameObject("HKDefaultScene_ResCheck").AddComponent<HKDefaultScene_ResCheck>();
 
 		Assert.True(FramesUntil(() => HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.Login)));
 		Assert.Equal(0, HKResCheckManager.whiteManNo);
-		lock (asked) Assert.Contains("WhiteMan.txt", asked);
+		Assert.Contains("WhiteMan.txt", web.Asked);
 	}
 
 	static string DialogText()
