@@ -1,6 +1,6 @@
 /// <summary>
 /// 队伍变化: one team (layout of C_102801_GetTeamList.ReadTeam); an open HKTeamListWindow changes
-/// its row, or adds it when the team is new.
+/// its row, or adds it when the team is new, and its buttons.
 /// </summary>
 public class C_102802_ChangeTeam
 {
@@ -23,5 +23,8 @@ public class C_102802_ChangeTeam
             win.curTeamItemList.Add(team);
             win.AddTeamItem(team);
         }
+        // 创建或退出后按钮随之改变，如 C_102809_JoinTeamSuccess
+        win.SetButtonState();
+        win.ChangeItemBtns();
     }
 }

@@ -2,7 +2,8 @@ using HKNetCore;
 
 /// <summary>
 /// 队伍解散: the team's id; if it was the hero's own team HKTeamListNetData forgets it, and an
-/// open HKTeamListWindow removes its row.
+/// open HKTeamListWindow removes its row and
+/// changes its buttons.
 /// </summary>
 public class C_102803_RemoveTeam
 {
@@ -20,6 +21,8 @@ public class C_102803_RemoveTeam
         {
             win.curTeamItemList.RemoveAll(t => t.teamID == teamId);
             win.RemoveTeam(teamId);
+            win.SetButtonState();
+            win.ChangeItemBtns();
         }
     }
 }

@@ -96,9 +96,10 @@ public class HKDragObjectManager : MonoBehaviour
     //收取了这些房间的产出
     public void PlayRoomGatherEffect(List<int> _roomIds)
     {
-        foreach (HKDragObjectItem cell in m_dragCellItemManager.cells)
+        // 房间里的每个模型，不只是当前格子上的
+        foreach (HKDungeonModelBaseData model in HKSingletonMonoBehaviour<HKDungeonNetData>.GetInstance().m_dungeonDataMyself.m_HKDungeonModelData.m_modelList)
         {
-            if (_roomIds.Contains(cell.roomId) && cell.modelData != null) cell.modelData.m_gold = 0;
+            if (_roomIds.Contains(model.m_roomId)) model.m_gold = 0;
         }
         ShowGatherAnimation();
     }

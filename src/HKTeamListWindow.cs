@@ -415,6 +415,7 @@ public class HKTeamListWindow : HKUIWindowBase, HKGuideCommpant
         {
             btn_useDaoJu.gameObject.SetActive(!noTeam);
         }
+        SetInviteBtnState();
     }
 
     public void SetInviteBtnState()

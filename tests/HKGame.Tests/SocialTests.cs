@@ -186,18 +186,24 @@ public class SocialTests : ConnectedTest
 		Assert.Equal(string.Empty, HKGuildNetData.GetInstance().GetGuildName());
 	}
 
-	[Fact]
-	public void TheTeamListAsksForItsTypeAndJoiningMakesTheTeamOurs()
+	static readonly object[] bob = { 2001, true, "Bob", 800, 12, 2, "Fire", true, 1f, false };
+
+	// The guild team list asks for its type (2) and lists Bob's team T1 (order 1).
+	void OpenTeamListWithBobsTeam()
 	{
 		HKTeamListNetData.GetInstance().teamType = (int)HKSocialDefine.TeamType.EsTeamType_GuildMonster;
 		HKUIManager.GetInstance().OpenWindow(HKUIDefine.WindowType.TeamListWindow);
 		var (code, fields) = server.Receive();
 		Assert.Equal(102801, code);
 		Assert.Equal(new byte[] { 0, 0, 0, 2, 0, 0, 0, 1 }, fields);
-
-		object[] bob = { 2001, true, "Bob", 800, 12, 2, "Fire", true, 1f, false };
 		server.Send(-102801, Flatten(new[] { new object[] { (short)1, 1, "T1", 1, 1, (short)1 }, bob }));
 		Assert.True(FramesUntil(() => EngineHost.FindByPath(Teams + "table/1/btnJoin")?.activeInHierarchy == true));
+	}
+
+	[Fact]
+	public void TheTeamListAsksForItsTypeAndJoiningMakesTheTeamOurs()
+	{
+		OpenTeamListWithBobsTeam();
 
 		EngineHost.Click(Teams + "table/1/btnJoin");
 		Assert.Equal(102809, server.Receive().code);
@@ -206,5 +212,24 @@ public class SocialTests : ConnectedTest
 		Assert.True(FramesUntil(() => EngineHost.FindByPath(Teams + "table/-1/btnExit")?.activeInHierarchy == true));
 		Assert.Equal("T1", HKTeamListNetData.GetInstance().myTeamID);
 		Assert.False(EngineHost.FindByPath(Teams + "btnCreate").activeInHierarchy);
+	}
+
+	[Fact]
+	public void CreatingAndLeavingATeamChangeTheListsButtons()
+	{
+		OpenTeamListWithBobsTeam();
+
+		EngineHost.Click(Teams + "btnCreate");
+		Assert.Equal(102802, server.Receive().code);
+		object[] ann = { 1001, true, "Ann", 120, 1, 1, "Human", true, 1f, false };
+		server.Send(-102802, Flatten(new[] { new object[] { 1, "T2", 1, 2, (short)1 }, ann }));
+		Assert.True(FramesUntil(() => EngineHost.FindByPath(Teams + "table/2/btnExit")?.activeInHierarchy == true));
+		Assert.False(EngineHost.FindByPath(Teams + "btnCreate").activeInHierarchy);
+		Assert.False(EngineHost.FindByPath(Teams + "btnJoin").activeInHierarchy);
+		Assert.False(EngineHost.FindByPath(Teams + "table/1/btnJoin").activeInHierarchy);
+
+		server.Send(-102804, "");
+		Assert.True(FramesUntil(() => EngineHost.FindByPath(Teams + "btnCreate").activeInHierarchy));
+		Assert.True(EngineHost.FindByPath(Teams + "table/1/btnJoin").activeInHierarchy);
 	}
 }
