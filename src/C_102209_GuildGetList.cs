@@ -1,7 +1,28 @@
+using System.Collections.Generic;
+using HKNetCore;
+
+/// <summary>
+/// 公会列表: a short count, then per guild id (int), name, level (byte), for an open
+/// HKGuildGetWindow's application list.
+/// </summary>
 public class C_102209_GuildGetList
 {
     public static void parseData()
     {
-        // 此协议的数据在本程序中没有读取者 (this reply's data has no reader in this program).
+        List<int> ids = new List<int>();
+        List<string> names = new List<string>();
+        List<int> grades = new List<int>();
+        int count = HKNetWorkMessageBack.ReadShort();
+        for (int i = 0; i < count; i++)
+        {
+            ids.Add(HKNetWorkMessageBack.ReadInt());
+            names.Add(HKNetWorkMessageBack.ReadString());
+            grades.Add(HKNetWorkMessageBack.ReadByte());
+        }
+        HKGuildGetWindow win = HKUIManager.GetInstance().GetWindow<HKGuildGetWindow>(HKUIDefine.WindowType.GuildGetWindow, false);
+        if (win != null && win.gameObject.activeInHierarchy)
+        {
+            win.m_GuildApplicationWin.SetGuildList(ids, names, grades);
+        }
     }
 }

@@ -2,7 +2,7 @@ using HKNetCore;
 
 /// <summary>
 /// 设置加入限制: the limit type index and the level index (bytes, as in C_102201_GuildCreate),
-/// stored in HKGuildNetData.
+/// stored in HKGuildNetData; open guild windows redraw.
 /// </summary>
 public class C_102220_GuildSetLimit
 {
@@ -10,5 +10,6 @@ public class C_102220_GuildSetLimit
     {
         HKGuildNetData.GetInstance().guildLimitTypeIndex = HKNetWorkMessageBack.ReadByte();
         HKGuildNetData.GetInstance().guildLimitGradeIndex = HKNetWorkMessageBack.ReadByte();
+        HKGuildManage.OnChangeGuildExp();
     }
 }

@@ -14,6 +14,11 @@ public class HKContactsUI : MonoBehaviour
     /// <summary>邮件行模板：选中邮件频道时每封邮件一行(标题、正文、附件)</summary>
     public HKSingleEmailItem emailItem;
     private readonly List<HKSingleEmailItem> emailRows = new List<HKSingleEmailItem>();
+    /// <summary>邀请行模板(预制体里关闭)：选中组队/公会邀请频道时每条邀请一行(同意、拒绝)</summary>
+    public HKTeamNoticeItem teamNoticeItem;
+    public HKGuildNoticeItem guildNoticeItem;
+    private readonly List<BaseListItem> teamRows = new List<BaseListItem>();
+    private readonly List<BaseListItem> guildRows = new List<BaseListItem>();
 
     void Awake()
     {
@@ -96,8 +101,8 @@ public class HKContactsUI : MonoBehaviour
         StringBuilder sb = new StringBuilder();
         foreach (HKChatVo vo in data.ChatList) sb.AppendLine(string.Format("[c7e8ef]{0}:[-][7eadb8]{1}[-]", vo.sender_name, vo.content));
         ShowMails(data.MailList);
-        foreach (HKTeamInviteVo vo in data.TeamIntaiveList) sb.AppendLine("[c7e8ef]" + vo.leader_name + "[-] " + vo.subTitle);
-        foreach (HKGuildInviteVo vo in data.GuildIntaiveList) sb.AppendLine("[c7e8ef]" + vo.sendInviteHeroName + "[-] " + vo.subTitle);
+        ShowRows(data.TeamIntaiveList, teamNoticeItem, teamRows, "teamInvite");
+        ShowRows(data.GuildIntaiveList, guildNoticeItem, guildRows, "guildInvite");
         msgLabel.text = sb.ToString();
     }
 
@@ -117,6 +122,25 @@ public class HKContactsUI : MonoBehaviour
         for (int i = _mails.Count; i < emailRows.Count; i++)
         {
             emailRows[i].gameObject.SetActive(false);
+        }
+    }
+
+    private void ShowRows(System.Collections.IList _list, BaseListItem _template, List<BaseListItem> _rows, string _name)
+    {
+        for (int i = 0; i < _list.Count; i++)
+        {
+            if (i >= _rows.Count)
+            {
+                BaseListItem row = NGUITools.AddChild(_template.transform.parent.gameObject, _template.gameObject).GetComponent<BaseListItem>();
+                row.name = _name + i;
+                _rows.Add(row);
+            }
+            _rows[i].gameObject.SetActive(true);
+            _rows[i].OnSetItemData(i, _list[i]);
+        }
+        for (int i = _list.Count; i < _rows.Count; i++)
+        {
+            _rows[i].gameObject.SetActive(false);
         }
     }
 }

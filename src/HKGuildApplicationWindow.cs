@@ -11,6 +11,40 @@ public class HKGuildApplicationWindow : MonoBehaviour
     /// 已发出申请的公会id
     /// </summary>
     public List<int> appliedGuildIds = new List<int>();
+    public List<UIButton> guildBtns = new List<UIButton>();    //公会行，点击申请加入，行上的 UILabel 显示名字和等级
+    private List<int> guildIds = new List<int>();
+
+    private void Awake()
+    {
+        for (int i = 0; i < guildBtns.Count; i++)
+        {
+            EventDelegate.Add(guildBtns[i].onClick, OnGuildClick);
+        }
+    }
+
+    /// <summary>
+    /// 公会列表(C_102209)
+    /// </summary>
+    public void SetGuildList(List<int> _ids, List<string> _names, List<int> _grades)
+    {
+        guildIds = _ids;
+        for (int i = 0; i < guildBtns.Count; i++)
+        {
+            guildBtns[i].gameObject.SetActive(i < _ids.Count);
+            if (i < _ids.Count)
+            {
+                guildBtns[i].GetComponent<UILabel>().text = _names[i] + "  Lv." + _grades[i];
+            }
+        }
+    }
+
+    /// <summary>
+    /// 申请加入，回包 C_102202
+    /// </summary>
+    private void OnGuildClick()
+    {
+        HKRequestManager.getInstance().GuildJoin(guildIds[guildBtns.IndexOf(UIButton.current)]);
+    }
 
     /// <summary>
     /// 申请发出后，把该公会标记为已申请

@@ -8,6 +8,7 @@ public class HKGuildDetailsWindow : MonoBehaviour
 {
     public GameObject guildChangeTipsObj;   //职位变更面板
     public UIButton[] placeBtns = new UIButton[0];  //变更面板上的职位按钮，按 HKGuildNetData.places 顺序
+    public UIButton btnRemove;              //变更面板上的踢出按钮
     public List<UIButton> memberBtns = new List<UIButton>();   //成员行，行上的 UILabel 显示名字和职位
     public UILabel memberNumLabel;
     public UILabel placeLabel;              //自己的职位
@@ -29,6 +30,7 @@ public class HKGuildDetailsWindow : MonoBehaviour
         {
             EventDelegate.Add(placeBtns[i].onClick, OnPlaceClick);
         }
+        EventDelegate.Add(btnRemove.onClick, OnRemoveClick);
         guildChangeTipsObj.SetActive(false);
     }
 
@@ -70,6 +72,26 @@ public class HKGuildDetailsWindow : MonoBehaviour
         int index = memberBtns.IndexOf(UIButton.current);
         selectId = memberIds[index];
         guildChangeTipsObj.SetActive(true);
+        HKGuildNetData net = HKGuildNetData.GetInstance();
+        // 职位按钮显示 已有人数/当前公会等级的上限
+        for (int i = 0; i < placeBtns.Length; i++)
+        {
+            int num = memberIds.FindAll(id => memberPlaces[id] == i).Count;
+            placeBtns[i].GetComponent<UILabel>().text = string.Format("{0} {1}/{2}", net.GetPlaceByType(i), num, HKGuildUpManager.GetInstance().GetMaxNumByLevelId(net.grade, i));
+        }
+    }
+
+    /// <summary>
+    /// 没有权限、对自己或对职位不低于自己的成员时提示并不发送，回包 C_102204
+    /// </summary>
+    private void OnRemoveClick()
+    {
+        if (!HKGuildNetData.GetInstance().IsGuildRemoveMember(selectId, memberPlaces[selectId], true))
+        {
+            guildChangeTipsObj.SetActive(false);
+            return;
+        }
+        HKRequestManager.getInstance().GuildRemoveMember(selectId);
     }
 
     /// <summary>
@@ -91,6 +113,7 @@ public class HKGuildDetailsWindow : MonoBehaviour
     /// </summary>
     public void OnRemoveClickBack(int _playerId)
     {
+        guildChangeTipsObj.SetActive(false);
         memberPlaces.Remove(_playerId);
         Refresh();
     }

@@ -17,6 +17,12 @@ public class HKGuildGetWindow : HKUIWindowBase
         EventDelegate.Add(btnBack.onClick, OnBackClick);
     }
 
+    public override void OnOpen()
+    {
+        base.OnOpen();
+        HKRequestManager.getInstance().GuildGetList();
+    }
+
     /// <summary>
     /// 创建公会，回包 C_102201 关掉本窗口并打开公会管理窗口
     /// </summary>

@@ -10,6 +10,11 @@ public class HKGuildManage
     /// </summary>
     public static void OpenGuildWindow(HKUIDefine.WindowType _type, object _param)
     {
+        // 没有公会时公会内的窗口换成公会列表
+        if (HKGuildNetData.GetInstance().IsInGuildWin(_type) && !HKGuildNetData.GetInstance().IsHaveGuild())
+        {
+            _type = HKUIDefine.WindowType.GuildGetWindow;
+        }
         GameObject win = HKUIManager.GetInstance().OpenWindow(_type, false);
         if (win != null && _param is int)
         {
@@ -55,7 +60,7 @@ public class HKGuildManage
     }
 
     /// <summary>
-    /// 公会经验/等级变化后刷新打开着的公会管理和大厅窗口
+    /// 公会经验/等级/设置变化后刷新打开着的公会管理和大厅窗口
     /// </summary>
     public static void OnChangeGuildExp()
     {

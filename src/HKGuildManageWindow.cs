@@ -1,5 +1,5 @@
 /// <summary>
-/// 已加入公会时的公会管理窗口，包含成员详情页与申请审核页
+/// 已加入公会时的公会管理窗口，包含成员详情页与申请审核页，以及会长的公会设置(升级、帮徽、公告、入会限制、解散)
 /// </summary>
 public class HKGuildManageWindow : HKUIWindowBase
 {
@@ -7,34 +7,130 @@ public class HKGuildManageWindow : HKUIWindowBase
     public UILabel guildNameLabel;
     public UILabel levelLabel;
     public UILabel expLabel;
+    public UISprite iconSprite;
+    public UILabel noticeLabel;
+    public UILabel joinLimitLabel;
     public HKGuildCheckWindow m_GuildCheckWin;
     public HKGuildDetailsWindow m_GuildDetailsWin;
+
+    public UIButton btnUpGrade;
+    public UIButton btnDissolve;
+    public UIButton[] iconBtns = new UIButton[0];   //按 HKGuildNetData.icons 顺序
+    public UIInput noticeInput;
+    public UIButton btnNotice;
+    public UIButton btnLimitType;       //点击切换入会方式，按钮上的 UILabel 显示当前选择
+    public UIButton btnLimitGrade;      //点击切换入会等级
+    public UIButton btnSetLimit;
+    private int limitTypeIndex;
+    private int limitGradeIndex;
 
     private void Start()
     {
         EventDelegate.Add(btnBack.onClick, OnBackClick);
+        EventDelegate.Add(btnUpGrade.onClick, OnUpGradeClick);
+        EventDelegate.Add(btnDissolve.onClick, OnDissolveClick);
+        EventDelegate.Add(btnNotice.onClick, OnNoticeClick);
+        EventDelegate.Add(btnLimitType.onClick, OnLimitTypeClick);
+        EventDelegate.Add(btnLimitGrade.onClick, OnLimitGradeClick);
+        EventDelegate.Add(btnSetLimit.onClick, OnSetLimitClick);
+        for (int i = 0; i < iconBtns.Length; i++)
+        {
+            iconBtns[i].GetComponent<UISprite>().spriteName = HKGuildNetData.GetInstance().GetGuildIcon(i);
+            EventDelegate.Add(iconBtns[i].onClick, OnIconClick);
+        }
     }
 
     public override void OnOpen()
     {
         base.OnOpen();
+        limitTypeIndex = HKGuildNetData.GetInstance().guildLimitTypeIndex;
+        limitGradeIndex = HKGuildNetData.GetInstance().guildLimitGradeIndex;
         OnUpdateInfo();
         HKRequestManager.getInstance().GuildGetMemberList();
     }
 
     /// <summary>
-    /// 刷新公会名、等级和经验(升级、经验变化时由 HKGuildManage 调用)
+    /// 刷新公会名、等级、经验、帮徽、公告和入会限制(升级、经验变化、设置修改时由 HKGuildManage 调用)
     /// </summary>
     public override void OnUpdateInfo()
     {
         HKGuildNetData net = HKGuildNetData.GetInstance();
-        guildNameLabel.text = net.guildName;
+        guildNameLabel.text = net.GetGuildName();
         levelLabel.text = "Lv." + net.grade;
         expLabel.text = net.currExp.ToString();
+        iconSprite.spriteName = net.GetCurrGuildIcon();
+        noticeLabel.text = net.guildNotice;
+        joinLimitLabel.text = net.GetGuilJoinLimit();
+        btnLimitType.GetComponent<UILabel>().text = net.GetGuildJoinLimitType(limitTypeIndex);
+        btnLimitGrade.GetComponent<UILabel>().text = "Lv." + net.GetGuildJoinLimitGrade(limitGradeIndex);
     }
 
     private void OnBackClick()
     {
         HKGuildNetData.GetInstance().CloseFirstLevelWin(HKUIDefine.WindowType.GuildManageWindow);
+    }
+
+    private void OnUpGradeClick()
+    {
+        if (!HKGuildNetData.GetInstance().IsUpGrade())
+        {
+            RefuseForPlace(0);
+            return;
+        }
+        HKRequestManager.getInstance().GuildUpGrade();
+    }
+
+    private void OnDissolveClick()
+    {
+        HKRequestManager.getInstance().GuildDissolution();
+    }
+
+    private void OnIconClick()
+    {
+        if (!HKGuildNetData.GetInstance().IsChangeGuildIcon())
+        {
+            RefuseForPlace(0);
+            return;
+        }
+        HKRequestManager.getInstance().GuildChangeIcon(System.Array.IndexOf(iconBtns, UIButton.current));
+    }
+
+    private void OnNoticeClick()
+    {
+        if (!HKGuildNetData.GetInstance().IsChangeGuildNotice())
+        {
+            RefuseForPlace(1);
+            return;
+        }
+        HKRequestManager.getInstance().GuildChangeNotice(noticeInput.value);
+    }
+
+    private void OnLimitTypeClick()
+    {
+        limitTypeIndex = (limitTypeIndex + 1) % HKGuildNetData.GetInstance().guildLimitType.Length;
+        OnUpdateInfo();
+    }
+
+    private void OnLimitGradeClick()
+    {
+        limitGradeIndex = (limitGradeIndex + 1) % HKGuildNetData.GetInstance().guildLimitGrade.Length;
+        OnUpdateInfo();
+    }
+
+    private void OnSetLimitClick()
+    {
+        if (!HKGuildNetData.GetInstance().IsGuildSetJoinLimit(true))
+        {
+            return;
+        }
+        HKRequestManager.getInstance().GuildSetLimit(limitTypeIndex, limitGradeIndex);
+    }
+
+    /// <summary>
+    /// 职位不够: 只有该职位及以上可以操作
+    /// </summary>
+    private void RefuseForPlace(int _place)
+    {
+        HKMsgTipsTools.GetInstance().sendRoleMsg(string.Format(HKI18NDefine.Guild_PlaceOperationError, HKGuildNetData.GetInstance().GetPlaceByType(_place)), false);
     }
 }

@@ -11,6 +11,8 @@ public class HKGuildUpManager : HKSingletonMonoBehaviour<HKGuildUpManager>
     /// </summary>
     private readonly Dictionary<int, Table_GuildUpModel> guildUpModes = new Dictionary<int, Table_GuildUpModel>();
 
+    protected override void Awake() { base.Awake(); LoadAllData(); } // 创建时加载
+
     /// <summary>
     /// 加载数据
     /// </summary>

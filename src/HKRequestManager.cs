@@ -184,6 +184,15 @@ public class HKRequestManager
     public void GuildCreate(string guildName) { send(102201, guildName); }
     public void GuildChangePlace(int playerId, int place) { send(102207, playerId, (byte)place); }
     public void GuildGetMemberList() { send(102210); }
+    public void GuildGetList() { send(102209); }
+    public void GuildJoin(int guildId) { send(102202, guildId); }
+    public void GuildRemoveMember(int playerId) { send(102204, playerId); }
+    public void GuildUpGrade() { send(102206); }
+    public void GuildDissolution() { send(102208); }
+    public void GuildSetLimit(int typeIndex, int gradeIndex) { send(102220, (byte)typeIndex, (byte)gradeIndex); }
+    public void GuildChangeIcon(int icon) { send(102222, (byte)icon); }
+    public void GuildChangeNotice(string notice) { send(102223, notice); }
+    public void GuildDonation(int type) { send(102214, (byte)type); }
     public void GuildReplyInvite(object guildId, object senderId, int agree) { send(102226, guildId, senderId, agree); }
     public void SendGuildMercenHunMsg(object itemId) { send(104303, itemId); }
     public void DonationGuildMercenHun(object id) { send(104304, id); }

@@ -18,6 +18,7 @@ public class JingJiChangWindow : HKUIWindowBase
     public UIButton btnClose;
     public UIButton btnGuildHall;       //公会分组: 公会大厅(没有公会时是公会列表)
     public UIButton btnGuildTeam;       //公会分组: 公会试炼组队
+    public UIButton btnGuildAltar;      //公会分组: 公会祭坛
     public GroupStyle currGroup;
     private HKUIDefine.WindowType shopWindow = HKUIDefine.WindowType.None;
 
@@ -27,6 +28,7 @@ public class JingJiChangWindow : HKUIWindowBase
         EventDelegate.Add(btnClose.onClick, OnCloseClick);
         EventDelegate.Add(btnGuildHall.onClick, OnGuildClick);
         EventDelegate.Add(btnGuildTeam.onClick, OnGuildClick);
+        EventDelegate.Add(btnGuildAltar.onClick, OnGuildClick);
         // 秘境探险分组里的功能入口(试炼之地, 梅罗密室...) 交给 MiJingTanXianElementClick
         foreach (HKMenuButtonControl element in groups[(int)GroupStyle.Pve].GetComponentsInChildren<HKMenuButtonControl>(true))
         {
@@ -58,7 +60,7 @@ public class JingJiChangWindow : HKUIWindowBase
         }
         else
         {
-            HKUIManager.GetInstance().OpenWindow(HKUIDefine.WindowType.GuildTeamWindow, false);
+            HKUIManager.GetInstance().OpenWindow(UIButton.current == btnGuildAltar ? HKUIDefine.WindowType.GuildAltarWindow : HKUIDefine.WindowType.GuildTeamWindow, false);
         }
         net.openFirstLevelGuildWinForWin = HKUIDefine.WindowType.JingJiChangWindow;
         HKUIManager.GetInstance().CloseWindow(HKUIDefine.WindowType.JingJiChangWindow, false);

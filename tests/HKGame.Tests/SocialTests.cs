@@ -112,6 +112,7 @@ public class SocialTests : ConnectedTest
 	void OpenGuildWithMembers(byte ownPlace)
 	{
 		HKUIManager.GetInstance().OpenWindow(HKUIDefine.WindowType.GuildGetWindow);
+		Assert.Equal(102209, server.Receive().code);
 		SendGuild(501, "Dragons", ownPlace);
 		Assert.True(FramesUntil(() => HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.GuildManageWindow)));
 		Assert.Equal(102210, server.Receive().code);
@@ -123,6 +124,7 @@ public class SocialTests : ConnectedTest
 	public void CreatingAGuildSendsItsNameAndTheReplyMovesToTheGuildHall()
 	{
 		HKUIManager.GetInstance().OpenWindow(HKUIDefine.WindowType.GuildGetWindow);
+		Assert.Equal(102209, server.Receive().code);
 		EngineHost.Type("UIRoot/CommonUI/HKGuildGetWindow/Pages/GuildList/nameInput", "Dragons");
 		EngineHost.Click("UIRoot/CommonUI/HKGuildGetWindow/Pages/GuildList/btnCreate");
 		var (code, fields) = server.Receive();
