@@ -13,10 +13,5 @@ public class C_102208_GuildDissolution
         // The role is read before the reset, which may clear it.
         HKGuildNetData.GetInstance().ResetGuildInfo();
         HKMsgTipsTools.GetInstance().sendRoleMsg(msg, false);
-        // 公会窗口显示的是已解散的公会，关闭，如 C_102201_GuildCreate 离开公会时
-        if (HKGuildManage.IsGuildWindow())
-        {
-            HKGuildManage.CloseGuildAllWinForRemove();
-        }
     }
 }

@@ -1,3 +1,5 @@
+using UnityEngine;
+
 /// <summary>
 /// 已加入公会时的公会管理窗口，包含成员详情页与申请审核页，以及会长的公会设置(升级、帮徽、公告、入会限制、解散)
 /// </summary>
@@ -9,7 +11,6 @@ public class HKGuildManageWindow : HKUIWindowBase
     public UILabel expLabel;
     public UISprite iconSprite;
     public UILabel noticeLabel;
-    public UILabel joinLimitLabel;
     public HKGuildCheckWindow m_GuildCheckWin;
     public HKGuildDetailsWindow m_GuildDetailsWin;
 
@@ -18,6 +19,9 @@ public class HKGuildManageWindow : HKUIWindowBase
     public UIButton[] iconBtns = new UIButton[0];   //按 HKGuildNetData.icons 顺序
     public UIInput noticeInput;
     public UIButton btnNotice;
+    public GameObject limitObj;         //入会设置面板(预制体里关闭)
+    public UIButton btnLimit;           //打开入会设置面板
+    public UILabel joinLimitLabel;      //面板上: 当前入会限制
     public UIButton btnLimitType;       //点击切换入会方式，按钮上的 UILabel 显示当前选择
     public UIButton btnLimitGrade;      //点击切换入会等级
     public UIButton btnSetLimit;
@@ -30,6 +34,7 @@ public class HKGuildManageWindow : HKUIWindowBase
         EventDelegate.Add(btnUpGrade.onClick, OnUpGradeClick);
         EventDelegate.Add(btnDissolve.onClick, OnDissolveClick);
         EventDelegate.Add(btnNotice.onClick, OnNoticeClick);
+        EventDelegate.Add(btnLimit.onClick, OnLimitClick);
         EventDelegate.Add(btnLimitType.onClick, OnLimitTypeClick);
         EventDelegate.Add(btnLimitGrade.onClick, OnLimitGradeClick);
         EventDelegate.Add(btnSetLimit.onClick, OnSetLimitClick);
@@ -43,14 +48,12 @@ public class HKGuildManageWindow : HKUIWindowBase
     public override void OnOpen()
     {
         base.OnOpen();
-        limitTypeIndex = HKGuildNetData.GetInstance().guildLimitTypeIndex;
-        limitGradeIndex = HKGuildNetData.GetInstance().guildLimitGradeIndex;
         OnUpdateInfo();
         HKRequestManager.getInstance().GuildGetMemberList();
     }
 
     /// <summary>
-    /// 刷新公会名、等级、经验、帮徽、公告和入会限制(升级、经验变化、设置修改时由 HKGuildManage 调用)
+    /// 刷新公会名、等级、经验、帮徽、公告，打开着的入会设置面板(升级、经验变化、设置修改时由 HKGuildManage 调用)
     /// </summary>
     public override void OnUpdateInfo()
     {
@@ -60,9 +63,29 @@ public class HKGuildManageWindow : HKUIWindowBase
         expLabel.text = net.currExp.ToString();
         iconSprite.spriteName = net.GetCurrGuildIcon();
         noticeLabel.text = net.guildNotice;
+        if (limitObj.activeSelf)
+        {
+            ShowLimit();
+        }
+    }
+
+    private void ShowLimit()
+    {
+        HKGuildNetData net = HKGuildNetData.GetInstance();
         joinLimitLabel.text = net.GetGuilJoinLimit();
         btnLimitType.GetComponent<UILabel>().text = net.GetGuildJoinLimitType(limitTypeIndex);
         btnLimitGrade.GetComponent<UILabel>().text = "Lv." + net.GetGuildJoinLimitGrade(limitGradeIndex);
+    }
+
+    /// <summary>
+    /// 打开入会设置面板，从当前的入会限制开始选择
+    /// </summary>
+    private void OnLimitClick()
+    {
+        limitTypeIndex = HKGuildNetData.GetInstance().guildLimitTypeIndex;
+        limitGradeIndex = HKGuildNetData.GetInstance().guildLimitGradeIndex;
+        limitObj.SetActive(true);
+        ShowLimit();
     }
 
     private void OnBackClick()
@@ -108,13 +131,13 @@ public class HKGuildManageWindow : HKUIWindowBase
     private void OnLimitTypeClick()
     {
         limitTypeIndex = (limitTypeIndex + 1) % HKGuildNetData.GetInstance().guildLimitType.Length;
-        OnUpdateInfo();
+        ShowLimit();
     }
 
     private void OnLimitGradeClick()
     {
         limitGradeIndex = (limitGradeIndex + 1) % HKGuildNetData.GetInstance().guildLimitGrade.Length;
-        OnUpdateInfo();
+        ShowLimit();
     }
 
     private void OnSetLimitClick()

@@ -16,6 +16,12 @@ public class HKGuildTeamWindow : HKUIWindowBase
         EventDelegate.Add(btnTeam.onClick, OnTeamClick);
     }
 
+    public override void OnOpen()
+    {
+        base.OnOpen();
+        HKRequestManager.getInstance().GuildBossRecord();
+    }
+
     /// <summary>
     /// 公会试炼的组队列表(队伍类型 2)挂到本窗口下打开
     /// </summary>

@@ -144,6 +144,7 @@ public class HKRequestManager
     public void reqApplayEnterWorldBossScene() { send(101331); }
     public void reqWorldBossData() { send(101334); }
     public void GuildBossResetTeamLevel(int type, int resetType) { send(101344, type, resetType); }
+    public void GuildBossRecord() { send(101337); }
     public void reqBuyTimeSpaceEnterTimes() { send(102903); }
     public void GetTaiTanSaoDang(int type) { send(102911, type); }
 
