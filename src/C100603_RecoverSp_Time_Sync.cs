@@ -4,7 +4,7 @@ using HKNetCore;
 /// 精力/骰子恢复同步: the hero data's recovery fields in their order (Sp_Recover_Time,
 /// Sp_Recover_Unit_Time floats, Sp_Recover_Unit_Value int, QueromitDice_buyNum int,
 /// QueromitDice_Recover_time, QueromitDice_Recover_Unit_Time floats,
-/// QueromitDice_Recover_Unit_Value int); HKRecoverSPUI counts them down.
+/// QueromitDice_Recover_Unit_Value int); HKRecoverSPUI counts them down from the sync's arrival.
 /// </summary>
 public class C100603_RecoverSp_Time_Sync
 {
@@ -18,5 +18,6 @@ public class C100603_RecoverSp_Time_Sync
         data.QueromitDice_Recover_time = HKNetWorkMessageBack.ReadFloat();
         data.QueromitDice_Recover_Unit_Time = HKNetWorkMessageBack.ReadFloat();
         data.QueromitDice_Recover_Unit_Value = HKNetWorkMessageBack.ReadInt();
+        HKSingletonMonoBehaviour<HKDialogTools>.GetInstance().StartRecoverTime();
     }
 }

@@ -1,7 +1,10 @@
+/// <summary>
+/// 进入关卡 (answers reqInstanceEnter): no fields; loads the stage scene.
+/// </summary>
 public class C101101_InstanceEnter
 {
     public static void parseData()
     {
-        // 此协议的数据在本程序中没有读取者 (this reply's data has no reader in this program).
+        HKSingletonMonoBehaviour<HKLoadSceneManager>.GetInstance().LoadSceneByLoadingScene("HKScene_HKInstance");
     }
 }

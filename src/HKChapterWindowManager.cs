@@ -58,12 +58,13 @@ public class HKChapterWindowManager : MonoBehaviour
     }
 
     /// <summary>
-    /// 显示(当前章节和难度的)或隐藏全部关卡点
+    /// 显示(当前章节和难度的)或隐藏 _instanceId 的关卡点, 0 为全部
     /// </summary>
     public void ShowOrHideAllInstanceItem(int _instanceId, bool _show)
     {
         foreach (HKInstanceItem item in m_instanceDic.Values)
         {
+            if (_instanceId != 0 && item.m_instanceID != _instanceId) continue;
             HKInstanceModel model = HKSingletonMonoBehaviour<HKInstanceModelManager>.GetInstance().GetInstanceModelById(item.m_instanceID);
             bool inChapter = model != null && model.chapter_id == m_chapterId && (model.difficulty == HKChapterDataManager.DIFFICULTY_HARD) == (m_difficulty == HKChapterDataManager.DIFFICULTY_HARD);
             item.gameObject.SetActive(_show && inChapter);

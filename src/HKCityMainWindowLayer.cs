@@ -41,6 +41,11 @@ public class HKCityMainWindowLayer : HKUIWindowBase
     {
         base.OnOpen();
         UpdateTaskButtonsState();
+        // 窗口打开前到的红点(进主城时的 104201)在这里画上
+        foreach (HKMenuButtonControl btn in new HKMenuButtonControl[] { m_friendsListBtn, m_moreStrongButton, m_riftButton, m_worldBossButton })
+        {
+            HKCityMainManager.GetInstance().CheckByOpenModule(btn.moduleType);
+        }
     }
 
     /// <summary>

@@ -64,6 +64,15 @@ public class HKDialogTools : HKSingletonMonoBehaviour<HKDialogTools>
     }
 
     /// <summary>
+    /// 精力/骰子恢复时间同步到达: 倒计时从此刻算起(界面还没打开时先建好, 隐藏着)
+    /// </summary>
+    public void StartRecoverTime()
+    {
+        GetUI(ref recoverSpUI).StartRecoverTime_Sp();
+        recoverSpUI.StartRecoverTime_QueromitDice();
+    }
+
+    /// <summary>
     /// 体力/金币等购买确认界面(购买由 HKBuySpConfirmUI 自己处理)
     /// </summary>
     public void openBuySpConfirmUI(object _param, HKBuySpConfirmUI.styleTypeDefine _styleType)

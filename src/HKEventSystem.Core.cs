@@ -129,6 +129,7 @@ public partial class HKEventSystem
         on(1118, DungeonOpenLayer);             // EnterDungeon: "Button_BattleInfo"
         // 物品 / 装备
         on(1021, updateItemNum);
+        on((int)HKApplicationDefine.HKSystemEvent.HeiAnMuTaoModelUpdate, RefreshItemLayer);  // 物品 9450 数量变化
         on(1022, deleteItem);
         on(1023, updateItemInfo);
         on(1024, exchangeItem);
@@ -155,6 +156,7 @@ public partial class HKEventSystem
         on(1059, PlayerLevelUpgrade);
         on(1058, PlayerLevelUpgradeUIClose);    // HkPlayerLevelUpgradeWindow 关闭
         on(1105, OpenTaskAwardWindow);
+        on(1106, CloseTaskAwardWindow);         // HKTaskAwardWindow 确定
         on(1109, SetTaskListDefaultButton);
         on((int)EventTypeEnum.SDKLoginSuccessful, IphoneLoginVerify);
         // 副本 / 世界地图

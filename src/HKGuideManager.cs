@@ -54,9 +54,13 @@ public class HKGuideManager : HKSingletonMonoBehaviour<HKGuideManager>
             EndGuide();     // 没有下一步(或界面未登记): 引导完
             return;
         }
+        // 这一步要的主城界面: 展开菜单, 背包页签
+        HKGuideMainCityHelper.GetInstance().OpenButtomMenuList(m_step);
+        HKGuideMainCityHelper.GetInstance().ChooseBagPage(m_step);
         string name = HKGuideMainCityHelper.GetInstance().GuideHighlightInMainCity(m_step) ?? m_step.highlight_name;
         Transform target = FindChild(parent.transform, name);
         m_step.m_highlightObject = target == null ? null : target.gameObject;
+        HKGuideMainCityHelper.GetInstance().ByProgressValueShowUI_gameObject(m_step);
         HKGuideBaseData data = new HKGuideBaseData { sequence = m_step.id, subSeq = m_step.subseq_index, instanceName = m_step.highlight_parentName,
             hightlight = name, tipFont = m_step.tip_font_i18n, Anchor = m_step.anchor, m_guideCommpant = m_commpants[m_step.highlight_parentName] };
         data.m_guideObject = m_step.m_highlightObject;

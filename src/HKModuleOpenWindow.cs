@@ -6,6 +6,17 @@ public class HKModuleOpenWindow : HKUIWindowBase
     public UILabel firstNameLabel;
     public UILabel secondNameLabel;
 
+    public override void OnOpen()
+    {
+        base.OnOpen();
+        // 菜单播放解锁特效, 并把待显示的模块填到本窗口(ShowTipData)
+        HKMenuWindow menu = HKSingletonMonoBehaviour<HKUIManager>.GetInstance().GetWindow<HKMenuWindow>(HKUIDefine.WindowType.MenuWindow, false);
+        if (menu != null)
+        {
+            menu.ShowModuleOpenEffect();
+        }
+    }
+
     public void ShowTipData(HKModuleDefine.moduleType _first, HKModuleDefine.moduleType _second)
     {
         firstNameLabel.text = GetModuleName(_first);

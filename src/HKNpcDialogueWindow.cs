@@ -44,8 +44,9 @@ public class HKNpcDialogueWindow : HKUIWindowBase
         else
         {
             dialogueLabel.text = currNpc.model != null ? currNpc.model.talk_i18n : string.Empty;
-            if (taskManager.GetTaskObjectiveByNpcId(currNpc.Data.id, 1) != null) AddButton(n++).SetDataByTempTask(1);
-            else if (taskManager.GetTaskObjectiveByNpcId(currNpc.Data.id, 0) != null) AddButton(n++).SetDataByTempTask(0);
+            // 可提交的先于在此接取的(后者也含在此接取的当前任务)
+            if (taskManager.GetTaskObjectiveByNpcId(currNpc.Data.id, 0) != null) AddButton(n++).SetDataByTempTask(0);
+            else if (taskManager.GetTaskObjectiveByNpcId(currNpc.Data.id, 1) != null) AddButton(n++).SetDataByTempTask(1);
             if (currNpc.model != null && currNpc.model.jobs != null)
             {
                 for (int i = 0; i < currNpc.model.jobs.Length && n < jobButtons.Length; i++) AddButton(n++).SetData(currNpc.model.jobs[i]);

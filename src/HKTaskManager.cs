@@ -84,7 +84,7 @@ public class HKTaskManager : HKSingletonMonoBehaviour<HKTaskManager>
     }
 
     /// <summary>
-    /// 与 NPC 相关的任务：_type 1 在该NPC接取，0 在该NPC提交
+    /// 与 NPC 相关的任务：_type 1 在该NPC接取(没有可接的则是在该NPC接取的当前任务，任何状态)，0 在该NPC提交
     /// </summary>
     public HKTaskObjective GetTaskObjectiveByNpcId(int _npcId, int _type)
     {
@@ -94,7 +94,7 @@ public class HKTaskManager : HKSingletonMonoBehaviour<HKTaskManager>
             if (_type == 1 && obj.m_taskJsonData.begin_npc_id == _npcId && obj.m_taskState == HKTaskDefine.HKTaskState.CanAccept) return obj;
             if (_type == 0 && obj.m_taskJsonData.end_npc_id == _npcId && obj.m_taskState == HKTaskDefine.HKTaskState.NoSubmit) return obj;
         }
-        return null;
+        return _type == 1 && CurrentTaskWithNpc(_npcId) > 0 ? GetTaskById(m_currentTaskId) : null;
     }
 
     /// <summary>

@@ -134,6 +134,16 @@ public class MainCityTests : ConnectedTest
 	}
 
 	[Fact]
+	public void Job10_QuickTaskToTheNpcOfAQuestReadyToHandInOpensItsQuestDialogue()
+	{
+		server.Send(-100802, 1001, (byte)2, 5, false);
+		EngineHost.Frames(5);
+		EngineHost.Click(Progress + "m_backGroundSprite");
+		Assert.True(FramesUntil(() => HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.NpcDialogueWindow)));
+		Assert.StartsWith("The Blacksmith's Request\n", Label(Dialogue + "dialogueLabel"));
+	}
+
+	[Fact]
 	public void Job11_AGuideStepInTheFinishListMarksItsGuideFinishedAndOthersDoNot()
 	{
 		// Guide 5 step 1 is not in the list (it would send guide 0); guide 4 step 4 is, and maps to novice task 301.
@@ -240,6 +250,21 @@ public class MainCityTests : ConnectedTest
 		HKEventSystem.getInstance().broadcastEvent((int)EventTypeDefine.EVENTTYPE.UITELEPORT, 10101);
 		Assert.Equal(10101, ReadInt(Request(101101), 0));
 		Assert.NotEmpty(GameObject.FindObjectsOfType<HKBuySpConfirmUI>());
+	}
+
+	[Fact]
+	public void Job40_TheStageEnterReplyPutsTheHeroInTheStageWithItsRulesAndLeavingReturnsToTheCity()
+	{
+		server.Send(-101101);
+		Assert.True(FramesUntil(() => HKApplicationEvent.IsInSignleInstance()));
+		Assert.Equal("Combo DMG less than 0/3 time(s)", Label("UIRoot/CommonUI/HKGuanQiaTaskWindow/infoLabel"));
+		Assert.Equal(GuanQiaState.Procing, HKGuanQiaPlay.Instance.data.currentState);
+
+		EngineHost.Click("UIRoot/CommonUI/HKGuanQiaTaskWindow/backCityBtn");
+		Request(101102);
+		server.Send(-101102);
+		Assert.True(FramesUntil(() => HKApplicationEvent.InCity()));
+		Assert.Null(HKGuanQiaPlay.Instance.data);
 	}
 
 	[Fact]
