@@ -19,8 +19,8 @@ public class HKNpcDialogueWindow : HKUIWindowBase
     public override void OnOpen()
     {
         base.OnOpen();
-        //任务对话: 没有 setNpcData, 用当前交互的NPC
-        if (currNpc == null) setNpcData(HKSingletonMonoBehaviour<HKSpriteManager>.GetInstance().npcL);
+        //任务对话(NpcDialogueType 非0, 隐藏时可能留着别的NPC的数据)或没有 setNpcData: 用当前交互的NPC
+        if (currNpc == null || HKSingletonMonoBehaviour<HKTaskManager>.GetInstance().NpcDialogueType != 0) setNpcData(HKSingletonMonoBehaviour<HKSpriteManager>.GetInstance().npcL);
     }
 
     public void setNpcData(HKNpcL _npc)
