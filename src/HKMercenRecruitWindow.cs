@@ -5,6 +5,30 @@ public class HKMercenRecruitWindow : HKUIWindowBase
 {
     public UILabel m_freeLabel;
     public UILabel m_paramLabel;
+    public UIButton m_singleButton;     //单次招募
+    public UIButton m_tenButton;        //十连招募
+    public UIButton m_closeButton;
+
+    void Awake()
+    {
+        EventDelegate.Add(m_singleButton.onClick, OnBtnClick);
+        EventDelegate.Add(m_tenButton.onClick, OnBtnClick);
+        EventDelegate.Add(m_closeButton.onClick, OnBtnClick);
+    }
+
+    /// <summary>
+    /// 招募发送次数(1或10), 结果由101201打开招募显示界面
+    /// </summary>
+    private void OnBtnClick()
+    {
+        UIButton button = UIButton.current;
+        if (button == m_closeButton)
+        {
+            HKSingletonMonoBehaviour<HKUIManager>.GetInstance().CloseWindow(HKUIDefine.WindowType.MercenRecruitWindow, true);
+            return;
+        }
+        HKRequestManager.getInstance().MercenEnlist(button == m_tenButton ? 10 : 1);
+    }
 
     public override void OnOpen()
     {

@@ -132,6 +132,7 @@ public class HKRequestManager
     public void UnlockLinHun(int instanceId) { send(101119, instanceId); }
 
     // ---- 佣兵 ----
+    public void MercenEnlist(int num) { send(101201, (byte)num); }
     public void MercenUpdateQuality(object mercenId, List<int> materialIds) { send(addList(bean(101203, mercenId), materialIds)); }
     public void MerceHaloUpdate(int mercenId) { send(101205, mercenId); }
     public void MercenGetHalo(int mercenId, int itemIndex) { send(101205, mercenId, itemIndex); }

@@ -215,6 +215,27 @@ public class MercenTests : EngineTest
 		Assert.Equal("[2fdcd6]Free now", Label("UIRoot/CommonUI/HKMercenRecruitWindow/m_freeLabel"));
 	}
 
+	[Fact]
+	public void TheTenRecruitShowsWhatCameAndOpensItsDetails()
+	{
+		OpenMercenWindow();
+		Assert.True(Click(Win + "detailInfo/m_jinjieButton"));
+		Assert.True(Click(Win + "upStarWin/btnMercenRecruit"));
+		Assert.True(Click("UIRoot/CommonUI/HKMercenRecruitWindow/m_tenButton"));
+		var (code, fields) = server.Receive();
+		Assert.Equal(101201, code);
+		Assert.Equal(new byte[] { 10 }, fields);
+
+		server.Send(-101201, (byte)2, (byte)0, 503, (byte)1, 9450, 2);   // the Frost Archer 503, two Star Stones
+		const string Ten = "UIRoot/CommonUI/HKMercenGetWindow/tenDetail/";
+		Assert.True(FramesUntil(() => Label(Ten + "items1/labelNum") == "2"));
+		Assert.False(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.MercenRecruitWindow));
+		Assert.True(Click(Ten + "items0"));
+		Assert.Equal("[3495d6]Frost Archer[-] Lv.4", Label("UIRoot/CommonUI/HKMercenGetWindow/detail/m_nameLabel"));
+		Assert.True(Click(Ten + "items1"));
+		Assert.True(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.ItemInfomationWindow));
+	}
+
 	// ---- job 15: souls and the guild soul donation ----
 
 	[Fact]
