@@ -230,6 +230,7 @@ public class MercenTests : EngineTest
 		const string Ten = "UIRoot/CommonUI/HKMercenGetWindow/tenDetail/";
 		Assert.True(FramesUntil(() => Label(Ten + "items1/labelNum") == "2"));
 		Assert.False(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.MercenRecruitWindow));
+		EngineHost.Frame();   // the get window's Start wires its clicks
 		Assert.True(Click(Ten + "items0"));
 		Assert.Equal("[3495d6]Frost Archer[-] Lv.4", Label("UIRoot/CommonUI/HKMercenGetWindow/detail/m_nameLabel"));
 		Assert.True(Click(Ten + "items1"));
