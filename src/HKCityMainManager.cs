@@ -17,9 +17,6 @@ public class HKCityMainManager : HKSingletonMonoBehaviour<HKCityMainManager>
     /// 主城界面上的循环特效
     /// </summary>
     public List<ParticleSystem> cityMainPars = new List<ParticleSystem>();
-    // 上次看到的佣兵魂数量: 物品id -> 数量
-    private Dictionary<int, int> lastMercenHunNums = new Dictionary<int, int>();
-    private bool mercenHunAdded;
 
     #region 提示状态
     public void ChangeShowTip(HKModuleDefine.moduleType _type, bool _isShow)
@@ -254,7 +251,7 @@ public class HKCityMainManager : HKSingletonMonoBehaviour<HKCityMainManager>
         {
             isShow |= HKSingletonMonoBehaviour<HKMercenListManager>.GetInstance().IsMercenShowTips(data, (int)HKMercenListManager.MercenListType.mercenWindow, tunshiList);
         }
-        ChangeShowTip(HKModuleDefine.moduleType.Mercen, isShow || mercenHunAdded);
+        ChangeShowTip(HKModuleDefine.moduleType.Mercen, isShow || ShowMercenHunTips());
     }
 
     /// <summary>
@@ -323,27 +320,19 @@ public class HKCityMainManager : HKSingletonMonoBehaviour<HKCityMainManager>
     }
 
     /// <summary>
-    /// 佣兵魂数量变化: 与上次比较, 有增加的记为有新魂
+    /// 佣兵魂数量变化: 重算佣兵按钮的提示
     /// </summary>
     public void MercenHunTipsForPackChange()
     {
-        mercenHunAdded = false;
-        foreach (KeyValuePair<int, int> kv in HKSingletonMonoBehaviour<HKMercenNetData>.GetInstance().m_mercenHunNetData)
-        {
-            int last;
-            lastMercenHunNums.TryGetValue(kv.Key, out last);
-            mercenHunAdded |= kv.Value > last;
-        }
-        lastMercenHunNums = new Dictionary<int, int>(HKSingletonMonoBehaviour<HKMercenNetData>.GetInstance().m_mercenHunNetData);
         MercenShowTips();
     }
 
     /// <summary>
-    /// 上次佣兵魂变化时是否有新魂(可合成新佣兵)
+    /// 现在是否有佣兵魂够合成新佣兵
     /// </summary>
     public bool ShowMercenHunTips()
     {
-        return mercenHunAdded;
+        return HKSingletonMonoBehaviour<HKMercenNetData>.GetInstance().GetMercenHunItemModels().Exists(IsSingleMercenHunTips);
     }
     #endregion
 }

@@ -254,6 +254,22 @@ public class MercenTests : EngineTest
 	}
 
 	[Fact]
+	public void TheCombineTipStaysWhileASoulCanBeCombinedAndGoesOnceNoneCan()
+	{
+		var city = HKCityMainManager.GetInstance();
+		server.Send(-103801, 1, 9501, 30);   // a Frost Archer needs 20
+		server.Send(-103801, 1, 9501, 22);   // fewer, but still enough
+		Assert.True(FramesUntil(() => Net.GetMercenHunNumForItemId(9501) == 22));
+		Assert.True(city.ShowMercenHunTips());
+		Assert.Contains(HKModuleDefine.moduleType.Mercen, city.showTipModules);
+
+		server.Send(-103801, 1, 9501, 12);
+		Assert.True(FramesUntil(() => Net.GetMercenHunNumForItemId(9501) == 12));
+		Assert.False(city.ShowMercenHunTips());
+		Assert.DoesNotContain(HKModuleDefine.moduleType.Mercen, city.showTipModules);
+	}
+
+	[Fact]
 	public void ADonationOfASoulNotOwnedIsRefused()
 	{
 		HKMercenHunListManager.GetInstance().DonationGuildMercenHun(new GuildMercenDonationItemModel { id = 7, mercenHunId = 9501 });
