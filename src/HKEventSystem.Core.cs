@@ -172,6 +172,7 @@ public partial class HKEventSystem
         on(HKUICommandDefine.COMMAND_SHOW_MERCEN_DETAIL, OpenMercenRecruitWin);
         on(HKUICommandDefine.COMMAND_SEND_MERCENLIST_GROW, o => HKSingletonMonoBehaviour<HKMercenListManager>.GetInstance().OpenMercenList(o));   // 1070 { 来源, 数量 }
         on(1141, o => HKSingletonMonoBehaviour<HKMercenHunListManager>.GetInstance().ShowMercenHunList(o));   // 佣兵之魂列表 (来源)
+        on(HKEvent.ON_OPEN_MERCENMAIN_RIGHTVIEW, o => HKSingletonMonoBehaviour<HKUIManager>.GetInstance().GetWindow(HKUIDefine.WindowType.MercenWindow, false).GetComponent<HKMercenWindowManager>().detailInfo.ShowMercenHunDetail((MercenHunItemModel)o));   // 1206 选中的魂
         // 世界boss / 公会 / 组队
         on(1117, ChangeGuildTeam3dModel);
         on(1125, CloseTeamListWindow);          // = HKClientEvent.refreshRiftListNum

@@ -15,6 +15,9 @@ public class HKMercenDetailInfo : MonoBehaviour
     public UIButton m_tunshiButton;
     public UIButton m_resonanceButton;
     public UIButton m_haloButton;
+    public UIButton m_skillStoneButton;     //技能水晶
+    public UILabel m_hunNameLabel;          //选中的佣兵之魂
+    public UIButton m_hunHeChengButton;     //合成
     public GameObject m_mercenInfoObject;   //详情
     public GameObject m_mercenHunObject;    //佣兵之魂
     public Transform m_modelParent;
@@ -30,6 +33,7 @@ public class HKMercenDetailInfo : MonoBehaviour
     public vp_Timer.Handle timer = new vp_Timer.Handle();
 
     private GameObject m_3dModelObject;
+    private MercenHunItemModel currHunData;
     private bool isShowMercenHun;
 
     /// <summary>
@@ -54,6 +58,8 @@ public class HKMercenDetailInfo : MonoBehaviour
         EventDelegate.Add(m_tunshiButton.onClick, OnBtnClick);
         EventDelegate.Add(m_resonanceButton.onClick, OnBtnClick);
         EventDelegate.Add(m_haloButton.onClick, OnBtnClick);
+        EventDelegate.Add(m_skillStoneButton.onClick, OnBtnClick);
+        EventDelegate.Add(m_hunHeChengButton.onClick, OnHeChengClick);
     }
 
     private void OnBtnClick()
@@ -83,6 +89,52 @@ public class HKMercenDetailInfo : MonoBehaviour
         {
             SetHalo(!m_mercenHaloDetail.gameObject.activeSelf);
         }
+        else if (button == m_skillStoneButton)
+        {
+            UseSkillStone();
+        }
+    }
+
+    /// <summary>
+    /// 事件1206: 佣兵之魂列表选中的魂(数量/合成所需)
+    /// </summary>
+    public void ShowMercenHunDetail(MercenHunItemModel _data)
+    {
+        currHunData = _data;
+        m_hunNameLabel.text = string.Format("{0} [c7e8ef]{1}/{2}", _data.itemName, _data.currNum, _data.needNum);
+    }
+
+    /// <summary>
+    /// 魂够了才发合成, 返回(101201)由 HKMercenGetManager.ShowMercenhunHeCheng 显示新佣兵
+    /// </summary>
+    private void OnHeChengClick()
+    {
+        if (currHunData == null)
+        {
+            return;
+        }
+        if (currHunData.currNum < currHunData.needNum)
+        {
+            HKSingletonMonoBehaviour<HKMsgTipsTools>.GetInstance().sendRoleMsg(HKI18NDefine.MercenHun_HeCheng_Error, false);
+            return;
+        }
+        HKRequestManager.getInstance().MercenHunHeCheng(currHunData.itemId);
+    }
+
+    /// <summary>
+    /// 背包里的技能水晶(kind 12)用在当前佣兵上: 打开使用确认界面
+    /// </summary>
+    private void UseSkillStone()
+    {
+        System.Collections.Generic.List<HKItemDataL> stones = HKSingletonMonoBehaviour<HKRoleItemManager>.GetInstance().getItemByType(12);
+        if (stones.Count == 0)
+        {
+            HKSingletonMonoBehaviour<HKMsgTipsTools>.GetInstance().sendRoleMsg(HKI18NDefine.Mercen_Skill_GetSkillStrone, false);
+            return;
+        }
+        HKSingletonMonoBehaviour<HKMercenNetData>.GetInstance().UseSkillStoneMercenId = currData.id;
+        HKItemOperationConfirmWindow.operateType = 1;
+        HKSingletonMonoBehaviour<HKUIManager>.GetInstance().OpenWindow(HKUIDefine.WindowType.ItemOperationConfirmWindow, false).GetComponent<HKItemOperationConfirmWindow>().SetData(stones[0]);
     }
 
     /// <summary>

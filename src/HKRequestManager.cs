@@ -133,6 +133,8 @@ public class HKRequestManager
 
     // ---- 佣兵 ----
     public void MercenEnlist(int num) { send(101201, (byte)num); }
+    /// <summary>佣兵之魂合成(魂的物品id), 与招募同一返回</summary>
+    public void MercenHunHeCheng(int itemId) { send(101201, itemId); }
     public void MercenUpdateQuality(object mercenId, List<int> materialIds) { send(addList(bean(101203, mercenId), materialIds)); }
     public void MerceHaloUpdate(int mercenId) { send(101205, mercenId); }
     public void MercenGetHalo(int mercenId, int itemIndex) { send(101205, mercenId, itemIndex); }

@@ -145,5 +145,6 @@ public class HKUIDefine
         YhlbWindow,
         ZoneGuideWindow,
         DamDebugWindow,     // 伤害统计(调试)
+        ItemOperationConfirmWindow,
     }
 }
