@@ -57,6 +57,14 @@ public class HKGuanQiaPlay : HKSingletonMonoBehaviour<HKGuanQiaPlay>
     {
         if (data == null || DeadMercenIds.Contains(_mercenId) || data.currentMercenId == _mercenId) return false;
         data.currentMercenId = _mercenId;
+        //场上的佣兵换成选中的
+        HKHeroL hero = HKSingletonMonoBehaviour<HKSpriteManager>.GetInstance().Hero;
+        foreach (HKMercenL ml in hero.mercenLs.Values) ml.gameObject.SetActive(ml.serverID == _mercenId);
+        if (!hero.mercenLs.ContainsKey(_mercenId))
+        {
+            HKMercenBaseData mercen = HKSingletonMonoBehaviour<HKMercenNetData>.GetInstance().GetMercenBaseDataById(_mercenId);
+            HKSingletonMonoBehaviour<HKSpriteManager>.GetInstance().AddMercenEnterMap(hero, mercen, hero.HKTransform.position, Vector3.zero, mercen);
+        }
         return true;
     }
 

@@ -6,12 +6,9 @@ using UnityEngine;
 public class HKMercenL : HKSpriteL
 {
     /// <summary>
-    /// 佣兵服务器id(创建时写在 Data.id)
+    /// 佣兵服务器id(HKMercenBaseData.id); Data.id 是佣兵种类(model.id)
     /// </summary>
-    public int serverID
-    {
-        get { return Data == null ? 0 : Data.id; }
-    }
+    public int serverID;
 
     /// <summary>
     /// 头顶UI

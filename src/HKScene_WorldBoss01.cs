@@ -16,7 +16,17 @@ public class HKScene_WorldBoss01 : HKSceneStateBaseModel
         HKSingletonMonoBehaviour<HKUIManager>.GetInstance().CloseRoot(HKUIDefine.RootType.CityUI);
         HKSingletonMonoBehaviour<HKSpriteManager>.GetInstance().HeroEnterMap(EnterPos);
         base.EnterScene(_sceneName, _loadEndEvent);
+        //关卡数据(切换佣兵读它), 入场黑屏, 出战佣兵入场, BOSS特写
+        HKGuanQiaPlay.Instance.data = new HKGuanQiaPlay.GuanQiaData();
+        HKWorldBossManager worldBoss = HKSingletonMonoBehaviour<HKWorldBossManager>.GetInstance();
+        worldBoss.EnterSceneCamera();
         //战斗中切换佣兵(HKWorldBossManager 佣兵入场时刷新它)
         HKSingletonMonoBehaviour<HKUIManager>.GetInstance().OpenWindow(HKUIDefine.WindowType.MercenSwitchWindow);
+        HKMercenL mercenL = worldBoss.AddMyMercenL();
+        if (mercenL != null)
+        {
+            HKGuanQiaPlay.Instance.data.currentMercenId = mercenL.serverID;
+        }
+        worldBoss.SetFocusMonster();
     }
 }

@@ -112,7 +112,10 @@ public class HKSpriteManager : HKSingletonMonoBehaviour<HKSpriteManager>
         go.transform.localEulerAngles = _euler;
         HKSpriteMonsterL monster = HKSingletonMonoBehaviour<HKMonsterFactory>.GetInstance().CreateMonster(_modelId, go);
         monster.power = HKSpriteDefine.HKSpritePower.Enemy;
-        monster.Init(data, (++monsterLocalId).ToString());     //本地id 1,2,3... (伤害等答复按id找精灵)
+        //本地id 1,2,3... (伤害等答复按id找精灵); 世界BOSS场景的BOSS按它的id找(HKWorldBossManager.GetBoss, C_101332), 特写时转向
+        bool worldBoss = HKApplicationEvent.IsInWorldBossScene();
+        monster.Init(data, worldBoss ? _modelId.ToString() : (++monsterLocalId).ToString());
+        if (worldBoss) monster.Behavior = new HKAi_Behavior(monster);
         monsters[monster.LocalId] = monster;
         return monster;
     }
@@ -124,11 +127,13 @@ public class HKSpriteManager : HKSingletonMonoBehaviour<HKSpriteManager>
     {
         HKMercenL mercen = CreateSprite<HKMercenL>("Mercen_" + _data.id, _pos, _euler);
         HKSpriteData data = new HKSpriteData();
-        data.id = (int)_showData.id;
+        data.id = _showData.model.id;
         data.level = (int)_showData.level;
+        data.hp = data.hp_max = _data.hp;
         mercen.power = _owner.power;
-        mercen.Init(data, data.id + "");
-        _owner.mercenLs[data.id] = mercen;
+        mercen.serverID = _data.id;
+        mercen.Init(data, _data.id + "");
+        _owner.mercenLs[_data.id] = mercen;
         _owner.followMercenL = mercen;
         return mercen;
     }

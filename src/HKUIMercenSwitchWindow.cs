@@ -162,6 +162,7 @@ public class HKUIMercenSwitchWindow : HKUIWindowBase {
             HKUIButton Button = Mercenls[index].GetComponent<HKUIButton>();
             Button.SetId(-1);
         }
+        UpdateCurrentHp();
     }
 
     public void UpdateCurrentHp()
