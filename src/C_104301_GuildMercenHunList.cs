@@ -3,7 +3,9 @@ using HKNetCore;
 
 /// <summary>
 /// 公会佣兵之魂捐献列表: a short count of rows (id, roleId, MemberName, grade, job, guildPlace,
-/// mercenHunId, donationNum, lastTime), handed to HKMercenHunListManager.SetDataList.
+/// mercenHunId, donationNum, lastTime), handed to HKMercenHunListManager.SetDataList; then the
+/// hero's fatigue (HKGuildNetData.GuildMercenHunFatigueNum) and the request cooldown in seconds
+/// (ChangeDonationCD).
 /// </summary>
 public class C_104301_GuildMercenHunList
 {
@@ -26,5 +28,7 @@ public class C_104301_GuildMercenHunList
             list.Add(model);
         }
         HKSingletonMonoBehaviour<HKMercenHunListManager>.GetInstance().SetDataList(list);
+        HKGuildNetData.GetInstance().GuildMercenHunFatigueNum = HKNetWorkMessageBack.ReadInt();
+        HKSingletonMonoBehaviour<HKMercenHunListManager>.GetInstance().ChangeDonationCD(HKNetWorkMessageBack.ReadInt());
     }
 }

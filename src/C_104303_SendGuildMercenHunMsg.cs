@@ -1,7 +1,8 @@
 using HKNetCore;
 
 /// <summary>
-/// 请求捐献返回: the new row's id and the soul's id, handed to HKMercenHunListManager.RequestDonationBack.
+/// 请求捐献返回: the new row's id and the soul's id, handed to HKMercenHunListManager.RequestDonationBack,
+/// then the request cooldown in seconds (ChangeDonationCD).
 /// </summary>
 public class C_104303_SendGuildMercenHunMsg
 {
@@ -10,5 +11,6 @@ public class C_104303_SendGuildMercenHunMsg
         int id = HKNetWorkMessageBack.ReadInt();
         int mercenHunId = HKNetWorkMessageBack.ReadInt();
         HKSingletonMonoBehaviour<HKMercenHunListManager>.GetInstance().RequestDonationBack(id, mercenHunId);
+        HKSingletonMonoBehaviour<HKMercenHunListManager>.GetInstance().ChangeDonationCD(HKNetWorkMessageBack.ReadInt());
     }
 }

@@ -172,6 +172,8 @@ public partial class HKEventSystem
         on(HKUICommandDefine.COMMAND_SHOW_MERCEN_DETAIL, OpenMercenRecruitWin);
         on(HKUICommandDefine.COMMAND_SEND_MERCENLIST_GROW, o => HKSingletonMonoBehaviour<HKMercenListManager>.GetInstance().OpenMercenList(o));   // 1070 { 来源, 数量 }
         on(1141, o => HKSingletonMonoBehaviour<HKMercenHunListManager>.GetInstance().ShowMercenHunList(o));   // 佣兵之魂列表 (来源)
+        on(HKEvent.ON_GUILD_MAIN_ANNEX_VIEW_UPDATE, o => HKSingletonMonoBehaviour<HKMercenHunListManager>.GetInstance().RequestDonation());   // 1204 选好了要请求的魂
+        on(HKEvent.ON_CLOSE_MERCEN_HUNTVIEW, o => HKSingletonMonoBehaviour<HKMercenHunListManager>.GetInstance().CloseMercenHunList(o));   // 1205
         on(HKEvent.ON_OPEN_MERCENMAIN_RIGHTVIEW, o => HKSingletonMonoBehaviour<HKUIManager>.GetInstance().GetWindow(HKUIDefine.WindowType.MercenWindow, false).GetComponent<HKMercenWindowManager>().detailInfo.ShowMercenHunDetail((MercenHunItemModel)o));   // 1206 选中的魂
         // 世界boss / 公会 / 组队
         on(1117, ChangeGuildTeam3dModel);

@@ -4,6 +4,7 @@
 public class HKGuildManageWindow : HKUIWindowBase
 {
     public UIButton btnBack;
+    public UIButton btnMercenDonation;  //佣兵之魂捐献
     public UILabel guildNameLabel;
     public UILabel levelLabel;
     public UILabel expLabel;
@@ -13,6 +14,13 @@ public class HKGuildManageWindow : HKUIWindowBase
     private void Start()
     {
         EventDelegate.Add(btnBack.onClick, OnBackClick);
+        EventDelegate.Add(btnMercenDonation.onClick, OnMercenDonationClick);
+    }
+
+    private void OnMercenDonationClick()
+    {
+        HKSingletonMonoBehaviour<HKUIManager>.GetInstance().CloseWindow(HKUIDefine.WindowType.GuildManageWindow);
+        HKSingletonMonoBehaviour<HKUIManager>.GetInstance().OpenWindow(HKUIDefine.WindowType.GuildMercenDonationWindow);
     }
 
     public override void OnOpen()

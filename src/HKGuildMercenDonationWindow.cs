@@ -9,11 +9,35 @@ public class HKGuildMercenDonationWindow : HKUIWindowBase
     public UILabel fatigueLabel;    //疲劳值
     public UILabel cdLabel;         //捐献冷却
     public UILabel emptyLabel;      //没有捐献时的提示
+    public UIButton btnRequest;     //请求捐献: 公会模式的佣兵之魂列表
+    public HKMercenHunListWindow m_hunList;
+    public List<UIButton> rowButtons = new List<UIButton>();    //捐献记录, 点击捐给这一条
     public List<GuildMercenDonationItemModel> items = new List<GuildMercenDonationItemModel>();
 
     private void Start()
     {
         EventDelegate.Add(btnBack.onClick, OnBackClick);
+        EventDelegate.Add(btnRequest.onClick, () => HKEventSystem.getInstance().broadcastEvent(1141, (int)HKMercenHunListManager.ComFrome.GuildMercenWin));
+        foreach (UIButton row in rowButtons)
+        {
+            EventDelegate.Add(row.onClick, OnRowClick);
+        }
+    }
+
+    public override void OnOpen()
+    {
+        base.OnOpen();
+        m_hunList.gameObject.SetActive(false);
+        HKRequestManager.getInstance().GuildMercenHunList();
+    }
+
+    private void OnRowClick()
+    {
+        int index = rowButtons.IndexOf(UIButton.current);
+        if (index < items.Count)
+        {
+            HKSingletonMonoBehaviour<HKMercenHunListManager>.GetInstance().DonationGuildMercenHun(items[index]);
+        }
     }
 
     private void OnBackClick()
@@ -58,6 +82,15 @@ public class HKGuildMercenDonationWindow : HKUIWindowBase
     private void Refresh()
     {
         emptyLabel.gameObject.SetActive(items.Count == 0);
+        for (int i = 0; i < rowButtons.Count; i++)
+        {
+            rowButtons[i].gameObject.SetActive(i < items.Count);
+            if (i < items.Count)
+            {
+                HKItemDataBase hun = HKSingletonMonoBehaviour<HKItemDataManager>.GetInstance().GetItemDataById(items[i].mercenHunId);
+                rowButtons[i].GetComponent<UILabel>().text = string.Format("{0} {1} {2}", items[i].MemberName, hun != null ? hun.name_i18n : string.Empty, items[i].donationNum);
+            }
+        }
         ChangeFatigueNum();
     }
 }

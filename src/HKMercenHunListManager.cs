@@ -20,15 +20,31 @@ public class HKMercenHunListManager : HKSingletonMonoBehaviour<HKMercenHunListMa
     public List<MercenHunItemModel> materialList = new List<MercenHunItemModel>();           //材料列表,比如公会捐献只能选一种材料
 
     /// <summary>
-    /// 事件1141 (打开来源): 佣兵界面详情页里的佣兵之魂列表
+    /// 事件1141 (打开来源): 佣兵界面详情页里或公会捐献窗口里的佣兵之魂列表
     /// </summary>
     public void ShowMercenHunList(object _obj) {
         comeFrome = (ComFrome)(int)_obj;
-        var window = HKSingletonMonoBehaviour<HKUIManager>.GetInstance().GetWindow(HKUIDefine.WindowType.MercenWindow, false);
-        if (window == null) return;
-        var list = window.GetComponent<HKMercenWindowManager>().detailInfo.m_mercenHunObject.GetComponentInChildren<HKMercenHunListWindow>(true);
+        HKMercenHunListWindow list;
+        if (comeFrome == ComFrome.GuildMercenWin) {
+            // 公会模式: 捐献窗口里的列表
+            if (!HKSingletonMonoBehaviour<HKUIManager>.GetInstance().IsOpen(HKUIDefine.WindowType.GuildMercenDonationWindow)) return;
+            list = HKSingletonMonoBehaviour<HKUIManager>.GetInstance().GetWindow(HKUIDefine.WindowType.GuildMercenDonationWindow, true).GetComponent<HKGuildMercenDonationWindow>().m_hunList;
+            list.gameObject.SetActive(true);
+        } else {
+            var window = HKSingletonMonoBehaviour<HKUIManager>.GetInstance().GetWindow(HKUIDefine.WindowType.MercenWindow, false);
+            if (window == null) return;
+            list = window.GetComponent<HKMercenWindowManager>().detailInfo.m_mercenHunObject.GetComponentInChildren<HKMercenHunListWindow>(true);
+        }
         // 详情模式打开时会选中第一项, 没有魂时不打开
         if (list != null && HKSingletonMonoBehaviour<HKMercenNetData>.GetInstance().GetMercenHunItemModels().Count > 0) list.OnOpen();
+    }
+
+    /// <summary>
+    /// 事件1205 (来源): 公会模式的列表收起
+    /// </summary>
+    public void CloseMercenHunList(object _obj) {
+        if ((ComFrome)_obj != ComFrome.GuildMercenWin || !HKSingletonMonoBehaviour<HKUIManager>.GetInstance().IsOpen(HKUIDefine.WindowType.GuildMercenDonationWindow)) return;
+        HKSingletonMonoBehaviour<HKUIManager>.GetInstance().GetWindow(HKUIDefine.WindowType.GuildMercenDonationWindow, true).GetComponent<HKGuildMercenDonationWindow>().m_hunList.gameObject.SetActive(false);
     }
 
     /// <summary>

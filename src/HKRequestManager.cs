@@ -188,6 +188,7 @@ public class HKRequestManager
     public void GuildChangePlace(int playerId, int place) { send(102207, playerId, (byte)place); }
     public void GuildGetMemberList() { send(102210); }
     public void GuildReplyInvite(object guildId, object senderId, int agree) { send(102226, guildId, senderId, agree); }
+    public void GuildMercenHunList() { send(104301); }
     public void SendGuildMercenHunMsg(object itemId) { send(104303, itemId); }
     public void DonationGuildMercenHun(object id) { send(104304, id); }
 
