@@ -91,6 +91,7 @@ public class HKHeroL : HKPlayerL
         navSpeed = _speed;
         m_navToTarget = true;
         ActionPlayAction.PlayActionByName("STATE_RUN.run");
+        if (MountModule.isMountState) MountModule.MountRun();   //骑着坐骑时坐骑也跑
     }
 
     public void StopNavTarget()
@@ -98,6 +99,7 @@ public class HKHeroL : HKPlayerL
         if (!m_navToTarget) return;
         m_navToTarget = false;
         IdleForce();
+        if (MountModule.isMountState) MountModule.MountIdle();
     }
 
     public HKSpriteL lockTarget;    //锁定攻击的目标

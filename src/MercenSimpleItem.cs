@@ -10,6 +10,7 @@ public class MercenSimpleItem : MonoBehaviour
     public UISprite m_qualitySprite;
     public UILabel m_levelLabel;
     public GameObject m_emptyObject;
+    public GameObject m_tipsObject;     //有可做的事(HKMercenListManager.IsSingleMercenItemTips)
 
     public HKMercenBaseData data;
     public Action<MercenSimpleItem> OnItemClick;
@@ -33,6 +34,7 @@ public class MercenSimpleItem : MonoBehaviour
         bool has = _data != null && _data.model != null;
         m_emptyObject.SetActive(!has);
         m_iconSprite.gameObject.SetActive(has);
+        m_tipsObject.SetActive(has && HKSingletonMonoBehaviour<HKMercenListManager>.GetInstance().IsSingleMercenItemTips(_data));
         m_levelLabel.text = has ? _data.model.m_name_i18n + " Lv." + _data.level : string.Empty;
         if (has)
         {
