@@ -16,7 +16,7 @@ public class HKScene_WorldBoss01 : HKSceneStateBaseModel
         HKSingletonMonoBehaviour<HKUIManager>.GetInstance().CloseRoot(HKUIDefine.RootType.CityUI);
         HKSingletonMonoBehaviour<HKSpriteManager>.GetInstance().HeroEnterMap(EnterPos);
         base.EnterScene(_sceneName, _loadEndEvent);
-        //关卡数据(切换佣兵读它), 入场黑屏, 出战佣兵入场, BOSS特写
+        //关卡数据(切换佣兵读它), 入场黑屏, 出战佣兵入场; BOSS特写在BOSS入场时(HKSpriteManager.AddMonsterEnterMap)
         HKGuanQiaPlay.Instance.data = new HKGuanQiaPlay.GuanQiaData();
         HKWorldBossManager worldBoss = HKSingletonMonoBehaviour<HKWorldBossManager>.GetInstance();
         worldBoss.EnterSceneCamera();
@@ -27,6 +27,5 @@ public class HKScene_WorldBoss01 : HKSceneStateBaseModel
         {
             HKGuanQiaPlay.Instance.data.currentMercenId = mercenL.serverID;
         }
-        worldBoss.SetFocusMonster();
     }
 }

@@ -113,10 +113,15 @@ public class HKSpriteManager : HKSingletonMonoBehaviour<HKSpriteManager>
         HKSpriteMonsterL monster = HKSingletonMonoBehaviour<HKMonsterFactory>.GetInstance().CreateMonster(_modelId, go);
         monster.power = HKSpriteDefine.HKSpritePower.Enemy;
         //本地id 1,2,3... (伤害等答复按id找精灵); 世界BOSS场景的BOSS按它的id找(HKWorldBossManager.GetBoss, C_101332), 特写时转向
-        bool worldBoss = HKApplicationEvent.IsInWorldBossScene();
+        bool worldBoss = HKApplicationEvent.IsInWorldBossScene() && _modelId == HKSingletonMonoBehaviour<HKWorldBossManager>.GetInstance().Data.TodayBossId;
         monster.Init(data, worldBoss ? _modelId.ToString() : (++monsterLocalId).ToString());
-        if (worldBoss) monster.Behavior = new HKAi_Behavior(monster);
         monsters[monster.LocalId] = monster;
+        if (worldBoss)
+        {
+            //BOSS入场后才能特写(FocusMonster 要它在场)
+            monster.Behavior = new HKAi_Behavior(monster);
+            HKSingletonMonoBehaviour<HKWorldBossManager>.GetInstance().SetFocusMonster();
+        }
         return monster;
     }
 
