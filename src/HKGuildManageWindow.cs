@@ -6,6 +6,7 @@ using UnityEngine;
 public class HKGuildManageWindow : HKUIWindowBase
 {
     public UIButton btnBack;
+    public UIButton btnMercenDonation;  //佣兵之魂捐献
     public UILabel guildNameLabel;
     public UILabel levelLabel;
     public UILabel expLabel;
@@ -43,6 +44,13 @@ public class HKGuildManageWindow : HKUIWindowBase
             iconBtns[i].GetComponent<UISprite>().spriteName = HKGuildNetData.GetInstance().GetGuildIcon(i);
             EventDelegate.Add(iconBtns[i].onClick, OnIconClick);
         }
+        EventDelegate.Add(btnMercenDonation.onClick, OnMercenDonationClick);
+    }
+
+    private void OnMercenDonationClick()
+    {
+        HKSingletonMonoBehaviour<HKUIManager>.GetInstance().CloseWindow(HKUIDefine.WindowType.GuildManageWindow);
+        HKSingletonMonoBehaviour<HKUIManager>.GetInstance().OpenWindow(HKUIDefine.WindowType.GuildMercenDonationWindow);
     }
 
     public override void OnOpen()

@@ -134,6 +134,9 @@ public class HKRequestManager
     public void UnlockLinHun(int instanceId) { send(101119, instanceId); }
 
     // ---- 佣兵 ----
+    public void MercenEnlist(int num) { send(101201, (byte)num); }
+    /// <summary>佣兵之魂合成(魂的物品id), 与招募同一返回</summary>
+    public void MercenHunHeCheng(int itemId) { send(101201, itemId); }
     public void MercenUpdateQuality(object mercenId, List<int> materialIds) { send(addList(bean(101203, mercenId), materialIds)); }
     public void MerceHaloUpdate(int mercenId) { send(101205, mercenId); }
     public void MercenGetHalo(int mercenId, int itemIndex) { send(101205, mercenId, itemIndex); }
@@ -196,6 +199,7 @@ public class HKRequestManager
     public void GuildChangeNotice(string notice) { send(102223, notice); }
     public void GuildDonation(int type) { send(102214, (byte)type); }
     public void GuildReplyInvite(object guildId, object senderId, int agree) { send(102226, guildId, senderId, agree); }
+    public void GuildMercenHunList() { send(104301); }
     public void SendGuildMercenHunMsg(object itemId) { send(104303, itemId); }
     public void DonationGuildMercenHun(object id) { send(104304, id); }
 
