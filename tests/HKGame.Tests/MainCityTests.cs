@@ -188,18 +188,18 @@ public class MainCityTests : ConnectedTest
 	}
 
 	[Fact]
-	public void Job38_AConditionItemNumbersItsConditionOnlyWhenGivenAnIndex()
+	public void Job38_TheDeityWindowShowsTheSelectedColumnsConditionsLineByLine()
 	{
-		var item = new GameObject("cond").AddComponent<HKUITurnedConditionItem>();
-		item.IsFinish = new GameObject("f").AddComponent<UILabel>();
-		item.DesUILabel = new GameObject("d").AddComponent<UILabel>();
-		var condition = new HKTurnedDefine.HkTurnedOpenCondition { ID = 3, Des = "Reach Grade 30" };
-
-		item.SetData(condition);
-		Assert.Equal("[7eadb8]Reach Grade 30", item.DesUILabel.text);
-		item.SetData(condition, 2);
-		Assert.Equal("[7eadb8]2    Reach Grade 30", item.DesUILabel.text);
-		Assert.Equal(3, item.ID);
+		// two forms, column 2 with two condition lines; one column unlocked
+		server.Send(-105001, 1, 0, (short)2, 4, 1, false, 5, 1, false, (short)1, 2, "Reach level 20#Clear Chapter 2");
+		server.Send(-105007, 1, 0);
+		Assert.True(FramesUntil(() => HKTurnManager.GetInstance().data.UnLockColumn == 1));
+		EngineHost.Click(Menu + "shuangShengBtn");
+		const string win = "UIRoot/CommonUI/HKUITurnedWindow/";
+		EngineHost.Click(win + "leftToggles1");
+		Assert.Equal("[7eadb8]1    Reach level 20", Label(win + "conditionItems0/DesUILabel"));
+		Assert.Equal("[7eadb8]2    Clear Chapter 2", Label(win + "conditionItems1/DesUILabel"));
+		Assert.False(EngineHost.FindByPath(win + "conditionItems2").activeSelf);
 	}
 
 	[Fact]
