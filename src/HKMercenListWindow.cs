@@ -35,6 +35,14 @@ public class HKMercenListWindow : HKUIWindowBase
         {
             list = net.GetUpStarList(net.GetUpStarSameType(net.jinjie_Mercen, net.jinjie_Mercen.configId));
         }
+        // 格子不够时照第一格加
+        for (int i = m_items.Count; i < list.Count; i++)
+        {
+            MercenSimpleItem item = NGUITools.AddChild(m_items[0].transform.parent.gameObject, m_items[0].gameObject).GetComponent<MercenSimpleItem>();
+            item.name = "m_items" + i;
+            item.OnItemClick = OnItemClick;
+            m_items.Add(item);
+        }
         for (int i = 0; i < m_items.Count; i++)
         {
             m_items[i].gameObject.SetActive(i < list.Count);

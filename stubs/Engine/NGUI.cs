@@ -8,7 +8,7 @@ public class EventDelegate
 {
     public delegate void Callback();
 
-    Callback callback;
+    internal Callback callback;
     public bool oneShot;
 
     public EventDelegate(Callback call) { callback = call; }

@@ -30,7 +30,7 @@ namespace UnityEngine
     //    inactive: ["Panel/List"]: objects the prefab holds switched off.
     //    active: false saves the prefab inactive, so its copies wake (Awake, OnEnable) only when first shown.
     //    onClick: {"Panel/OkBtn": "OnOk"}: the button's onClick runs that method of the window's component, as the
-    //    prefab's inspector wiring does.
+    //    prefab's inspector wiring does (a method taking a GameObject gets the button's).
     //    onChange: {"Tabs/Tab1": "OnTab1"}: the toggle's onChange runs that method when the toggle turns on.
     //  - a Component type: that component of the prefab.
     public static class Resources
@@ -348,7 +348,7 @@ namespace UnityEngine
         }
 
         // Copies what Unity would serialize: public and [SerializeField] fields of project classes, all fields of the
-        // engine's own classes; references into the copied tree point at the copies; delegates are not copied.
+        // engine's own classes; references into the copied tree point at the copies (handlers of EventDelegates too); delegates are not copied.
         static void CopyFields(object src, object dst, Type stop, Dictionary<Object, Object> map)
         {
             for (Type t = src.GetType(); t != null && t != stop; t = t.BaseType)
@@ -367,6 +367,9 @@ namespace UnityEngine
         static object Remap(object v, Dictionary<Object, Object> map)
         {
             if (v is Object o) return map.TryGetValue(o, out Object c) ? c : o;
+            // a handler of a component in the copied tree runs on that component's copy, as Unity's serialized EventDelegate does
+            if (v is EventDelegate d && d.callback?.Target is Object t && map.TryGetValue(t, out Object tc))
+                return new EventDelegate((EventDelegate.Callback)Delegate.CreateDelegate(typeof(EventDelegate.Callback), tc, d.callback.Method)) { oneShot = d.oneShot };
             if (v is Array a)
             {
                 Array copy = (Array)a.Clone();
@@ -468,10 +471,12 @@ namespace UnityEngine
             for (Transform t = transform; t != null; t = t.parent)
                 foreach (MonoBehaviour mb in t.GetComponents<MonoBehaviour>())
                 {
-                    MethodInfo m = mb.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+                    BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+                    MethodInfo m = mb.GetType().GetMethod(method, flags, null, Type.EmptyTypes, null) ?? mb.GetType().GetMethod(method, flags, null, new[] { typeof(GameObject) }, null);
                     if (m == null) continue;
-                    if (toggle != null) EventDelegate.Add(toggle.onChange, () => { if (toggle.value) m.Invoke(mb, null); });
-                    else EventDelegate.Add(button.onClick, () => m.Invoke(mb, null));
+                    object[] args = m.GetParameters().Length == 0 ? null : new object[] { gameObject };   // a GameObject parameter: the button itself
+                    if (toggle != null) EventDelegate.Add(toggle.onChange, () => { if (toggle.value) m.Invoke(mb, args); });
+                    else EventDelegate.Add(button.onClick, () => m.Invoke(mb, args));
                     return;
                 }
             Debug.LogWarning("view: no method " + method + " above " + name);

@@ -127,6 +127,23 @@ public class ItemTests : EngineTest
 		Assert.False(EngineHost.Click(Gather + "item_grid/1/activeBtn"));
 	}
 
+	[Fact]
+	public void AClonedRowsClaimSendsOnlyItsOwnId()
+	{
+		SendItems();
+		server.Send(-104701, (byte)2, (byte)4, "Iron Set", "Wear eight iron pieces", (byte)2, (short)10, 100, 20, 10,
+			(byte)6, "Iron Set II", "Wear eight iron pieces", (byte)2, (short)10, 100, 20, 10);
+		Assert.True(FramesUntil(() => HKGatherEquipDataManager.GetInstance().gatherEquipData.Count == 2));
+		HKUIManager.GetInstance().OpenWindow(HKUIDefine.WindowType.GatherEquipWindow);
+
+		// row 6 is a copy of row 4 (the window clones its first row)
+		Assert.True(Click(Gather + "item_grid/6/activeBtn"));
+		var (code, fields) = server.Receive();
+		Assert.Equal(104702, code);
+		Assert.Equal(new byte[] { 6 }, fields);
+		Assert.False(server.HasRequest);
+	}
+
 	// ---- job 34: mail ----
 
 	[Fact]
