@@ -22,6 +22,11 @@ public class HKMercenListWindow : HKUIWindowBase
     {
         base.OnOpen();
         Refresh();
+        // 有新的佣兵之魂时分页按钮旁冒气泡
+        if (HKSingletonMonoBehaviour<HKCityMainManager>.GetInstance().ShowMercenHunTips())
+        {
+            HKSingletonMonoBehaviour<HKMenuButtonTipsManager>.GetInstance().ShowTips(HKMenuButtonTipsManager.ModelBubbleTipsType.MercenHun, gameObject, m_hunButton.gameObject, HKMenuButtonTipsManager.TipsDirection.Left, HKI18NDefine.MercenHun_Qipao_Tips);
+        }
     }
 
     /// <summary>
@@ -55,6 +60,7 @@ public class HKMercenListWindow : HKUIWindowBase
     /// </summary>
     private void OnHunClick()
     {
+        HKSingletonMonoBehaviour<HKMenuButtonTipsManager>.GetInstance().CloseShowTips();
         GameObject window = HKSingletonMonoBehaviour<HKUIManager>.GetInstance().GetWindow(HKUIDefine.WindowType.MercenWindow, false);
         if (window != null)
         {

@@ -299,7 +299,11 @@ public class HKSpriteL : MonoBehaviour
             xueTiao = NGUITools.AddChild(hud.gameObject, prefab);
             xueTiao.name = string.IsNullOrEmpty(owner.Data.m_name_i18n) ? owner.LocalId : owner.Data.m_name_i18n;
             if (byTimes) xueTiao.GetComponent<HKUIXueTiaoByTimes>().Init(owner);
-            else xueTiao.GetComponent<HKUIXueTiao>().Init(owner);
+            else
+            {
+                xueTiao.GetComponent<HKUIXueTiao>().Init(owner);
+                xueTiao.GetComponent<HKUIXueTiao>().ChangeColor(nameColor);     //血条同名字颜色
+            }
         }
 
         //友方绿色，其他红色

@@ -30,7 +30,7 @@ namespace UnityEngine
     //    inactive: ["Panel/List"]: objects the prefab holds switched off.
     //    active: false saves the prefab inactive, so its copies wake (Awake, OnEnable) only when first shown.
     //    onClick: {"Panel/OkBtn": "OnOk"}: the button's onClick runs that method of the window's component, as the
-    //    prefab's inspector wiring does (a method taking a GameObject gets the button's).
+    //    prefab's inspector wiring does (a method taking a GameObject gets the button's; "OnToPage(2)" passes an int).
     //    onChange: {"Tabs/Tab1": "OnTab1"}: the toggle's onChange runs that method when the toggle turns on.
     //  - a Component type: that component of the prefab.
     public static class Resources
@@ -472,9 +472,11 @@ namespace UnityEngine
                 foreach (MonoBehaviour mb in t.GetComponents<MonoBehaviour>())
                 {
                     BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-                    MethodInfo m = mb.GetType().GetMethod(method, flags, null, Type.EmptyTypes, null) ?? mb.GetType().GetMethod(method, flags, null, new[] { typeof(GameObject) }, null);
+                    string[] call = method.Split('(', ')');   // "OnToPage(2)": an int argument set in the inspector
+                    MethodInfo m = call.Length > 1 ? mb.GetType().GetMethod(call[0], flags, null, new[] { typeof(int) }, null)
+                        : mb.GetType().GetMethod(method, flags, null, Type.EmptyTypes, null) ?? mb.GetType().GetMethod(method, flags, null, new[] { typeof(GameObject) }, null);
                     if (m == null) continue;
-                    object[] args = m.GetParameters().Length == 0 ? null : new object[] { gameObject };   // a GameObject parameter: the button itself
+                    object[] args = call.Length > 1 ? new object[] { int.Parse(call[1]) } : m.GetParameters().Length == 0 ? null : new object[] { gameObject };   // a GameObject parameter: the button itself
                     if (toggle != null) EventDelegate.Add(toggle.onChange, () => { if (toggle.value) m.Invoke(mb, args); });
                     else EventDelegate.Add(button.onClick, () => m.Invoke(mb, args));
                     return;
