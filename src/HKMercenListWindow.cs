@@ -22,6 +22,11 @@ public class HKMercenListWindow : HKUIWindowBase
     {
         base.OnOpen();
         Refresh();
+        // 有新的佣兵之魂时分页按钮旁冒气泡
+        if (HKSingletonMonoBehaviour<HKCityMainManager>.GetInstance().ShowMercenHunTips())
+        {
+            HKSingletonMonoBehaviour<HKMenuButtonTipsManager>.GetInstance().ShowTips(HKMenuButtonTipsManager.ModelBubbleTipsType.MercenHun, gameObject, m_hunButton.gameObject, HKMenuButtonTipsManager.TipsDirection.Left, HKI18NDefine.MercenHun_Qipao_Tips);
+        }
     }
 
     /// <summary>
@@ -35,6 +40,14 @@ public class HKMercenListWindow : HKUIWindowBase
         {
             list = net.GetUpStarList(net.GetUpStarSameType(net.jinjie_Mercen, net.jinjie_Mercen.configId));
         }
+        // 格子不够时照第一格加
+        for (int i = m_items.Count; i < list.Count; i++)
+        {
+            MercenSimpleItem item = NGUITools.AddChild(m_items[0].transform.parent.gameObject, m_items[0].gameObject).GetComponent<MercenSimpleItem>();
+            item.name = "m_items" + i;
+            item.OnItemClick = OnItemClick;
+            m_items.Add(item);
+        }
         for (int i = 0; i < m_items.Count; i++)
         {
             m_items[i].gameObject.SetActive(i < list.Count);
@@ -47,6 +60,7 @@ public class HKMercenListWindow : HKUIWindowBase
     /// </summary>
     private void OnHunClick()
     {
+        HKSingletonMonoBehaviour<HKMenuButtonTipsManager>.GetInstance().CloseShowTips();
         GameObject window = HKSingletonMonoBehaviour<HKUIManager>.GetInstance().GetWindow(HKUIDefine.WindowType.MercenWindow, false);
         if (window != null)
         {
