@@ -12,6 +12,8 @@ public class HKGuildMercenDonationWindow : HKUIWindowBase
     public UIButton btnRequest;     //请求捐献: 公会模式的佣兵之魂列表
     public HKMercenHunListWindow m_hunList;
     public List<UIButton> rowButtons = new List<UIButton>();    //捐献记录, 点击捐给这一条
+    public UIButton btnDesc;        //说明
+    public HKDescTipWindow descTip;
     public List<GuildMercenDonationItemModel> items = new List<GuildMercenDonationItemModel>();
 
     private void Start()
@@ -22,6 +24,13 @@ public class HKGuildMercenDonationWindow : HKUIWindowBase
         {
             EventDelegate.Add(row.onClick, OnRowClick);
         }
+        EventDelegate.Add(btnDesc.onClick, OnDescClick);
+    }
+
+    private void OnDescClick()
+    {
+        descTip.gameObject.SetActive(true);
+        descTip.SetData(HKSingletonMonoBehaviour<HKModelDescModelManager>.GetInstance().GetModelById(CommonTools.ModelDescEnum.GuildMercenHunDonate));
     }
 
     public override void OnOpen()

@@ -37,11 +37,21 @@ public class HKModelDescModelManager : HKSingletonMonoBehaviour<HKModelDescModel
     /// </summary>
     public string GetContent_i18nById(CommonTools.ModelDescEnum _id)
     {
+        TableModelDescModel model = GetModelById(_id);
+        return model != null ? model.content_i18n : string.Empty;
+    }
+
+    /// <summary>
+    /// 功能说明的一行；没有返回 null
+    /// </summary>
+    public TableModelDescModel GetModelById(CommonTools.ModelDescEnum _id)
+    {
         if (datas.Count == 0)
         {
             LoadAllData();
         }
         TableModelDescModel model;
-        return datas.TryGetValue((int)_id, out model) ? model.content_i18n : string.Empty;
+        datas.TryGetValue((int)_id, out model);
+        return model;
     }
 }
