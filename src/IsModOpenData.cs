@@ -14,9 +14,4 @@ public class IsModOpenData
     {
         return new IsModOpenData(_isOpen);
     }
-
-    public static implicit operator bool(IsModOpenData _data)
-    {
-        return _data != null && _data.isOpen;
-    }
 }

@@ -29,13 +29,6 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original) where T : Object => (T)AssetMaker.Clone(original, null);
         public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)AssetMaker.Clone(original, parent);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            T copy = (T)AssetMaker.Clone(original, null);
-            Transform t = (copy as GameObject)?.transform ?? (copy as Component)?.transform;
-            if (t != null) { t.position = position; t.rotation = rotation; }
-            return copy;
-        }
 
         public static T[] FindObjectsOfType<T>() where T : Object =>
             EngineHost.AllObjects().Where(g => g.activeInHierarchy)
@@ -132,7 +125,6 @@ namespace UnityEngine
         public override string name { get => go?.name; set { if (go != null) go.name = value; } }
 
         public T GetComponent<T>() => go.GetComponent<T>();
-        public Component GetComponent(Type type) => go.GetComponent(type);
         public T[] GetComponents<T>() => go.GetComponents<T>();
         public T GetComponentInChildren<T>(bool includeInactive = false) => go.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
@@ -162,12 +154,10 @@ namespace UnityEngine
         internal bool awoken, started;
 
         public Coroutine StartCoroutine(IEnumerator routine) => EngineHost.StartCoroutine(this, routine);
-        public Coroutine StartCoroutine(string methodName) => StartCoroutine((IEnumerator)EngineHost.Call(this, methodName));
         public void StopAllCoroutines() => EngineHost.StopCoroutines(this);
 
         public void Invoke(string methodName, float time) => EngineHost.Schedule(this, methodName, time, -1f);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => EngineHost.Schedule(this, methodName, time, repeatRate);
-        public void CancelInvoke() => EngineHost.timers.Where(t => t.owner == this).ToList().ForEach(t => t.cancelled = true);
         public void CancelInvoke(string methodName) => EngineHost.timers.Where(t => t.owner == this && t.method == methodName).ToList().ForEach(t => t.cancelled = true);
     }
 

@@ -36,7 +36,6 @@ namespace UnityEngine
     public static class Resources
     {
         public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
-        public static Object Load(string path) => Load(path, typeof(Object));
         public static Object Load(string path, Type type)
         {
             if (string.IsNullOrEmpty(path)) return null;
@@ -116,7 +115,6 @@ namespace UnityEngine
         }
 
         public Object LoadAsset(string name) => LoadAsset(name, typeof(Object));
-        public T LoadAsset<T>(string name) where T : Object => LoadAsset(name, typeof(T)) as T;
         public Object LoadAsset(string name, Type type)
         {
             foreach (var e in entries.Where(e => e.Key == name || e.Key.StartsWith(name + ".")))
