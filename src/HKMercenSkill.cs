@@ -9,7 +9,6 @@ public class HKMercenSkill : MonoBehaviour
     public List<HKMercenSkillItem> m_skillItems = new List<HKMercenSkillItem>();
     public UILabel m_spellPointLabel;
     public UILabel m_stoneNumLabel;
-    public int m_stoneItemId;       //技能石道具
 
     public void SetSkillLevel(HKMercenBaseData _data)
     {
@@ -31,7 +30,11 @@ public class HKMercenSkill : MonoBehaviour
     /// </summary>
     public void SetExpendNum()
     {
-        int num = HKSingletonMonoBehaviour<HKRoleItemManager>.GetInstance().getCountByItemModelId(m_stoneItemId);
+        int num = 0;
+        foreach (HKItemDataL item in HKSingletonMonoBehaviour<HKRoleItemManager>.GetInstance().getItemByType(HKItemDefine.SPELLSTONE))
+        {
+            num += item.num;
+        }
         m_stoneNumLabel.text = string.Format("[7eadb8]{0}[-]", num);
     }
 }

@@ -113,6 +113,11 @@ public class HKPackWindow : HKItemUpdateOrDelWindow
         {
             equipTips.setItemData(_cell.data);
         }
+        CommonItemTipsWindow commonTips = win.GetComponent<CommonItemTipsWindow>();
+        if (commonTips != null)
+        {
+            commonTips.setItemData(_cell.data);
+        }
     }
 
     public override void addItem(HKItemDataL _item)

@@ -203,6 +203,25 @@ public class MainCityTests : ConnectedTest
 	}
 
 	[Fact]
+	public void Job38_TheDeityWindowClosedAndReopenedShowsANewlyUnlockedColumnAndItsPopup()
+	{
+		server.Send(-105001, 1, 0, (short)2, 4, 1, false, 5, 1, false, (short)1, 2, "Reach level 20");
+		server.Send(-105007, 1, 0);
+		Assert.True(FramesUntil(() => HKTurnManager.GetInstance().data.UnLockColumn == 1));
+		const string win = "UIRoot/CommonUI/HKUITurnedWindow/";
+		Click(Menu + "shuangShengBtn");
+		Assert.Equal("Locked", Label(win + "leftToggles1/LockLabel"));
+		Click(win + "closeBtn");
+		Assert.False(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.TrunedWindow));
+
+		server.Send(-105007, 2, 0);
+		Assert.True(FramesUntil(() => HKTurnManager.GetInstance().data.UnLockColumn == 2));
+		Click(Menu + "shuangShengBtn");
+		Assert.Equal("unlocked", Label(win + "leftToggles1/LockLabel"));
+		Assert.True(EngineHost.FindByPath(win + "unLockWindow").activeSelf);
+	}
+
+	[Fact]
 	public void Job39_TheStrongerButtonRatesThePowerAndShowsTheFirstMenusDetails()
 	{
 		EngineHost.Click("UIRoot/CityUI/HKCityMainWindowLayer/m_moreStrongButton");

@@ -72,15 +72,33 @@ public class StartTests : EngineTest
 		server.Accept();
 		server.Send(-100003, (short)2, 7, "Ann", (byte)1, (short)12, 900, 50L, 100L, 8, "Bob", (byte)2, (short)3, 100, 0L, 100L);
 		Assert.True(FramesUntil(() => HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.SelectRole)));
-		Assert.Equal("Bob", Label("UIRoot/CommonUI/HKUISelectRoleWindow/Roles/Role1/labelName"));
+		Assert.Equal("Bob", Label("UIRoot/CommonUI/HKUISelectRoleWindow/Roles/Role1/showHeroObj/labelName"));
 		EngineHost.Frame();
 
-		EngineHost.Click("UIRoot/CommonUI/HKUISelectRoleWindow/Roles/Role1/spriteHero");
+		EngineHost.Click("UIRoot/CommonUI/HKUISelectRoleWindow/Roles/Role1/showHeroObj/spriteHero");
 		EngineHost.Click("UIRoot/CommonUI/HKUISelectRoleWindow/enterBtn");
 
 		var (code, fields) = server.Receive();
 		Assert.Equal(100004, code);
 		Assert.Equal(new byte[] { 0, 0, 0, 8 }, fields);
+	}
+
+	[Fact]
+	public void ASlotEmptiedByADeletionShowsOnlyItsAddButtonWhichOpensRoleCreation()
+	{
+		Assert.Equal(0, HKNetManager.GetInstance().ConnectServer("127.0.0.1", server.Port));
+		server.Accept();
+		server.Send(-100003, (short)3, 7, "Ann", (byte)1, (short)12, 900, 50L, 100L, 8, "Bob", (byte)2, (short)3, 100, 0L, 100L, 9, "Cy", (byte)3, (short)5, 300, 0L, 100L);
+		Assert.True(FramesUntil(() => HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.SelectRole)));
+		server.Send(-100009, 8);
+		Assert.True(FramesUntil(() => HKUIManager.GetInstance().GetWindow<HKUISelectRoleWindow>(HKUIDefine.WindowType.SelectRole).roles.Count == 2));
+		const string slot = "UIRoot/CommonUI/HKUISelectRoleWindow/Roles/Role2/";
+		Assert.DoesNotContain(slot, EngineHost.Show());
+		Assert.True(EngineHost.FindByPath(slot + "btnAddRole").activeInHierarchy);
+
+		EngineHost.Frame();
+		Click(slot + "btnAddRole");
+		Assert.True(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.CreateHeroWindow));
 	}
 
 	[Fact]
