@@ -1,7 +1,8 @@
 using HKNetCore;
 
 /// <summary>
-/// 精灵放技能: the sprite's id and the spell id, handed to the sprite's PlaySpell.
+/// 精灵放技能: the sprite's id and the spell id, installed on the sprite and played through its
+/// RushPlaySpell.
 /// </summary>
 public class C100902_SpritePlaySkill
 {
@@ -16,7 +17,8 @@ public class C100902_SpritePlaySkill
         int spellId = HKNetWorkMessageBack.ReadInt();
         if (sprite != null)
         {
-            sprite.PlaySpell(spellId);
+            sprite.InstallSpellDataById(spellId);     //服务器点名的技能装到精灵身上
+            sprite.RushPlaySpell(spellId);
         }
     }
 }

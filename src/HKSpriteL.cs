@@ -56,13 +56,15 @@ public class HKSpriteL : MonoBehaviour
     }
 
     /// <summary>
-    /// 按id装载技能，表中没有返回null
+    /// 按id装载技能，已装载的返回原来的，表中没有返回null
     /// </summary>
     public virtual HKSpellDataL InstallSpellDataById(int _spellId)
     {
+        HKSpellDataL spell;
+        if (spells.TryGetValue(_spellId, out spell)) return spell;
         HKSpellDataBase data = HKSingletonMonoBehaviour<HKSpellDataManager>.GetInstance().GetSpellDataById(_spellId);
         if (data == null) return null;
-        HKSpellDataL spell = HKSingletonMonoBehaviour<HKSpellFactory>.GetInstance().CreateSpell(data, this);
+        spell = HKSingletonMonoBehaviour<HKSpellFactory>.GetInstance().CreateSpell(data, this);
         spells[_spellId] = spell;
         return spell;
     }

@@ -117,28 +117,22 @@ public class CombatTests : ConnectedTest
 	}
 
 	[Fact]
-	public void TheGhostBindsItsSpellsToKeysAndOrdersItsComboFromTheLastStroke()
+	public void AGhostToldToPlaySpellsBindsItsComboAndRushesOnlyItsNormalAttacks()
 	{
 		PlayerEntersView(2002, "Shade", 2, 600);
 		var ghost = (HKGhostL)Sprite("2002");
-		ghost.InstallSpellDataById(1012);
-		ghost.InstallSpellDataById(1014);
-		ghost.InstallSpellDataById(1013);
-		Assert.Null(ghost.InstallSpellDataById(1013));
-		Assert.Equal(HKSpellDefine.SpellShortKey.Spell01, ghost.InstallSpellDataById(1202).SpellShortKey);
+		// -100902: sprite, spell. The ghost stands at (1, 0, 1) facing +z, the hero (its enemy) at the origin.
+		server.Send(-100902, 2002, 5044);
+		Assert.True(FramesUntil(() => ghost.ActionPlayAction.currentAction == "STATE_SPELL.aura"));
+		server.Send(-100902, 2002, 1202);
+		Assert.True(FramesUntil(() => ghost.ActionPlayAction.currentAction == "STATE_SPELL.spell_01"));
+		Assert.Equal(Vector3.forward, ghost.HKTransform.forward);    // the aura found no target, 1202 skipped the rush
 
+		foreach (int slash in new[] { 1012, 1014, 1013 }) server.Send(-100902, 2002, slash);
+		Assert.True(FramesUntil(() => ghost.ActionPlayAction.currentAction == "STATE_ATTACK.attack_02"));
+		Assert.True(ghost.HKTransform.forward.x < -0.7f && ghost.HKTransform.forward.z < -0.7f);
 		var combo = ghost.spellShortKeys[HKSpellDefine.SpellShortKey.NormalAttack];
 		Assert.Equal(new[] { 1014, 1013, 1012 }, combo.ConvertAll(s => s.Data.id));
-	}
-
-	[Fact]
-	public void TheAuraSpellFindsNoTargetWhereANormalAttackFindsTheNearestEnemy()
-	{
-		MonsterEntersView(9001, 3f);
-		HKHeroL hero = HKSpriteManager.GetInstance().Hero;
-		Assert.Same(Sprite("1"), hero.InstallSpellDataById(1012).AutoFindTarget());
-		var aura = Assert.IsType<HKSpell_5044>(hero.InstallSpellDataById(5044));
-		Assert.Null(aura.AutoFindTarget());
 	}
 
 	[Fact]
