@@ -117,6 +117,7 @@ public class HKRequestManager
     public void sendMessageMarkIsFinish(object guideId) { send(100833, guideId); }
     public void TaskGuideGetReward(int id) { send(100833, id); }
     public void TaskTargetGetReward() { send(100852); }
+    public void reqCommitTask(int taskId) { send(100802, taskId); }    // 提交任务(领奖): answered by the task state
 
     // ---- 副本 ----
     public void reqInstanceEnter(int instanceId, object configId) { send(101101, instanceId, configId); }

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// 任务奖励界面: 可提交任务(HKTaskManager.m_finishTaskObjective)的名字和奖励, 确定按钮关闭(事件 1106)
+/// 任务奖励界面: 可提交任务(HKTaskManager.m_finishTaskObjective)的名字和奖励, 确定按钮提交任务(100802)并关闭(事件 1106)
 /// </summary>
 public class HKTaskAwardWindow : HKUIWindowBase
 {
@@ -12,7 +12,11 @@ public class HKTaskAwardWindow : HKUIWindowBase
 
     private void Awake()
     {
-        UIEventListener.Get(okBtn).onClick += go => HKEventSystem.getInstance().broadcastEvent(1106, null);
+        UIEventListener.Get(okBtn).onClick += go =>
+        {
+            HKRequestManager.getInstance().reqCommitTask(HKTaskManager.GetInstance().m_finishTaskObjective.m_taskId);
+            HKEventSystem.getInstance().broadcastEvent(1106, null);
+        };
     }
 
     public override void OnOpen()

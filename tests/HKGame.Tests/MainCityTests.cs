@@ -132,6 +132,21 @@ public class MainCityTests : ConnectedTest
 	}
 
 	[Fact]
+	public void Job10_TheAwardWindowsOkHandsTheQuestInAndAfterTheReplyTheWindowStaysShut()
+	{
+		server.Send(-100802, 1001, (byte)2, 5, false);
+		Assert.True(FramesUntil(() => HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.TaskAwardWindow)));
+		EngineHost.Click("UIRoot/CommonUI/HKTaskAwardWindow/okBtn");
+		Assert.Equal(1001, ReadInt(Request(100802), 0));
+
+		// -100802: quest 1001 handed in, its reward taken; the progress window turns to quest 1000.
+		server.Send(-100802, 1001, (byte)3, 5, true);
+		EngineHost.Frames(30);
+		Assert.False(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.TaskAwardWindow));
+		Assert.Equal("[C7E8EF]Into the Forest[-]", Label(Progress + "m_taskName"));
+	}
+
+	[Fact]
 	public void Job11_AGuideStepInTheFinishListMarksItsGuideFinishedAndOthersDoNot()
 	{
 		// Guide 5 step 1 is not in the list (it would send guide 0); guide 4 step 4 is, and maps to novice task 301.
