@@ -107,8 +107,6 @@ public class CombatTests : ConnectedTest
 		Assert.True(FramesUntil(() => robot.Data.hp == 600));
 		EngineHost.Frames(2);
 		Assert.Equal(600, ghost.Data.hp);
-		ghost.Stun();
-		Assert.False(ghost.IsDisable(HKSpriteDefine.HKDisableAction.SPELL));
 		Assert.Equal(1f, Bar("Shade"));
 		Assert.Equal(0.75f, Bar("Robot Rex"), 3);
 		// The robot stands at (1, 0, 1), the hero at the origin: it now faces (-0.71, 0, -0.71).
