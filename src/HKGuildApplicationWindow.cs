@@ -28,6 +28,12 @@ public class HKGuildApplicationWindow : MonoBehaviour
     public void SetGuildList(List<int> _ids, List<string> _names, List<int> _grades)
     {
         guildIds = _ids;
+        // 行不够时照第一行加
+        for (int i = guildBtns.Count; i < _ids.Count; i++)
+        {
+            guildBtns.Add(NGUITools.AddChild(guildBtns[0].transform.parent.gameObject, guildBtns[0].gameObject).GetComponent<UIButton>());
+            guildBtns[i].name = "guild" + i;
+        }
         for (int i = 0; i < guildBtns.Count; i++)
         {
             guildBtns[i].gameObject.SetActive(i < _ids.Count);

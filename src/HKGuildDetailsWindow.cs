@@ -54,6 +54,12 @@ public class HKGuildDetailsWindow : MonoBehaviour
     {
         memberIds.RemoveAll(id => !memberPlaces.ContainsKey(id));
         HKGuildNetData net = HKGuildNetData.GetInstance();
+        // 行不够时照第一行加
+        for (int i = memberBtns.Count; i < memberIds.Count; i++)
+        {
+            memberBtns.Add(NGUITools.AddChild(memberBtns[0].transform.parent.gameObject, memberBtns[0].gameObject).GetComponent<UIButton>());
+            memberBtns[i].name = "member" + i;
+        }
         for (int i = 0; i < memberBtns.Count; i++)
         {
             memberBtns[i].gameObject.SetActive(i < memberIds.Count);

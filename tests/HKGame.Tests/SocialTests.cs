@@ -132,6 +132,26 @@ public class SocialTests : ConnectedTest
 	}
 
 	[Fact]
+	public void AFourthGuildAndMemberGetRowsAndTheGuildCanBeAppliedTo()
+	{
+		const string list = "UIRoot/CommonUI/HKGuildGetWindow/Pages/GuildList/m_GuildApplicationWin/";
+		HKUIManager.GetInstance().OpenWindow(HKUIDefine.WindowType.GuildGetWindow);
+		Assert.Equal(102209, server.Receive().code);
+		server.Send(-102209, (short)4, 930, "Hawks", (byte)5, 931, "Pines", (byte)2, 932, "Otters", (byte)7, 933, "Moles", (byte)1);
+		Assert.True(FramesUntil(() => Label(list + "guild3") == "Moles  Lv.1"));
+		Assert.True(EngineHost.Click(list + "guild3"));
+		var (code, fields) = server.Receive();
+		Assert.Equal(102202, code);
+		Assert.Equal(new byte[] { 0, 0, 0x03, 0xA5 }, fields);
+
+		SendGuild(501, "Dragons", 0);
+		Assert.True(FramesUntil(() => HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.GuildManageWindow)));
+		Assert.Equal(102210, server.Receive().code);
+		server.Send(-102210, (short)4, 1001, "Ann", (byte)0, 2001, "Bob", (byte)5, 2002, "Cat", (byte)5, 2003, "Dan", (byte)3);
+		Assert.True(FramesUntil(() => Label(Details + "Members/member3") == "Dan  Interior Minister"));
+	}
+
+	[Fact]
 	public void TheLeaderChangesAMembersPlaceAndTheReplyRedrawsTheList()
 	{
 		OpenGuildWithMembers(0);
