@@ -40,6 +40,14 @@ public class HKContactsUI : MonoBehaviour
         if (HKGuildNetData.GetInstance().IsHaveGuild()) contacts.Insert(1, mgr.guildChatData);
         if (HKTeamListNetData.GetInstance().IsHaveTeam()) contacts.Insert(1, mgr.teamChatData);
         contacts.AddRange(mgr.privateChatData.Values);
+        // 行不够时照第一行加
+        for (int i = items.Count; i < contacts.Count; i++)
+        {
+            HKContactItem contact = NGUITools.AddChild(items[0].transform.parent.gameObject, items[0].gameObject).GetComponent<HKContactItem>();
+            contact.name = "items" + i;
+            UIEventListener.Get(contact.gameObject).onClick += go => Select(contact);
+            items.Add(contact);
+        }
         for (int i = 0; i < items.Count; i++)
         {
             items[i].gameObject.SetActive(i < contacts.Count);

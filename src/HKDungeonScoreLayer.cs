@@ -12,6 +12,12 @@ public class HKDungeonScoreLayer : MonoBehaviour
     public void InitWitySortList()
     {
         List<HKDungeonScoreBaseData> list = HKDungeonNetData.GetInstance().m_dungeonScoreDataList;
+        // 行不够时照第一行加
+        for (int i = m_rowLabels.Count; i < list.Count; i++)
+        {
+            m_rowLabels.Add(NGUITools.AddChild(m_rowLabels[0].transform.parent.gameObject, m_rowLabels[0].gameObject).GetComponent<UILabel>());
+            m_rowLabels[i].name = "m_rowLabels" + i;
+        }
         for (int i = 0; i < m_rowLabels.Count; i++)
         {
             bool has = i < list.Count;

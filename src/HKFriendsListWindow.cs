@@ -78,6 +78,12 @@ public class HKFriendsListWindow : HKUIWindowBase
         {
             list.Sort((a, b) => b.onLine.CompareTo(a.onLine));
         }
+        // 行不够时照第一行加
+        for (int i = items.Count; i < list.Count; i++)
+        {
+            items.Add(NGUITools.AddChild(items[0].transform.parent.gameObject, items[0].gameObject).GetComponent<HKFriendItem>());
+            items[i].name = "items" + i;
+        }
         for (int i = 0; i < items.Count; i++)
         {
             items[i].gameObject.SetActive(i < list.Count);

@@ -20,6 +20,12 @@ public class HKGuildBossLayer : MonoBehaviour
     {
         levelLabel.text = string.Format(HKI18NDefine.Guild_ResetLevel_Level, _progress.currLevel);
         progressLabel.text = string.Format(HKI18NDefine.Guild_ResetLevel_KillProgress, _progress.hpHurt, _progress.hpMax);
+        // 行不够时照第一行加
+        for (int i = recordLabels.Count; i < _records.Count; i++)
+        {
+            recordLabels.Add(NGUITools.AddChild(recordLabels[0].transform.parent.gameObject, recordLabels[0].gameObject).GetComponent<UILabel>());
+            recordLabels[i].name = "recordLabels" + i;
+        }
         for (int i = 0; i < recordLabels.Count; i++)
         {
             recordLabels[i].gameObject.SetActive(i < _records.Count);

@@ -91,6 +91,12 @@ public class HKGuildMercenDonationWindow : HKUIWindowBase
     private void Refresh()
     {
         emptyLabel.gameObject.SetActive(items.Count == 0);
+        // 行不够时照第一行加
+        for (int i = rowButtons.Count; i < items.Count; i++)
+        {
+            rowButtons.Add(NGUITools.AddChild(rowButtons[0].transform.parent.gameObject, rowButtons[0].gameObject).GetComponent<UIButton>());
+            rowButtons[i].name = "row" + i;
+        }
         for (int i = 0; i < rowButtons.Count; i++)
         {
             rowButtons[i].gameObject.SetActive(i < items.Count);

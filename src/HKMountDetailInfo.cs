@@ -82,6 +82,12 @@ public class HKMountDetailInfo : MonoBehaviour
     {
         HKMountDataManager mgr = HKSingletonMonoBehaviour<HKMountDataManager>.GetInstance();
         List<TableHorseModel> all = HKSingletonMonoBehaviour<HKHorseModelManager>.GetInstance().GetHorseAll() ?? new List<TableHorseModel>();
+        // 行不够时照第一行加
+        for (int i = leftItemLabels.Count; i < all.Count; i++)
+        {
+            leftItemLabels.Add(NGUITools.AddChild(leftItemLabels[0].transform.parent.gameObject, leftItemLabels[0].gameObject).GetComponent<UILabel>());
+            leftItemLabels[i].name = "leftItemLabels" + i;
+        }
         for (int i = 0; i < leftItemLabels.Count; i++)
         {
             if (i >= all.Count)

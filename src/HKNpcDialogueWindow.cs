@@ -49,7 +49,7 @@ public class HKNpcDialogueWindow : HKUIWindowBase
             else if (taskManager.GetTaskObjectiveByNpcId(currNpc.Data.id, 1) != null) AddButton(n++).SetDataByTempTask(1);
             if (currNpc.model != null && currNpc.model.jobs != null)
             {
-                for (int i = 0; i < currNpc.model.jobs.Length && n < jobButtons.Length; i++) AddButton(n++).SetData(currNpc.model.jobs[i]);
+                for (int i = 0; i < currNpc.model.jobs.Length; i++) AddButton(n++).SetData(currNpc.model.jobs[i]);
             }
         }
         for (; n < jobButtons.Length; n++) jobButtons[n].gameObject.SetActive(false);
@@ -57,6 +57,13 @@ public class HKNpcDialogueWindow : HKUIWindowBase
 
     private HKNpcDialogueJobButton AddButton(int _index)
     {
+        // 按钮不够时照第一个加
+        if (_index >= jobButtons.Length)
+        {
+            System.Array.Resize(ref jobButtons, _index + 1);
+            jobButtons[_index] = NGUITools.AddChild(jobButtons[0].transform.parent.gameObject, jobButtons[0].gameObject).GetComponent<HKNpcDialogueJobButton>();
+            jobButtons[_index].name = "jobButtons" + _index;
+        }
         HKNpcDialogueJobButton btn = jobButtons[_index];
         btn.gameObject.SetActive(true);
         btn.OnButtonClick = OnJobClick;

@@ -27,6 +27,13 @@ public class HKTaskAwardWindow : HKUIWindowBase
         {
             if (task.local_add_goods.TryGetValue(occ, out list)) goods.AddRange(list);
         }
+        // 格子不够时照第一格加
+        for (int i = rewardItems.Length; i < goods.Count; i++)
+        {
+            System.Array.Resize(ref rewardItems, i + 1);
+            rewardItems[i] = NGUITools.AddChild(rewardItems[0].transform.parent.gameObject, rewardItems[0].gameObject).GetComponent<HKRewardItem>();
+            rewardItems[i].name = "rewardItems" + i;
+        }
         for (int i = 0; i < rewardItems.Length; i++)
         {
             rewardItems[i].gameObject.SetActive(i < goods.Count);

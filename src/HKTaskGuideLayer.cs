@@ -14,6 +14,12 @@ public class HKTaskGuideLayer : MonoBehaviour
     public void RefreshItemList()
     {
         List<Table_TaskNovice> all = HKTaskNoviceDataManager.GetInstance().GetTaskNoviceAll();
+        // 行不够时照第一行加
+        for (int i = itemLabels.Count; i < all.Count; i++)
+        {
+            itemLabels.Add(NGUITools.AddChild(itemLabels[0].transform.parent.gameObject, itemLabels[0].gameObject).GetComponent<UILabel>());
+            itemLabels[i].name = "itemLabels" + i;
+        }
         for (int i = 0; i < itemLabels.Count; i++)
         {
             if (i >= all.Count)

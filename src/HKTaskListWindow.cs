@@ -66,6 +66,12 @@ public class HKTaskListWindow : HKUIWindowBase
                 }
             }
         }
+        // 行不够时照第一行加
+        for (int i = itemLabels.Count; i < viewDatas.Count; i++)
+        {
+            itemLabels.Add(NGUITools.AddChild(itemLabels[0].transform.parent.gameObject, itemLabels[0].gameObject).GetComponent<UILabel>());
+            itemLabels[i].name = "itemLabels" + i;
+        }
         for (int i = 0; i < itemLabels.Count; i++)
         {
             itemLabels[i].text = i < viewDatas.Count ? GetName(viewDatas[i]) : string.Empty;

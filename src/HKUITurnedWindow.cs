@@ -68,6 +68,13 @@ public class HKUITurnedWindow : HKUIWindowBase
         {
             lines = condition.Des.Split('#');
         }
+        // 行不够时照第一行加
+        for (int i = conditionItems.Length; i < lines.Length; i++)
+        {
+            System.Array.Resize(ref conditionItems, i + 1);
+            conditionItems[i] = NGUITools.AddChild(conditionItems[0].transform.parent.gameObject, conditionItems[0].gameObject).GetComponent<HKUITurnedConditionItem>();
+            conditionItems[i].name = "conditionItems" + i;
+        }
         for (int i = 0; i < conditionItems.Length; i++)
         {
             conditionItems[i].gameObject.SetActive(i < lines.Length);
