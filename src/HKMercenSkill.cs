@@ -12,6 +12,12 @@ public class HKMercenSkill : MonoBehaviour
 
     public void SetSkillLevel(HKMercenBaseData _data)
     {
+        // 格子不够时照第一格加
+        for (int i = m_skillItems.Count; _data != null && i < _data.spellCount; i++)
+        {
+            m_skillItems.Add(NGUITools.AddChild(m_skillItems[0].transform.parent.gameObject, m_skillItems[0].gameObject).GetComponent<HKMercenSkillItem>());
+            m_skillItems[i].name = "m_skillItems" + i;
+        }
         for (int i = 0; i < m_skillItems.Count; i++)
         {
             bool has = _data != null && i < _data.spellCount;
