@@ -117,4 +117,10 @@ public class HKDungeonWindowManager : HKUIWindowBase
         netData.m_getDiamondSurpriseIndex = netData.m_getDiamondSurpriseIndexList.Count;
         HKRequestManager.getInstance().reqDungeonGetDiamondSurprise(netData.m_getDiamondSurpriseIndex);
     }
+
+    //返回主城, 离开场景时关闭本窗口
+    public void OnBackClick()
+    {
+        HKLoadSceneManager.GetInstance().LoadSceneByLoadingScene("HKScene_MainCity", null);
+    }
 }

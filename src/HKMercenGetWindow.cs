@@ -49,7 +49,7 @@ public class HKMercenGetWindow : HKUIWindowBase
     {
         itemDetail.gameObject.SetActive(false);
         tenDetail.gameObject.SetActive(false);
-        itemDetail.gameObject.SetActive(false);
+        detail.gameObject.SetActive(false);
     }
 
     #region 十连抽

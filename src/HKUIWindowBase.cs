@@ -33,11 +33,15 @@ public class HKUIWindowBase : HKUIWindow
     }
 
     /// <summary>
-    /// 关闭自己
+    /// 关闭自己; 主城里关掉的是最后一个窗口时(打开前关了所有窗口), 重新打开主城常驻界面
     /// </summary>
     public void close()
     {
-        HKSingletonMonoBehaviour<HKUIManager>.GetInstance().CloseWindow(windowType);
+        HKUIManager manager = HKSingletonMonoBehaviour<HKUIManager>.GetInstance();
+        if (manager.CloseWindow(windowType) && manager.GetActiveWindows().Count == 0 && CommonTools.IsInMainCity())
+        {
+            manager.OpenCityMainUI();
+        }
     }
 
     /// <summary>

@@ -89,7 +89,8 @@ namespace UnityEngine
     }
 
     // An asset bundle is a zip archive here. An entry "<asset name>.<ClassName>.json" is a ScriptableObject of that class
-    // filled from the JSON (as a table under Resources); any other entry "<asset name>[.ext]" is a TextAsset.
+    // filled from the JSON (as a table under Resources); a nested class goes by its full name, as in
+    // "npc.HKNpcDataManager+Table.json"; any other entry "<asset name>[.ext]" is a TextAsset.
     public class AssetBundle : Object
     {
         readonly Dictionary<string, byte[]> entries = new Dictionary<string, byte[]>();
@@ -153,12 +154,12 @@ namespace UnityEngine
     {
         static readonly Dictionary<(string, Type), Type> types = new Dictionary<(string, Type), Type>();
 
-        // The class of that name deriving from baseType, over the loaded assemblies.
+        // The class of that name (or full name, for a nested class) deriving from baseType, over the loaded assemblies.
         public static Type FindType(string name, Type baseType)
         {
             if (types.TryGetValue((name, baseType), out Type t)) return t;
             t = AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(x => x != null); } })
-                .FirstOrDefault(x => x.Name == name && !x.IsAbstract && !x.IsGenericTypeDefinition && baseType.IsAssignableFrom(x));
+                .FirstOrDefault(x => (x.Name == name || x.FullName == name) && !x.IsAbstract && !x.IsGenericTypeDefinition && baseType.IsAssignableFrom(x));
             if (t != null) types[(name, baseType)] = t;
             return t;
         }

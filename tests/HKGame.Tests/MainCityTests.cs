@@ -301,4 +301,18 @@ public class MainCityTests : ConnectedTest
 		Assert.False(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.PlayerLevelUpgrade));
 		Assert.True(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.MenuWindow));
 	}
+
+	[Fact]
+	public void Job42_TheSettingsWindowOpenedOverAnEmptiedCityClosesBackIntoTheCity()
+	{
+		const string Setting = "UIRoot/CityUI/HKHeroInfoWindow/treaSure/Setting/addIcon";
+		Assert.True(Click(Setting));
+		Assert.False(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.MenuWindow));
+
+		Assert.True(Click("UIRoot/CommonUI/HKUIGameSetting_UsernameSetting/closeBtn"));
+		Assert.False(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.GameSettingWindow));
+		Assert.True(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.MenuWindow));
+		Assert.True(Click(Setting));
+		Assert.True(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.GameSettingWindow));
+	}
 }

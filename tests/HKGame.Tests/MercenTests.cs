@@ -207,15 +207,21 @@ public class MercenTests : ConnectedTest
 		Assert.Equal(101201, code);
 		Assert.Equal(new byte[] { 10 }, fields);
 
-		server.Send(-101201, (byte)2, (byte)0, 503, (byte)1, 9450, 2);   // the Frost Archer 503, two Star Stones
+		server.Send(-101201, (byte)3, (byte)0, 503, (byte)1, 9450, 2, (byte)1, 9450, 4);   // the Frost Archer 503, Star Stones
 		const string Ten = "UIRoot/CommonUI/HKMercenGetWindow/tenDetail/";
-		Assert.True(FramesUntil(() => Label(Ten + "items1/labelNum") == "2"));
+		Assert.True(FramesUntil(() => Label(Ten + "items1/showDataGO/labelNum") == "2"));
 		Assert.False(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.MercenRecruitWindow));
 		EngineHost.Frame();   // the get window's Start wires its clicks
 		Assert.True(Click(Ten + "items0"));
 		Assert.Equal("[3495d6]Frost Archer[-] Lv.4", Label("UIRoot/CommonUI/HKMercenGetWindow/detail/m_nameLabel"));
 		Assert.True(Click(Ten + "items1"));
 		Assert.True(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.ItemInfomationWindow));
+
+		// the next ten with two results, the Frost Archer's detail still open: only its own results show
+		server.Send(-101201, (byte)2, (byte)1, 9450, 5, (byte)1, 9450, 6);
+		Assert.True(FramesUntil(() => Label(Ten + "items0/showDataGO/labelNum") == "5"));
+		Assert.False(EngineHost.FindByPath(Ten + "items2/showDataGO").activeInHierarchy);
+		Assert.False(EngineHost.FindByPath("UIRoot/CommonUI/HKMercenGetWindow/detail").activeSelf);
 	}
 
 	// ---- job 15: souls and the guild soul donation ----

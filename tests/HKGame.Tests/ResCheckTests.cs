@@ -22,15 +22,8 @@ public class ResCheckTests : EngineTest
 		web.Files["WhiteMan.txt"] = Encoding.UTF8.GetBytes("0");
 		web.Files["ServerType.txt"] = Encoding.UTF8.GetBytes("test#0");
 		web.Files["NetCheck.txt"] = Encoding.UTF8.GetBytes("Scenes|1$Please update the game#false");
-		// A bundle (a zip of "<asset>.<class>.json" entries) packed as served: magic, length with the "compressed" bit, LZMA.
-		var zip = new MemoryStream();
-		using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
-		using (var entry = new StreamWriter(archive.CreateEntry("horse_model.HKTableHorseModel.json").Open()))
-			entry.Write("[{\"id\": 7, \"horse_name_i18n\": \"Test Stag\"}]");
-		byte[] packed = Lzma(zip.ToArray());
-		byte[] bundle = [.. "HKAB"u8, .. BitConverter.GetBytes(packed.Length | int.MinValue), .. packed];
-		web.Files["AssetBundles/Scenes/horse_model.assetBundle.compress"] = bundle;
-		web.Files[VersionFile] = Lzma(Encoding.UTF8.GetBytes("{\"guid\":\"g1\",\"bundleName\":\"horse_model\",\"kind\":0,\"MD5\":\"M1\",\"versoinNum\":1,\"downloadSize\":" + bundle.Length + "}~"));
+		web.Files[VersionFile] = Lzma(Encoding.UTF8.GetBytes(Bundle("horse_model", "HKTableHorseModel", "[{\"id\": 7, \"horse_name_i18n\": \"Test Stag\"}]", "M1")
+			+ Bundle("npc", "HKNpcDataManager+Table", "{\"Datas\": [{\"id\": 1, \"m_name_i18n\": \"Test Smith\", \"jobs\": [3, 14, 5]}]}", "M2")));
 
 		// The settings are read once per process: keep their paths, under this server's root.
 		Rebase(settingsRoot, web.Root);
@@ -57,6 +50,17 @@ public class ResCheckTests : EngineTest
 		Assert.True(File.Exists(Path.Combine(EngineHost.SettingsPath, "Scenes", "horse_model.assetBundle")));
 		HKTableHorseModel table = HKResLoad.GetInstance().LoadConfig("horse_model") as HKTableHorseModel;
 		Assert.Equal("Test Stag", table.Datas.Single().horse_name_i18n);
+	}
+
+	[Fact]
+	public void ABundledTableOfANestedClassIsWhatItsManagerReads()
+	{
+		new GameObject("HKDefaultScene_ResCheck").AddComponent<HKDefaultScene_ResCheck>();
+
+		Assert.True(FramesUntil(() => HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.Login)));
+		Table_NpcModel smith = HKNpcDataManager.GetInstance().GetNpcDataById(1);
+		Assert.Equal("Test Smith", smith.m_name_i18n);
+		Assert.Equal(new[] { 3, 14, 5 }, smith.jobs);
 	}
 
 	[Fact]
@@ -109,6 +113,20 @@ public class ResCheckTests : EngineTest
 	}
 
 	// "lzma alone": 5 property bytes, the unpacked size (8 bytes, little-endian), the stream.
+	// A bundle (a zip of one "<asset>.<class>.json" entry) served packed: magic, length with the "compressed" bit, LZMA;
+	// returns its line of the version file.
+	string Bundle(string asset, string className, string json, string md5)
+	{
+		var zip = new MemoryStream();
+		using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
+		using (var entry = new StreamWriter(archive.CreateEntry(asset + "." + className + ".json").Open()))
+			entry.Write(json);
+		byte[] packed = Lzma(zip.ToArray());
+		byte[] bundle = [.. "HKAB"u8, .. BitConverter.GetBytes(packed.Length | int.MinValue), .. packed];
+		web.Files["AssetBundles/Scenes/" + asset + ".assetBundle.compress"] = bundle;
+		return "{\"guid\":\"g" + md5 + "\",\"bundleName\":\"" + asset + "\",\"kind\":0,\"MD5\":\"" + md5 + "\",\"versoinNum\":1,\"downloadSize\":" + bundle.Length + "}~";
+	}
+
 	static byte[] Lzma(byte[] data)
 	{
 		var packed = new MemoryStream();
