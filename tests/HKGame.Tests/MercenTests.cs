@@ -285,7 +285,7 @@ public class MercenTests : ConnectedTest
 		// guild_mc_donate: 9501 rewards 500 Gold and a Star Stone.
 		Assert.True(FramesUntil(() => HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.GetItemWindow)));
 		Assert.Equal("500", Label("UIRoot/CommonUI/HKGetItemWindow/grid/itemTemplate(Clone)/numLabel"));
-		Assert.Equal(2, HKUIManager.GetInstance().GetWindow<HKGetItemWindow>(HKUIDefine.WindowType.GetItemWindow, false).GetComponentsInChildren<HKMaterialItem>().Length - 1);
+		Assert.Equal(2, HKUIManager.GetInstance().GetWindow<HKGetItemWindow>(HKUIDefine.WindowType.GetItemWindow, false).GetComponentsInChildren<HKMaterialItem>().Length);
 	}
 
 	// ---- job 16: battle switch and recommended line-up ----
