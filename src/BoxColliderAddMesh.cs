@@ -87,9 +87,9 @@ public class BoxColliderAddMesh : MonoBehaviour
 
         prefab.name = _tranform.gameObject.name;
         position = new Vector3(tempX, tempY, tempZ) + centerOffset;
-        // A world position combined with the offset is written as a local position, so it only
-        // lines up while m_collider sits at the origin without rotation or scale.
-        prefab.transform.localPosition = position;
+        // A world position combined with the offset is written as a world position, so it does not
+        // depend on where m_collider sits.
+        prefab.transform.position = position;
         m_colliderObjects.Add(prefab.transform);
     }
     public void CreateCapsuleCollider(Transform _transform, CapsuleCollider _capsuleCollider)
