@@ -64,12 +64,20 @@ public class C101602_QueRomitMapInfoBack
 				for (int k = 0; k < itemStrs.Length; k++)
 				{
 					string itemStr = itemStrs[k];
-					hKQueRomitRewardItem.Items.Add(C101602_QueRomitMapInfoBack.PackItem(itemStr));
+					HKItemDataL packedItem = C101602_QueRomitMapInfoBack.PackItem(itemStr);
+					if (packedItem != null)
+					{
+						hKQueRomitRewardItem.Items.Add(packedItem);
+					}
 				}
 			}
 			else
 			{
-				hKQueRomitRewardItem.Items.Add(C101602_QueRomitMapInfoBack.PackItem(infoStr));
+				HKItemDataL packedItem = C101602_QueRomitMapInfoBack.PackItem(infoStr);
+				if (packedItem != null)
+				{
+					hKQueRomitRewardItem.Items.Add(packedItem);
+				}
 			}
 			HKDebug.Log(string.Concat(new object[]
 			{
