@@ -195,8 +195,8 @@ public class CommonTools : MonoBehaviour
         }
         else if (itemValue < 100000000)//0到1亿-1
         {//万
-            // Counts whole units of 10000, e.g. 25000 gives "2Million".
-            formatStr = (Mathf.FloorToInt(itemValue * 0.0001f) + "Million");
+            // Counts whole units of 1000, e.g. 25000 gives "25K".
+            formatStr = (itemValue / 1000 + "K");
         }
         else
         {
@@ -204,12 +204,12 @@ public class CommonTools : MonoBehaviour
             // size, so values near a boundary can floor one unit off.
             int yi = Mathf.FloorToInt(itemValue * 0.00000001f);
             int lei = itemValue - (yi * 100000000);
-            formatStr = yi+"Billion";
-            // The lower part is added only when the remainder is at least 100000, e.g. 150000000
-            // gives "1Billion5000Million".
-            if (lei >= 100000)
+            formatStr = yi * 100 + "Million";
+            // The lower part is added only when the remainder is at least 1000000, e.g. 150000000
+            // gives "150Million".
+            if (lei >= 1000000)
             {
-                formatStr += (Mathf.FloorToInt(lei * 0.0001f) + "Million");
+                formatStr = (yi * 100 + lei / 1000000) + "Million";
             }
         }
         return formatStr;
