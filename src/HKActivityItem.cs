@@ -78,6 +78,9 @@ public class HKActivityItem : MonoBehaviour {
         // Style 1 shows a single claim state with a picture; no reward list is built for it, so
         // the items gathered above go unused here.
         if (vo.style == 1) {
+            for (int i = 0; i < cacheItemList.Count; i++) {
+                cacheItemList [i].gameObject.SetActive (false);
+            }
             if (vo.Progress < vo.value || vo.isComplete) {
                 getBtn.gameObject.SetActive (false);
                 stateLabel.gameObject.SetActive (true);
