@@ -381,10 +381,11 @@ public class HKActivityWindow : HKUIWindowBase {
 				} else {
 					// Activities whose time_type is not 1 get a countdown refreshed every second;
 					// it is cancelled at the top of this method and on close.
+					UpdatePassTime();
 					InvokeRepeating("UpdatePassTime", 0.0f, 1.0f);
 				}
-				// The label shows only when it has text. On the first InvokeRepeating call the
-				// text is still left from the previous refresh.
+				// The label shows only when it has text. The countdown text is set once before
+				// this check.
 				timeLabel.gameObject.SetActive (!string.IsNullOrEmpty (timeLabel.text));
 				if (firstData.style == 4) {
 					descLabel.text = HKSingletonMonoBehaviour<HKActivityDataManager>.GetInstance().growupFund.desc;
