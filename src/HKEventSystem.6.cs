@@ -657,7 +657,7 @@ public partial class HKEventSystem
             return;
         }
 
-        if (_windowObj.activeInHierarchy)
+        if (!_windowObj.activeInHierarchy)
         {
             _windowObj.SetActive(true);
         }
