@@ -216,8 +216,14 @@ public class HKFriendItem : BaseListItem
 						NGUITools.SetActive(giveSpBtn.gameObject, false);
 					}
 				}
-				giveSpBtn.isEnabled = (HKSingletonMonoBehaviour<HKFriendsListDataManager>.GetInstance().give_sp_count > 0);
-				returnSpBtn.isEnabled = (HKSingletonMonoBehaviour<HKFriendsListDataManager>.GetInstance().give_sp_count > 0);
+				if (giveSpBtn != null)
+				{
+					giveSpBtn.isEnabled = (HKSingletonMonoBehaviour<HKFriendsListDataManager>.GetInstance().give_sp_count > 0);
+				}
+				if (returnSpBtn != null)
+				{
+					returnSpBtn.isEnabled = (HKSingletonMonoBehaviour<HKFriendsListDataManager>.GetInstance().give_sp_count > 0);
+				}
 			}
 			else
 			{
