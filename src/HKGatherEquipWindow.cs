@@ -102,9 +102,9 @@ public class HKGatherEquipWindow : HKUIWindowBase
 			if (!this.cacheItemList.TryGetValue(list[i].id, out hKGatherEquipItem))
 			{
 				GameObject gameObject;
-				// The first missing item reuses the prefab object itself instead of a clone, so
-				// the prefab becomes a live row in the grid.
-				if (i == 0)
+				// The first item created while the cache is empty reuses the prefab object itself
+				// instead of a clone, so the prefab becomes a live row in the grid.
+				if (this.cacheItemList.Count == 0)
 				{
 					gameObject = this.itemPrefab;
 				}
