@@ -47,6 +47,11 @@ public class HKGuildBossRankRewardManager : HKSingletonMonoBehaviour<HKGuildBoss
             // partway.
             GuildBossRankRewardModes.Add(item.rank, item);
         }
+
+        if (_loadFinishEvent != null)
+        {
+            _loadFinishEvent();
+        }
     }
 
     public Table_GuildBossRankRewardModel GetGuildBossRankRewardModelById(int _id)
