@@ -190,8 +190,8 @@ public class HKGuildResetLevelTips : MonoBehaviour
                 return;
             }
 
-            // Yes is only narrowed while already active, so a button hidden by rank stays hidden.
-            if (btnYes.gameObject.activeInHierarchy)
+            // Yes is only updated while the rank allows it, so a button hidden by rank stays hidden.
+            if (HKSingletonMonoBehaviour<HKGuildNetData>.GetInstance().IsGuildResetTeamLevel())
             {
                 btnYes.gameObject.SetActive(HKSingletonMonoBehaviour<HKGuildNetData>.GetInstance().VerifyCurrResetType(_selectType, false));
             }
