@@ -2001,7 +2001,7 @@ public class HKI18NDefine
 	   
 		// The range is the main CJK ideograph block up to U+9FBB. Ideographs outside it and
 		// full-width punctuation do not count as a match.
-		if (Regex.IsMatch(text,"[\\u4e00-\\u9fbb]+$"))   
+		if (Regex.IsMatch(text,"[\\u4e00-\\u9fbb]+"))   
 		{   
 			return true;//含有中文   
 		}   
