@@ -27,13 +27,14 @@ public class HKInlay : MonoBehaviour
     public List<KeyValuePair<int, HKItemDataL>> autoInlayStoneList = null;
 
     private bool isInit = false;
+    private bool waitInlayReply = false;
 
     void Update()
     {
         // Drains the auto-inlay queue one slot every fifth frame, and never while a mount effect
         // is running (showPar), so each request gets its result and effect before the next is
         // sent.
-        if ((Time.frameCount % 5 == 0) && !showPar)
+        if ((Time.frameCount % 5 == 0) && !showPar && !waitInlayReply)
         {
             if (autoInlayStoneList != null && autoInlayStoneList.Count > 0)
             {
@@ -42,6 +43,7 @@ public class HKInlay : MonoBehaviour
                 // The slot and the stone must both be set before the broadcast, because the inlay
                 // button handler reads currItemSlot, slotIndex and inlayStone from this state.
                 HKSingletonMonoBehaviour<HKForgeDataManager>.GetInstance().inlayStone = autoInlayStoneList[0].Value;
+                waitInlayReply = true;
                 HKEventSystem.getInstance().broadcastEvent((int)HKUIDefine.WindowMsgType.Inlay_FunBtnClick, HKPackDefine.FunBtn.InlayBtn);
                 // Dequeued only after broadcasting, so an empty queue simply stops the drain.
                 autoInlayStoneList.RemoveAt(0);
@@ -50,6 +52,7 @@ public class HKInlay : MonoBehaviour
     }
     public void Init(HKForgeWindow _baseParent)
     {
+        waitInlayReply = false;
         // Listeners are added only once; calling Init again would otherwise register duplicate
         // click handlers.
         if (isInit) return;
@@ -213,6 +216,7 @@ public class HKInlay : MonoBehaviour
         {
             return;
         }
+        waitInlayReply = false;
         HKSingletonMonoBehaviour<HKForgeDataManager>.GetInstance().inlayEquip = _itemData;
         // Inlay_Type 1 is a mount, 2 a removal and 3 a slot unlock, matching the messages and
         // sounds played below.
@@ -488,6 +492,7 @@ public class HKInlay : MonoBehaviour
             _chooseGemDataList = gemDataList.GetRange(0, gemDataList.Count);
         }
         autoInlayStoneList = new List<KeyValuePair<int, HKItemDataL>>();
+        waitInlayReply = false;
         Dictionary<int, int> tmpNumDict = new Dictionary<int, int>();
         for (int i = 0; i < _inlayStoneSlot.Count; i++)
         {
@@ -510,6 +515,7 @@ public class HKInlay : MonoBehaviour
                 // remaining slot.
                 if (tmpNumDict[gemData.itemModelId] == gemData.num)
                 {
+                    tmpNumDict.Remove(gemData.itemModelId);
                     _chooseGemDataList.RemoveAt(0);
                 }
             }
