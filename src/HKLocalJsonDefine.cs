@@ -320,7 +320,7 @@ public class HKLocalJsonDefine
     /// </summary>
     public const string JSONDATA_PATH_Tips = "tips.json";
 
-    public const string JSONDATA_PATH_MAP = "map_config.json.json";
+    public const string JSONDATA_PATH_MAP = "map_config.json";
 
     public const string JSONDATA_PATH_INSTANCE = "instance_model.json";
 
