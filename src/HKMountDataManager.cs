@@ -542,7 +542,8 @@ public class HKMountDataManager : HKSingletonMonoBehaviour<HKMountDataManager>
     {
         // The max level check comes first so that case gets its own message rather than the item
         // prompt.
-        if (HKSingletonMonoBehaviour<HKMountDataManager>.GetInstance().currLevel.isMaxLevel)
+        if (HKSingletonMonoBehaviour<HKMountDataManager>.GetInstance().currLevel != null &&
+            HKSingletonMonoBehaviour<HKMountDataManager>.GetInstance().currLevel.isMaxLevel)
         {
             HKSingletonMonoBehaviour<HKMsgTipsTools>.GetInstance().sendRoleMsg("Mount max Lv. reached, unable to upgrade", false);
             return;
