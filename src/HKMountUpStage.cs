@@ -282,14 +282,15 @@ public class HKMountUpStage : MonoBehaviour
     }
 
     /// <summary>
-    /// Recovers the pooled model and clears the viewer's reference. The field itself is not nulled,
-    /// so a second call passes the same object to RecoverMount again.
+    /// Recovers the pooled model and clears both the field and the viewer's reference, so a second
+    /// call does nothing.
     /// </summary>
     public void DestroySingleM_3dObject()
     {
         if (null != this.noHaveGameObject)
         {
             HKSingletonMonoBehaviour<HKSpriteManager>.GetInstance().RecoverMount(this.noHaveGameObject);
+            this.noHaveGameObject = null;
         }
         if (null != this.noHaveXuanzhuan3D.model_3d)
         {
@@ -302,6 +303,7 @@ public class HKMountUpStage : MonoBehaviour
         if (null != this.haveLeftGameObject)
         {
             HKSingletonMonoBehaviour<HKSpriteManager>.GetInstance().RecoverMount(this.haveLeftGameObject);
+            this.haveLeftGameObject = null;
         }
         if (null != this.haveLeftXuanzhuan3D.model_3d)
         {
@@ -310,6 +312,7 @@ public class HKMountUpStage : MonoBehaviour
         if (null != this.haveRightGameObject)
         {
             HKSingletonMonoBehaviour<HKSpriteManager>.GetInstance().RecoverMount(this.haveRightGameObject);
+            this.haveRightGameObject = null;
         }
         if (null != this.haveRightXuanzhuan3D.model_3d)
         {
@@ -413,6 +416,7 @@ public class HKMountUpStage : MonoBehaviour
         if (null != this.getGameObject)
         {
             HKSingletonMonoBehaviour<HKSpriteManager>.GetInstance().RecoverMount(this.getGameObject);
+            this.getGameObject = null;
         }
         if (null != this.getXuanzhuan3D.model_3d)
         {
