@@ -64,6 +64,7 @@ public class HKRiftListItem : MonoBehaviour
         // decrement below leaves it at -1.
         if (lastTime <= 0)
         {
+            currModel.lastTime = 0;
             StopTime();
         }
 
