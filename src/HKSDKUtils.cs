@@ -519,7 +519,7 @@ public class HKSDKUtils : HKSingletonMonoBehaviour<HKSDKUtils>
 
             // Compares the backing field, not the ChannelName property. The field holds whatever
             // the setter or the getter last stored, and it is null if neither has run yet.
-            if (HKSingletonMonoBehaviour<HKSDKUtils>.GetInstance().channelName.Equals(appstoreChannelStr))
+            if (string.Equals(HKSingletonMonoBehaviour<HKSDKUtils>.GetInstance().channelName, appstoreChannelStr))
             {
                 HKiOSSdk.px_Go2AppStore(goAppStoreURL);
             }
