@@ -18,7 +18,7 @@ public class HKSampleHeartSendManager : HKSingletonMonoBehaviour<HKSampleHeartSe
     /// <summary>
     /// 上次发送时间
     /// </summary>
-    private float lastSendTime = UnityEngine.Time.time;
+    private float lastSendTime = 0f;
 
     void Update()
     {
