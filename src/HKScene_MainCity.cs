@@ -203,20 +203,21 @@ public class HKScene_MainCity : HKSceneStateBaseModel
         else
         {
             HKSingletonMonoBehaviour<HKUIManager>.GetInstance().OpenCityMainUI(1.5f, null);
+            int lastInstanceId = HKSingletonMonoBehaviour<HKBranchInstanceManager>.GetInstance().lastInstanceId;
             // The branch instance window is read after 0.5 seconds, so InstanceToCityOpenWin has
             // had time to open it.
             HKSingletonMonoBehaviour<HKToolsUtil>.GetInstance().DelayExecute(0.5f, () =>
             {
                 HKSingletonMonoBehaviour<HKInstanceToCityManager>.GetInstance().InstanceToCityOpenWin();
                 HKBranchInstanceWindow branchInstanceWindow = HKSingletonMonoBehaviour<HKUIManager>.GetInstance().GetWindow<HKBranchInstanceWindow>(HKUIDefine.WindowType.BranchInstanceWindow, false);
-                if (branchInstanceWindow != null && HKSingletonMonoBehaviour<HKBranchInstanceManager>.GetInstance().lastInstanceId != -1)
+                if (branchInstanceWindow != null && lastInstanceId != -1)
                 {
-                    branchInstanceWindow.JumpPageByInstanceId(HKSingletonMonoBehaviour<HKBranchInstanceManager>.GetInstance().lastInstanceId);
+                    branchInstanceWindow.JumpPageByInstanceId(lastInstanceId);
                 }
             });
         }
-        // lastInstanceId is reset here, synchronously. The delayed branch callback above reads it
-        // 0.5 seconds later and then sees -1, so JumpPageByInstanceId never runs from this method.
+        // lastInstanceId is reset here, synchronously. The delayed branch callback above uses the
+        // value captured before this reset.
         HKSingletonMonoBehaviour<HKBranchInstanceManager>.GetInstance().lastInstanceId = -1;
         //主城也禁止自己和自己伙伴的碰撞，解决主角头上老是会飘出自己的名字的原因
         Physics.IgnoreLayerCollision(LayerMask.NameToLayer("HKHeroLayer"), LayerMask.NameToLayer("HKHeroLayer"), true);
