@@ -76,7 +76,7 @@ public class HKSimpleTimer : MonoBehaviour
 		}
 
 		// 结束计时
-		if ( endValue != -1 && currTime == endValue )
+		if ( endValue != -1 && ( isCountDown ? currTime <= endValue : currTime >= endValue ) )
 		{
 			if ( onTimeOut != null )
 				onTimeOut(currTime);
