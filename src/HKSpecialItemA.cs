@@ -64,9 +64,12 @@ public class HKSpecialItemA : MonoBehaviour {
 			stateLabel.gameObject.SetActive(false);
 			timeLabel.gameObject.SetActive(true);
 			timeLabel.color = new Color((float)103/255, (float)8/255, (float)30/255);
-			// A new timer component is added on every call with no earlier one removed, so
-			// repeated SetData calls leave several timers on the label.
-			HKSimpleTimer ticks = timeLabel.gameObject.AddComponent<HKSimpleTimer>();
+			// The timer component already on the label is reused, so repeated SetData calls
+			// keep a single timer on the label.
+			HKSimpleTimer ticks = timeLabel.gameObject.GetComponent<HKSimpleTimer>();
+			if (ticks == null) {
+				ticks = timeLabel.gameObject.AddComponent<HKSimpleTimer>();
+			}
 			ticks.label = timeLabel;
 			ticks.onTimeOut = OnTimeOut;
 			ticks.onTimeUpdate = OnTimeUpdate;
