@@ -196,7 +196,7 @@ public class HKUIItemInfomationWindow : HKUIWindowBase
         List<Transform> listTrans = PropertyGrid.GetChildList();
         foreach (Transform t in listTrans)
         {
-            Destroy(t.gameObject);
+            NGUITools.Destroy(t.gameObject);
         }
 
         int count = 0;
@@ -347,8 +347,8 @@ public class HKUIItemInfomationWindow : HKUIWindowBase
                 }
                 magic_items.Reposition();
             }
-            // This height comes from the rune labels, not from the magic rows.
-            totalHeight += runeTitleLabel.height + runeDescLabel.height + 40;
+            // This height comes from the bounds of the visible magic rows.
+            totalHeight += NGUIMath.CalculateRelativeWidgetBounds(magic_items.transform).size.y + 40;
         }
     }
 }

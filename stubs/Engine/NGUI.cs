@@ -73,8 +73,32 @@ public static class NGUITools
         return go.AddComponent<T>();
     }
     public static void SetActive(GameObject go, bool state) { if (go != null) go.SetActive(state); }
+    // A game object leaves its parent at once, so grids no longer count it; it is destroyed at the end of the frame.
+    public static void Destroy(UnityEngine.Object obj)
+    {
+        if (obj is GameObject go) go.transform.parent = null;
+        UnityEngine.Object.Destroy(obj);
+    }
     public static List<T> FindInChildren<T>(GameObject go) => go == null ? new List<T>() : go.GetComponentsInChildren<T>(true).ToList();
     public static T FindInParents<T>(GameObject go) => go == null ? default : go.GetComponentInParent<T>();
+}
+
+public static class NGUIMath
+{
+    // The box around the active widgets under t, in t's space, from each widget's position and size as set.
+    public static Bounds CalculateRelativeWidgetBounds(Transform t)
+    {
+        UIWidget[] widgets = t.GetComponentsInChildren<UIWidget>();
+        if (widgets.Length == 0) return new Bounds(Vector3.zero, Vector3.zero);
+        Vector3 min = new Vector3(float.MaxValue, float.MaxValue), max = new Vector3(float.MinValue, float.MinValue);
+        foreach (UIWidget w in widgets)
+        {
+            Vector3 p = w.transform.position - t.position;
+            min = new Vector3(Math.Min(min.x, p.x - w.width / 2f), Math.Min(min.y, p.y - w.height / 2f));
+            max = new Vector3(Math.Max(max.x, p.x + w.width / 2f), Math.Max(max.y, p.y + w.height / 2f));
+        }
+        return new Bounds((min + max) / 2f, max - min);
+    }
 }
 
 public class UIRect : MonoBehaviour

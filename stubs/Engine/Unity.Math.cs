@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's value types and maths (Vector2/3/4, Quaternion, Color, Mathf, Random; engine not available outside Unity).
+// Stand-in for UnityEngine's value types and maths (Vector2/3/4, Bounds, Quaternion, Color, Mathf, Random; engine not available outside Unity).
 using System;
 
 namespace UnityEngine
@@ -41,6 +41,13 @@ namespace UnityEngine
         public override bool Equals(object o) => o is Vector3 v && v == this;
         public override int GetHashCode() => HashCode.Combine(x, y, z);
         public override string ToString() => $"({x:F1}, {y:F1}, {z:F1})";
+    }
+
+    // An axis-aligned box, by its centre and size.
+    public struct Bounds
+    {
+        public Vector3 center, size;
+        public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
     }
 
     public struct Vector4
