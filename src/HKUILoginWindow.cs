@@ -144,6 +144,10 @@ public class HKUILoginWindow : HKUIWindowBase
             {
                 selectServerWindow.SetActive(false);
                 HKMsgTipsTools.GetInstance().sendRoleMsg("Temporary unable to view Server list, please try later.", false);
+                if (_fail != null)
+                {
+                    _fail();
+                }
                 return;
             }
             else
@@ -508,6 +512,7 @@ public class HKUILoginWindow : HKUIWindowBase
             },
             () =>
             {
+                HKWaittingWindowTools.GetInstance().closeWaittingWindow();
                 return;
             }
             );
