@@ -95,6 +95,7 @@ public class HKUIMountADWindow : HKUIWindowBase
         if (null != m_3dMercenLModel)
         {
             HKSingletonMonoBehaviour<HKSpriteManager>.GetInstance().RecoverMount(this.m_3dMercenLModel);
+            this.m_3dMercenLModel = null;
         }
         if (null != this.xuanzhuan3D.model_3d)
         {
