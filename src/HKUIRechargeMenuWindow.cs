@@ -10,6 +10,7 @@ public class HKUIRechargeMenuWindow : HKUIWindowBase
     public GameObject ModeReChardButton;//充值图标
     public GameObject viewUI;
 	List<HKUIRechargeCard> cacheItemList = new List<HKUIRechargeCard>();
+    private float frontBaseSize = -1f;
 
     public override void OnOpen()
     {
@@ -30,7 +31,8 @@ public class HKUIRechargeMenuWindow : HKUIWindowBase
             // Scales the front camera by the UI camera's size above 1; for example back size 1.2
             // and front size 5 give 5 + 5*0.2 = 6.
             float offset = backCamera.orthographicSize - 1.0f;
-            frontCamera.orthographicSize += frontCamera.orthographicSize * offset;            
+            if (frontBaseSize < 0f) frontBaseSize = frontCamera.orthographicSize;
+            frontCamera.orthographicSize = frontBaseSize + frontBaseSize * offset;            
         }
         viewport.sourceCamera = HKSingletonMonoBehaviour<HKCameraManager>.GetInstance().GetCameraByLayer("UIFront");
         // The extra payment button appears only for this agent and only when its SDK allows other
