@@ -72,6 +72,6 @@ public class HKUISelectRoleItem : MonoBehaviour
         float currW = 0f;
         float currPower = ((float)data.curr_exp) / ((float)data.LvMaxExp);
         currW = minW + (maxW - minW) * currPower;
-        spriteExp.fillAmount = 0;
+        spriteExp.fillAmount = currW;
     }
 }
