@@ -42,6 +42,7 @@ public class HKUITurnedWindow : HKUIWindowBase
             leftToggles[i].gameObject.SetActive(i < items.Count);
             if (i >= items.Count) continue;
             leftToggles[i].MyIndex = i;
+            leftToggles[i].LockCircle.enabled = false;
             leftToggles[i].Init(items[i].state);
             if (i < data.UnLockState) leftToggles[i].ToNormal();
             else if (i < data.UnLockColumn) leftToggles[i].ToUnLock();

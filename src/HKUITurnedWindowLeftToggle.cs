@@ -106,8 +106,8 @@ public class HKUITurnedWindowLeftToggle : MonoBehaviour
             }
             else
             {
-                // This clears the lock circle on this tab, not on the previous one.
-                LockCircle.enabled = false;
+                // This clears the lock circle on the previous tab.
+                current.LockCircle.enabled = false;
             }
         }
 
