@@ -133,10 +133,11 @@ public class HKUIXueTiao : MonoBehaviour
             slider.backgroundWidget.enabled = false;
             slider.foregroundWidget.enabled = false;
             slider.transform.FindChild("Foregback").gameObject.SetActive(false);
+            i = Math.Min(i, 10);
             return;
         }
-        // The bar stays hidden for the first ten frames, then is shown once; i stops counting at
-        // 11.
+        // The bar stays hidden for the first ten frames, then is shown, and shown again after a
+        // ban lifts; i stops counting at 11.
         if (i <= 10)
         {
             if (i == 10)
