@@ -82,6 +82,7 @@ public class HKUIXueTiaoByTimes : MonoBehaviour
 
             XueKuai.Add(SpriteUI);
             PoolList.Remove(SpriteUI);
+            i--;
             _t--;
         }
 
