@@ -39,6 +39,11 @@ public class HKXianshitehuiItemManager : HKSingletonMonoBehaviour<HKXianshitehui
 		{
 			datas.Add(m.id, m);
 		}
+
+		if(_loadFinishEvent != null)
+		{
+			_loadFinishEvent();
+		}
 	}
 
 	public List<TableXianshitehuiItemModel> GetXianshitehuiItemAll()
