@@ -39,6 +39,11 @@ public class HKXianshitehuiTypeManager : HKSingletonMonoBehaviour<HKXianshitehui
         {
             datas.Add(m.id, m);
         }
+
+        if (_loadFinishEvent != null)
+        {
+            _loadFinishEvent();
+        }
     }
 
     public List<TableXianshitehuiTypeModel> GetXianshitehuiTypeAll()
