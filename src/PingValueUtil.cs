@@ -128,7 +128,7 @@ public class PingValueUtil
         }
         // Another ping is needed only when no reply is pending and the interval has passed; before
         // the first send lastSendTime is 0, so this holds at once.
-        if (DateTime.Now.Ticks - lastSendTime > InterValTime && reviceTime != 0L) {
+        if (DateTime.Now.Ticks - lastSendTime > InterValTime * TimeSpan.TicksPerMillisecond && reviceTime != 0L) {
             return true;
         }
         return false;
