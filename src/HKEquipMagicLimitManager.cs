@@ -52,6 +52,10 @@ public class HKEquipMagicLimitManager : HKSingletonMonoBehaviour<HKEquipMagicLim
         {
             datas[m.id] = m;
         }
+        if (_loadFinishEvent != null)
+        {
+            _loadFinishEvent();
+        }
     }
 
     public EquipMagicLimit GetDataById(int id)

@@ -30,6 +30,10 @@ public class HKInstanceConfigManager : HKSingletonMonoBehaviour<HKInstanceConfig
         {
             datas[m.id] = m;
         }
+        if (_loadFinishEvent != null)
+        {
+            _loadFinishEvent();
+        }
     }
 
     public HKInstanceConfig GetDataById(int _id)

@@ -30,6 +30,10 @@ public class HKInstanceModelManager : HKSingletonMonoBehaviour<HKInstanceModelMa
         {
             datas[m.id] = m;
         }
+        if (_loadFinishEvent != null)
+        {
+            _loadFinishEvent();
+        }
     }
 
     public HKInstanceModel GetInstanceModelById(int _id)

@@ -30,6 +30,10 @@ public class HKInstanceStarBoxDataManager : HKSingletonMonoBehaviour<HKInstanceS
         {
             datas[m.id] = m;
         }
+        if (_loadFinishEvent != null)
+        {
+            _loadFinishEvent();
+        }
     }
 
     public InstanceStarsBox GetStarsBoxById(int _id)

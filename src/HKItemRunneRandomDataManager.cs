@@ -30,6 +30,10 @@ public class HKItemRunneRandomDataManager : HKSingletonMonoBehaviour<HKItemRunne
         {
             datas[m.id] = m;
         }
+        if (_loadFinishEvent != null)
+        {
+            _loadFinishEvent();
+        }
     }
 
     public ItemRuneRandom GetItemRuneRandomDataById(int _id)

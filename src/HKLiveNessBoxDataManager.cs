@@ -30,6 +30,10 @@ public class HKLiveNessBoxDataManager : HKSingletonMonoBehaviour<HKLiveNessBoxDa
         {
             datas[m.id] = m;
         }
+        if (_loadFinishEvent != null)
+        {
+            _loadFinishEvent();
+        }
     }
 
     public LiveNessBoxModel GetLiveNessBoxModel(int _id)

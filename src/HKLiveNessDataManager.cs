@@ -30,6 +30,10 @@ public class HKLiveNessDataManager : HKSingletonMonoBehaviour<HKLiveNessDataMana
         {
             datas[m.id] = m;
         }
+        if (_loadFinishEvent != null)
+        {
+            _loadFinishEvent();
+        }
     }
 
     public LiveNessModel GetLiveNessModelById(int _id)

@@ -30,6 +30,10 @@ public class HKModelDescModelManager : HKSingletonMonoBehaviour<HKModelDescModel
         {
             datas[m.id] = m;
         }
+        if (_loadFinishEvent != null)
+        {
+            _loadFinishEvent();
+        }
     }
 
     /// <summary>

@@ -39,6 +39,10 @@ public class HKPowerConfigModelDataManager : HKSingletonMonoBehaviour<HKPowerCon
         {
             datas[m.id] = m;
         }
+        if (_loadFinishEvent != null)
+        {
+            _loadFinishEvent();
+        }
     }
 
     public TablePowerConfigModel GeTablePowerConfigModel(int _id)

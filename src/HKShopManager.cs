@@ -35,6 +35,10 @@ public class HKShopManager : HKSingletonMonoBehaviour<HKShopManager>
             return;
         }
         datas.AddRange(t.Datas);
+        if (_loadFinishEvent != null)
+        {
+            _loadFinishEvent();
+        }
     }
 
     /// <summary>

@@ -27,6 +27,10 @@ public class HKSigninManager : HKSingletonMonoBehaviour<HKSigninManager>
             return;
         }
         datas.AddRange(t.Datas);
+        if (_loadFinishEvent != null)
+        {
+            _loadFinishEvent();
+        }
     }
 
     private List<Table_SignInModel> All()

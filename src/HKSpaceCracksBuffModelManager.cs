@@ -46,6 +46,8 @@ public class HKSpaceCracksBuffModelManager : HKSingletonMonoBehaviour<HKSpaceCra
             // ids or loading stops partway.
             spaceCracksBuffModes.Add(model.buff_id, model);
         }
+        if (_loadFinishEvent != null)
+            _loadFinishEvent();
     }
 
     /// <summary>

@@ -44,6 +44,8 @@ public class HKSpaceCracksModelManager : HKSingletonMonoBehaviour<HKSpaceCracksM
             // the load.
             spaceCracksModes.Add(model.difficulty, model);
         }
+        if (_loadFinishEvent != null)
+            _loadFinishEvent();
     }
 
     /// <summary>

@@ -39,6 +39,8 @@ public class HKSpaceCracksTimeRewardManager : HKSingletonMonoBehaviour<HKSpaceCr
             // A duplicate id throws here and leaves the remaining rows unloaded.
             datas.Add(model.id, model);
         }
+        if (_loadFinishEvent != null)
+            _loadFinishEvent();
     }
 
     /// <summary>

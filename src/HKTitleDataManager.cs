@@ -30,6 +30,10 @@ public class HKTitleDataManager : HKSingletonMonoBehaviour<HKTitleDataManager>
         {
             datas[m.id] = m;
         }
+        if (_loadFinishEvent != null)
+        {
+            _loadFinishEvent();
+        }
     }
 
     public TitleModel GetTitleModelById(int _id)

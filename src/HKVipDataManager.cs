@@ -54,6 +54,10 @@ public class HKVipDataManager : HKSingletonMonoBehaviour<HKVipDataManager>
         {
             datas[m.vip_level] = m;
         }
+        if (_loadFinishEvent != null)
+        {
+            _loadFinishEvent();
+        }
     }
 
     /// <summary>
