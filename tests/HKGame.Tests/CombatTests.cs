@@ -63,6 +63,22 @@ public class CombatTests : ConnectedTest
 	}
 
 	[Fact]
+	public void AnHpBarHiddenUnderAModelWindowComesBackWhenTheWindowCloses()
+	{
+		MonsterEntersView(9001, 3f);
+		GameObject back = EngineHost.FindByPath("UIRoot/HUD/Goblin/Foregback");
+		EngineHost.Frames(15);
+		Assert.True(back.activeSelf);
+
+		HKUIManager.GetInstance().OpenWindow(HKUIDefine.WindowType.RankingListWindow, false);
+		EngineHost.Frames(2);
+		Assert.False(back.activeSelf);
+		HKUIManager.GetInstance().CloseWindow(HKUIDefine.WindowType.RankingListWindow);
+		EngineHost.Frames(2);
+		Assert.True(back.activeSelf);
+	}
+
+	[Fact]
 	public void ATouchOnAMonsterAttacksItAndAKillingHitLeavesItDead()
 	{
 		MonsterEntersView(9001, 3f);

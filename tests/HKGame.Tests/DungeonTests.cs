@@ -86,7 +86,7 @@ public class DungeonTests : ConnectedTest
 	}
 
 	// Adventure's Mello Chamber entry, the entry reply, the enter button and the map of room 1 (8 nodes, next roll 3, price 20).
-	void EnterChamber()
+	void EnterChamber(string rewards = "2001|1")
 	{
 		JingJiChangWindow adventure = HKUIManager.GetInstance().OpenWindow<JingJiChangWindow>(HKUIDefine.WindowType.JingJiChangWindow, false);
 		adventure.ShowGroup(JingJiChangWindow.GroupStyle.Pve, "Adventure");
@@ -97,7 +97,7 @@ public class DungeonTests : ConnectedTest
 
 		Assert.True(EngineHost.Click("UIRoot/CommonUI/HKQueromitCityWindow/EnterBtn"));
 		Assert.Equal(101602, server.Receive().code);
-		server.Send(-101602, (byte)1, (byte)0, (byte)3, (short)20, "1|2|3|4|5|6|2|6", (byte)1, 500, 100, "2001|1", (short)0);
+		server.Send(-101602, (byte)1, (byte)0, (byte)3, (short)20, "1|2|3|4|5|6|2|6", (byte)1, 500, 100, rewards, (short)0);
 		Assert.True(FramesUntil(() => Label(Chamber + "roomLabel") == "Room 1  Step 0/8"));
 	}
 
@@ -126,6 +126,13 @@ public class DungeonTests : ConnectedTest
 		Assert.True(FramesUntil(() => Label(Chamber + "roomLabel") == "Room 2  Step 0/8"));
 		Assert.Equal("stage cleared BUFF 5001", Label(Chamber + "passLabel"));
 		Assert.Single(HKGuanQiaPlay.GetTrap(4));
+	}
+
+	[Fact]
+	public void ARoomRewardWithCoinsOnlyStillOpensTheChamber()
+	{
+		EnterChamber("");
+		Assert.Empty(QueRomitManager.GetInstance().Map.Rewards[1].Items);
 	}
 
 	[Fact]

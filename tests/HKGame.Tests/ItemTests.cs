@@ -31,15 +31,15 @@ public class ItemTests : ConnectedTest
 		return f.ToArray();
 	}
 
-	// The bag (two Dragon Eyes at 101), then the iron set worn at 1..worn (the sword with one open gem slot).
-	void SendItems(int worn = 8)
+	// The bag (two Dragon Eyes at 101), then the iron set worn at 1..worn (the sword with swordSlots open gem slots).
+	void SendItems(int worn = 8, int swordSlots = 1)
 	{
 		var bag = new List<object> { (short)1 };
 		bag.AddRange(Item(3001, 2, 101));
 		server.Send(-100501, bag.ToArray());
 		var body = new List<object> { (short)worn };
 		for (int i = 1; i <= worn; i++)
-			body.AddRange(i == 1 ? Item(2001, 1, 1, 0) : Item(2000 + i, 1, (short)i));
+			body.AddRange(i == 1 ? Item(2001, 1, 1, new int[swordSlots]) : Item(2000 + i, 1, (short)i));
 		server.Send(-100500, body.ToArray());
 		Assert.True(FramesUntil(() => At(worn) != null));
 	}
@@ -58,9 +58,9 @@ public class ItemTests : ConnectedTest
 	}
 
 	// The Iron Sword chosen in the forge's inlay page.
-	void OpenInlayOnTheSword()
+	void OpenInlayOnTheSword(int swordSlots = 1)
 	{
-		SendItems();
+		SendItems(8, swordSlots);
 		HKUIManager.GetInstance().OpenWindow(HKUIDefine.WindowType.ForgeWindow);
 		Assert.True(Click("UIRoot/CommonUI/HKForgeWindow/mainUI/inlayBtn"));
 		Assert.True(Click(Inlay + "equipItem"));
@@ -212,6 +212,21 @@ public class ItemTests : ConnectedTest
 		server.Send(-100508, Item(2001, 1, 1, 0));
 		Assert.True(FramesUntil(() => Label(Tips) == "[02a90a]Iron Sword[-]   [ba976a]ATK[-][00e7a3] -15[-]"));
 		Assert.Equal(new[] { 0 }, At(1).StoneIds);
+	}
+
+	[Fact]
+	public void AutoInlaySendsTheNextSlotOnlyOnceTheSwordHasComeBack()
+	{
+		OpenInlayOnTheSword(2);
+		Assert.True(Click(Inlay + "autoInlayBtn"));
+		Assert.Equal(new byte[] { 0, 1, 0, 0, 101 }, Request(100508));
+		server.Send(-100505, (short)101, (short)1);
+		EngineHost.Frames(20);
+		Assert.False(server.HasRequest);
+
+		server.Send(-100508, Item(2001, 1, 1, 3001, 0));
+		Assert.True(FramesUntil(() => Label(Tips) == "Gem Mounting success"));
+		Assert.Equal(new byte[] { 0, 1, 1, 0, 101 }, Request(100508));
 	}
 
 	[Fact]

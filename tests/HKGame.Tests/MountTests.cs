@@ -126,6 +126,18 @@ public class MountTests : ConnectedTest
 	}
 
 	[Fact]
+	public void AnUpgradeBeforeTheMountLevelArrivedPointsToFeedToo()
+	{
+		HKEventSystem.getInstance().broadcastEvent(1019, (int)HKModuleDefine.moduleType.Mount);
+		Assert.True(FramesUntil(() => Label(Win + "detail/labelLevel") != null));
+
+		Click(Win + "detail/btnUpGrade");
+
+		Assert.True(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.ItemFromWindow));
+		Assert.False(server.HasRequest);
+	}
+
+	[Fact]
 	public void AnUnownedMountIsComposedAndArrivesAtStageOne()
 	{
 		OpenMountWindow(2, 2, 1);

@@ -184,6 +184,36 @@ public class RechargeTests : ConnectedTest
 	}
 
 	[Fact]
+	public void AnActivityWithATimeLimitShowsItsCountdownAtOnce()
+	{
+		server.Send(-103301, (short)1, (byte)2, 5, "Level Rush", 1, "", true);
+		Assert.True(FramesUntil(() => HKActivityDataManager.GetInstance().getActivityListByType(2).Count == 1));
+		HKActivityWindow.winStyle = 2;
+		HKActivityWindow win = HKUIManager.GetInstance().OpenWindow<HKActivityWindow>(HKUIDefine.WindowType.ActivityWindow);
+		Assert.Equal(103303, server.Receive().code);
+
+		server.Send(-103303, (short)1, 501, 5, 2, 2, "Reach level 5", "Level up", "This month", "", 5, 5, false, 0, 0,
+			(short)1, -1, (short)1, 4001, 2, 0, 7200L);
+		Assert.True(FramesUntil(() => win.cacheItemList.Count == 1));
+		Assert.Equal("2Hour", win.timeLabel.text);
+		Assert.True(win.timeLabel.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void ACountdownTimesOutOnceWhenItPassesZeroAndStops()
+	{
+		GameObject go = new GameObject("timeLabel");
+		HKSimpleTimer timer = go.AddComponent<HKSimpleTimer>();
+		timer.label = go.AddComponent<UILabel>();
+		int timeOuts = 0;
+		timer.onTimeOut = _ => timeOuts++;
+		timer.Begin(1.0, true, 0d);
+		EngineHost.Frames(90);
+		Assert.Equal(1, timeOuts);
+		Assert.False(timer.enabled);
+	}
+
+	[Fact]
 	public void TheCarnivalWindowTakesTodaysDoneTaskButRefusesALaterDays()
 	{
 		const string Carnival = "UIRoot/CommonUI/HKCarnivalWindow/";

@@ -55,6 +55,18 @@ public class StartTests : EngineTest
 	}
 
 	[Fact]
+	public void AnEmptyServerListClosesTheWaitingWindowOfTheServerChoice()
+	{
+		web.Files["ServerList.json"] = Encoding.UTF8.GetBytes("[]");
+		HKUIManager.GetInstance().OpenWindow(HKUIDefine.WindowType.Login);
+		EngineHost.Frames(5);
+		Assert.True(EngineHost.Click(Login + "loginServerWindow/SelectServerBtn"));
+		GameObject waiting = EngineHost.FindByPath("UIRoot/CommonUI/WaittingWindow");
+		Assert.True(waiting.activeSelf);
+		Assert.True(FramesUntil(() => !waiting.activeSelf));
+	}
+
+	[Fact]
 	public void AnEmptyAccountIsTurnedAwayWithTheCodesMessage()
 	{
 		OpenLogin();
@@ -73,6 +85,8 @@ public class StartTests : EngineTest
 		server.Send(-100003, (short)2, 7, "Ann", (byte)1, (short)12, 900, 50L, 100L, 8, "Bob", (byte)2, (short)3, 100, 0L, 100L);
 		Assert.True(FramesUntil(() => HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.SelectRole)));
 		Assert.Equal("Bob", Label("UIRoot/CommonUI/HKUISelectRoleWindow/Roles/Role1/showHeroObj/labelName"));
+		// Ann's 50 of 100 experience fills the bar from 0.34 halfway to 0.9.
+		Assert.Equal(0.62f, EngineHost.FindByPath("UIRoot/CommonUI/HKUISelectRoleWindow/Roles/Role0").GetComponent<HKUISelectRoleItem>().spriteExp.fillAmount, 3);
 		EngineHost.Frame();
 
 		EngineHost.Click("UIRoot/CommonUI/HKUISelectRoleWindow/Roles/Role1/showHeroObj/spriteHero");
