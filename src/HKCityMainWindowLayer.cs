@@ -33,7 +33,7 @@ public class HKCityMainWindowLayer : HKUIWindowBase
             // 按钮打开: 回到上次看的章节, 没有则最新解锁的章节(关闭时记下)
             HKApplicationDefine.OpenWorldMapByButton = true;
             HKApplicationDefine.CurrentChapterId = HKApplicationDefine.LastTimeChapterId > 0 ? HKApplicationDefine.LastTimeChapterId : HKChapterDataManager.GetInstance().NewestUnlockDefaultChapterId();
-            HKEventSystem.getInstance().broadcastEvent(1019, HKModuleDefine.moduleType.worldMap);
+            HKEventSystem.getInstance().broadcastEvent(HKRoleEvent.OPEN_MODUGLE, HKModuleDefine.moduleType.worldMap);
         };
     }
 

@@ -116,12 +116,12 @@ public partial class HKEventSystem
                 _chapterWindowManager.SelectDifficulty(_isHard);
                 // 打开
                 HKTaskManager.GetInstance().m_openLayerOfQuick = true;
-                HKEventSystem.getInstance().broadcastEvent(1019, HKModuleDefine.moduleType.worldMap);
+                HKEventSystem.getInstance().broadcastEvent(HKRoleEvent.OPEN_MODUGLE, HKModuleDefine.moduleType.worldMap);
                 // The instance event is sent half a second after the world map open broadcast. The
                 // lambda captures tempInstanceId, so the timer always sends the id of this call.
                 vp_Timer.In(0.5f, delegate ()
                 {
-                    HKEventSystem.getInstance().broadcastEvent(1028, tempInstanceId);
+                    HKEventSystem.getInstance().broadcastEvent(HKRoleEvent.ENTER_INSTANCE, tempInstanceId);
                 }, null);
             }
 
@@ -169,7 +169,7 @@ public partial class HKEventSystem
                 GameObject _windowObject2 = HKUIManager.GetInstance().GetWindow(HKUIDefine.WindowType.WorldMap, true);
                 HKChapterWindowManager _chapterWindowManager2 = _windowObject2.GetComponent<HKWorldWindowManager>().m_chapterWindowManager;
                 _chapterWindowManager2.SelectDifficulty(_isHard2);
-                HKEventSystem.getInstance().broadcastEvent(1019, HKModuleDefine.moduleType.worldMap);
+                HKEventSystem.getInstance().broadcastEvent(HKRoleEvent.OPEN_MODUGLE, HKModuleDefine.moduleType.worldMap);
                 break;
             case HKTaskDefine.HKTargetType.Pass_Chapter:
                 string[] _array3 = _currentTask.m_taskJsonData.target_conditions.Split('|');// 0是当前的难度
@@ -191,7 +191,7 @@ public partial class HKEventSystem
                 GameObject _windowObject3 = HKUIManager.GetInstance().GetWindow(HKUIDefine.WindowType.WorldMap, true);
                 HKChapterWindowManager _chapterWindowManager3 = _windowObject3.GetComponent<HKWorldWindowManager>().m_chapterWindowManager;
                 _chapterWindowManager3.SelectDifficulty(_isHard3);
-                HKEventSystem.getInstance().broadcastEvent(1019, HKModuleDefine.moduleType.worldMap);
+                HKEventSystem.getInstance().broadcastEvent(HKRoleEvent.OPEN_MODUGLE, HKModuleDefine.moduleType.worldMap);
                 break;
         }
     }
@@ -222,10 +222,10 @@ public partial class HKEventSystem
         bool _isHard = instanceData.difficulty == 2 ? true : false;
         _chapterWindowManager.SelectDifficulty(_isHard);
         // 打开
-        HKEventSystem.getInstance().broadcastEvent(1019, HKModuleDefine.moduleType.worldMap);
+        HKEventSystem.getInstance().broadcastEvent(HKRoleEvent.OPEN_MODUGLE, HKModuleDefine.moduleType.worldMap);
         vp_Timer.In(0.5f, delegate ()
         {
-            HKEventSystem.getInstance().broadcastEvent(1028, tempInstanceId);
+            HKEventSystem.getInstance().broadcastEvent(HKRoleEvent.ENTER_INSTANCE, tempInstanceId);
         }, null);
     }
 

@@ -163,7 +163,7 @@ public partial class HKEventSystem {
         }
         else
         {
-            getInstance().broadcastEvent((int)HKRoleEvent.OPEN_ALIPAY_CHARGE_LAYER, 1);
+            getInstance().broadcastEvent(HKRoleEvent.OPEN_ALIPAY_CHARGE_LAYER, 1);
 
         }
     }
@@ -325,10 +325,10 @@ public partial class HKEventSystem {
             chapterManager.SelectDifficulty(isDifficulty);
 
             HKSingletonMonoBehaviour<HKTaskManager>.GetInstance().m_openLayerOfQuick = true;
-            getInstance().broadcastEvent((int)HKRoleEvent.OPEN_MODUGLE, HKModuleDefine.moduleType.worldMap);
+            getInstance().broadcastEvent(HKRoleEvent.OPEN_MODUGLE, HKModuleDefine.moduleType.worldMap);
             vp_Timer.In(0.5f, () =>
             {
-                getInstance().broadcastEvent((int)HKRoleEvent.ENTER_INSTANCE, tempInstanceId);
+                getInstance().broadcastEvent(HKRoleEvent.ENTER_INSTANCE, tempInstanceId);
             });
         }
         else
@@ -361,10 +361,10 @@ public partial class HKEventSystem {
             chapterManager.SelectDifficulty(isDifficulty);
 
             HKSingletonMonoBehaviour<HKTaskManager>.GetInstance().m_openLayerOfQuick = true;
-            getInstance().broadcastEvent((int)HKRoleEvent.OPEN_MODUGLE, HKModuleDefine.moduleType.worldMap);
+            getInstance().broadcastEvent(HKRoleEvent.OPEN_MODUGLE, HKModuleDefine.moduleType.worldMap);
             vp_Timer.In(0.5f, () =>
             {
-                getInstance().broadcastEvent((int)HKRoleEvent.ENTER_INSTANCE, tempInstanceId);
+                getInstance().broadcastEvent(HKRoleEvent.ENTER_INSTANCE, tempInstanceId);
             });
         }
     }

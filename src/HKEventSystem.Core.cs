@@ -179,7 +179,7 @@ public partial class HKEventSystem
         on(HKEvent.ON_OPEN_MERCENMAIN_RIGHTVIEW, o => HKSingletonMonoBehaviour<HKUIManager>.GetInstance().GetWindow(HKUIDefine.WindowType.MercenWindow, false).GetComponent<HKMercenWindowManager>().detailInfo.ShowMercenHunDetail((MercenHunItemModel)o));   // 1206 选中的魂
         // 世界boss / 公会 / 组队
         on(1117, ChangeGuildTeam3dModel);
-        on(1125, CloseTeamListWindow);          // = HKClientEvent.refreshRiftListNum
+        on(HKClientEvent.refreshRiftListNum, CloseTeamListWindow);
         on(HKClientEvent.refreshTeamDefenseNum, showTeamListWindow);
         on(1160, ShowTuiJianElementLayerByWorldBoss);
         on((int)EventTypeDefine.EVENTTYPE.ENTERBUTTONSTATE, ShowOrHideWorldBossModel);   // 1162

@@ -24,7 +24,7 @@ public class HKInstanceItem : MonoBehaviour
             HKSingletonMonoBehaviour<HKMsgTipsTools>.GetInstance().sendRoleMsg(HKI18NDefine.Instance_Lock, false);
             return;
         }
-        HKEventSystem.getInstance().broadcastEvent(1028, m_instanceID);
+        HKEventSystem.getInstance().broadcastEvent(HKRoleEvent.ENTER_INSTANCE, m_instanceID);
     }
 
     public void Refresh()

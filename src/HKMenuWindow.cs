@@ -368,7 +368,7 @@ public class HKMenuWindow : HKUIWindowBase,HKGuideCommpant
 		{
 			// An open module is broadcast as event 1019 with its type. A locked one is passed to
 			// IsOpen with true, and that result is not used here.
-			HKEventSystem.getInstance().broadcastEvent(1019,_menuBtn.moduleType);
+			HKEventSystem.getInstance().broadcastEvent(HKRoleEvent.OPEN_MODUGLE,_menuBtn.moduleType);
 		}
 		else
 		{

@@ -191,7 +191,7 @@ public class HKMercenWindowManager : HKUIWindowBase, HKGuideCommpant
         else
         {
             HKSingletonMonoBehaviour<HKMenuButtonTipsManager>.GetInstance().RemoveTipsByType(HKModuleDefine.moduleType.Mercen, "New mercenary added");
-            HKEventSystem.getInstance().broadcastEvent(1070, 1, 1);
+            HKEventSystem.getInstance().broadcastEvent(HKUICommandDefine.COMMAND_SEND_MERCENLIST_GROW, 1, 1);
         }
     }
 

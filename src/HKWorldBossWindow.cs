@@ -503,7 +503,7 @@ public class HKWorldBossWindow : HKUIWindowBase, HKGuideCommpant
         {
             return;
         }
-        HKEventSystem.getInstance().broadcastEvent(1125, null);
+        HKEventSystem.getInstance().broadcastEvent(HKClientEvent.refreshRiftListNum, null);
         OnUpdateInfo();
     }
 
@@ -567,7 +567,7 @@ public class HKWorldBossWindow : HKUIWindowBase, HKGuideCommpant
 
     public override void OnClose()
     {
-        HKEventSystem.getInstance().broadcastEvent(1125, null);
+        HKEventSystem.getInstance().broadcastEvent(HKClientEvent.refreshRiftListNum, null);
         bool _bool = HKSingletonMonoBehaviour<HKUIManager>.GetInstance().CloseWindow(HKUIDefine.WindowType.Role3DModelWindow, true);
         base.OnClose();
         // The boss name and element are hidden until OnUpdateInfo fills them again, so stale

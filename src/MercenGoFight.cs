@@ -200,7 +200,7 @@ public class MercenGoFight : MonoBehaviour
         currItem = item;
         if (ChangeItem()) return;
         //显示出战佣兵列表
-        HKEventSystem.getInstance().broadcastEvent(1070, 3, 1);
+        HKEventSystem.getInstance().broadcastEvent(HKUICommandDefine.COMMAND_SEND_MERCENLIST_GROW, 3, 1);
         Set3DActive(false);
     }
 

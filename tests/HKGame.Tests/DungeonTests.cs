@@ -22,7 +22,7 @@ public class DungeonTests : ConnectedTest
 		server.Send(-101237, 3001, (byte)0, (byte)1, (short)0, (short)0, 120);
 		server.Send(-101237, 11, (byte)1, (byte)2, (short)0, (short)1, 80);
 		Assert.True(FramesUntil(() => HKDungeonNetData.GetInstance().m_dungeonDataMyself.m_HKDungeonModelData.m_modelList.Count == 2));
-		HKEventSystem.getInstance().broadcastEvent(1019, (int)HKModuleDefine.moduleType.Dungeon);
+		HKEventSystem.getInstance().broadcastEvent(HKRoleEvent.OPEN_MODUGLE, (int)HKModuleDefine.moduleType.Dungeon);
 		Assert.Equal(100007, server.Receive().code);
 	}
 

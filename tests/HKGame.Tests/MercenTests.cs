@@ -39,7 +39,7 @@ public class MercenTests : ConnectedTest
 	void OpenMercenWindow()
 	{
 		SendRoster();
-		HKEventSystem.getInstance().broadcastEvent(1019, (int)HKModuleDefine.moduleType.Mercen);
+		HKEventSystem.getInstance().broadcastEvent(HKRoleEvent.OPEN_MODUGLE, (int)HKModuleDefine.moduleType.Mercen);
 		Assert.True(FramesUntil(() => Label(Win + "detailInfo/m_mercenInfoObject/m_nameLabel") != null));
 	}
 
@@ -95,7 +95,7 @@ public class MercenTests : ConnectedTest
 	[Fact]
 	public void WithoutMercenariesTheMenuAsksToRecruit()
 	{
-		HKEventSystem.getInstance().broadcastEvent(1019, (int)HKModuleDefine.moduleType.Mercen);
+		HKEventSystem.getInstance().broadcastEvent(HKRoleEvent.OPEN_MODUGLE, (int)HKModuleDefine.moduleType.Mercen);
 
 		Assert.Equal("You don't have any mercenary, please recruit mercenary", Label("UIRoot/CommonUI/MsgTips"));
 		Assert.Null(EngineHost.FindByPath(Win));

@@ -24,7 +24,7 @@ public class MountTests : ConnectedTest
 		server.Send(-104502, fields.ToArray());
 		server.Send(-104601, 1, 9951, 25);
 		Assert.True(FramesUntil(() => Mounts.mountChips.Count == 1));
-		HKEventSystem.getInstance().broadcastEvent(1019, (int)HKModuleDefine.moduleType.Mount);
+		HKEventSystem.getInstance().broadcastEvent(HKRoleEvent.OPEN_MODUGLE, (int)HKModuleDefine.moduleType.Mount);
 		Assert.True(FramesUntil(() => Label(Win + "detail/labelLevel") != null));
 	}
 
@@ -128,7 +128,7 @@ public class MountTests : ConnectedTest
 	[Fact]
 	public void AnUpgradeBeforeTheMountLevelArrivedPointsToFeedToo()
 	{
-		HKEventSystem.getInstance().broadcastEvent(1019, (int)HKModuleDefine.moduleType.Mount);
+		HKEventSystem.getInstance().broadcastEvent(HKRoleEvent.OPEN_MODUGLE, (int)HKModuleDefine.moduleType.Mount);
 		Assert.True(FramesUntil(() => Label(Win + "detail/labelLevel") != null));
 
 		Click(Win + "detail/btnUpGrade");

@@ -221,7 +221,7 @@ public class RechargeTests : ConnectedTest
 		server.Send(-100822, 3101, 1, false);   // day 1: done, reward not taken
 		server.Send(-100822, 3201, 1, false);   // day 2
 		Assert.True(FramesUntil(() => HKTaskDailyDataManager.GetInstance().m_taskDailys.Count == 2));
-		HKEventSystem.getInstance().broadcastEvent(1019, HKModuleDefine.moduleType.Carnival);
+		HKEventSystem.getInstance().broadcastEvent(HKRoleEvent.OPEN_MODUGLE, HKModuleDefine.moduleType.Carnival);
 		Assert.Equal("[c7e8ef]Log in on day 1", Label(Carnival + "itemGrid/item0/nameLabel"));
 
 		Assert.True(EngineHost.Click(Carnival + "itemGrid/item0/getBtn"));
