@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 44-46: HP bars and the damage meter, combat entities and their rules, titles and the arena ranking.</summary>
+/// <summary>HP bars and the damage meter, combat entities and their rules, titles and the arena ranking.</summary>
 public class CombatTests : ConnectedTest
 {
 	const string Meter = "UIRoot/CommonUI/HKDamDebugWindow/Windows1/";

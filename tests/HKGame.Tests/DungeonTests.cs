@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 17-18: the shadow dungeon's replies and window, the Que-Romit dice chamber.</summary>
+/// <summary>The shadow dungeon's replies and window, the Que-Romit dice chamber.</summary>
 public class DungeonTests : ConnectedTest
 {
 	const string Dungeon = "UIRoot/CommonUI/HKDungeonWindowManager/";

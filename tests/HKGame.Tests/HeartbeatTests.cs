@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 5: the heartbeat, the ping it measures and what a lost connection does.</summary>
+/// <summary>The heartbeat, the ping it measures and what a lost connection does.</summary>
 public class HeartbeatTests : ConnectedTest
 {
 	public HeartbeatTests()

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 33-37: equipment collection, mail, item information/sources/bag updates, gem inlay, currency bar.</summary>
+/// <summary>Equipment collection, mail, item information/sources/bag updates, gem inlay, currency bar.</summary>
 public class ItemTests : ConnectedTest
 {
 	const string Gather = "UIRoot/CommonUI/HKGatherEquipWindow/";
@@ -76,7 +76,7 @@ public class ItemTests : ConnectedTest
 		Assert.True(Click("UIRoot/CityUI/HKHeroInfoWindow/treaSure/SP/addIcon"));
 	}
 
-	// ---- job 33: equipment collection ----
+	// ---- equipment collection ----
 
 	[Fact]
 	public void ClaimingAFullSetSendsItsIdAndTheReplyMarksItCompleted()
@@ -125,7 +125,7 @@ public class ItemTests : ConnectedTest
 		Assert.False(server.HasRequest);
 	}
 
-	// ---- job 34: mail ----
+	// ---- mail ----
 
 	[Fact]
 	public void AMailShowsItsAttachmentsAndTakingThemReadsTheMail()
@@ -146,7 +146,7 @@ public class ItemTests : ConnectedTest
 		Assert.Equal("Received", Label(Mail + "mail0/m_rewardLabel"));
 	}
 
-	// ---- job 35: item information, sources, bag updates ----
+	// ---- item information, sources, bag updates ----
 
 	[Fact]
 	public void AnAttachedItemOpensItsInformation()
@@ -189,7 +189,7 @@ public class ItemTests : ConnectedTest
 		Assert.False(EngineHost.FindByPath(Bag + "grid/102").activeSelf);
 	}
 
-	// ---- job 36: gem inlay ----
+	// ---- gem inlay ----
 
 	[Fact]
 	public void AGemIsInlaidIntoTheOpenSlotAndRemovedAgain()
@@ -255,7 +255,7 @@ public class ItemTests : ConnectedTest
 		Assert.Equal(3, HKForgeDataManager.GetInstance().Inlay_Type);
 	}
 
-	// ---- job 37: currency bar, stamina purchase ----
+	// ---- currency bar, stamina purchase ----
 
 	[Fact]
 	public void TheStaminaPlusShowsThePriceAndConfirmingBuysEnergy()

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 8-11 and 38-41: the main city's menu, NPC dialogue, quests, guide, deity, stronger guide, world map and level-up.</summary>
+/// <summary>The main city's menu, NPC dialogue, quests, guide, deity, stronger guide, world map and level-up.</summary>
 public class MainCityTests : ConnectedTest
 {
 	const string Menu = "UIRoot/CityUI/HKMenuWindow/";
@@ -28,14 +28,14 @@ public class MainCityTests : ConnectedTest
 	static int ReadInt(byte[] b, int at) => (b[at] << 24) | (b[at + 1] << 16) | (b[at + 2] << 8) | b[at + 3];
 
 	[Fact]
-	public void Job8_AMenuButtonOpensItsModuleWindow()
+	public void AMenuButtonOpensItsModuleWindow()
 	{
 		EngineHost.Click(Menu + "skillBtn");
 		Assert.True(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.SkillWindow));
 	}
 
 	[Fact]
-	public void Job8_TheMercenaryModuleWithNoMercenaryIsTurnedAwayWithTheCodesMessage()
+	public void TheMercenaryModuleWithNoMercenaryIsTurnedAwayWithTheCodesMessage()
 	{
 		EngineHost.Click(Menu + "mercenBtn");
 		EngineHost.Frame();
@@ -44,7 +44,7 @@ public class MainCityTests : ConnectedTest
 	}
 
 	[Fact]
-	public void Job8_ALockedModuleOpensOnlyOnceTheServerOpensIt()
+	public void ALockedModuleOpensOnlyOnceTheServerOpensIt()
 	{
 		// The arena is in the module-open table, so it starts locked; -100607 opens it.
 		EngineHost.Click(Menu + "jingJiChangBtn");
@@ -56,7 +56,7 @@ public class MainCityTests : ConnectedTest
 	}
 
 	[Fact]
-	public void Job9_TappingAnNpcWalksToItAndItsQuestButtonTurnsTheDialogueToTheQuest()
+	public void TappingAnNpcWalksToItAndItsQuestButtonTurnsTheDialogueToTheQuest()
 	{
 		EngineHost.Click("NPC_Blacksmith(Clone)");
 		Assert.True(FramesUntil(() => HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.NpcDialogueWindow)));
@@ -71,7 +71,7 @@ public class MainCityTests : ConnectedTest
 	}
 
 	[Fact]
-	public void Job9_AnNpcWithNoQuestHasOnlyItsJobButtonsAndTheArenaShopJobOpensTheShop()
+	public void AnNpcWithNoQuestHasOnlyItsJobButtonsAndTheArenaShopJobOpensTheShop()
 	{
 		// -100802: quest 1001 is finished, so the Blacksmith has no quest left.
 		server.Send(-100802, 1001, (byte)3, 5, true);
@@ -88,7 +88,7 @@ public class MainCityTests : ConnectedTest
 	}
 
 	[Fact]
-	public void Job10_TheQuestRepliesFillTheProgressWindowAndAStateChangeUpdatesIt()
+	public void TheQuestRepliesFillTheProgressWindowAndAStateChangeUpdatesIt()
 	{
 		Assert.Equal("[C7E8EF]The Blacksmith's Request[-]", Label(Progress + "m_taskName"));
 		Assert.Equal("[7eadb8]Defeat goblins(0/5)[-]", Label(Progress + "m_targetLabel"));
@@ -99,7 +99,7 @@ public class MainCityTests : ConnectedTest
 	}
 
 	[Fact]
-	public void Job10_TheTargetWindowShowsTheTargetAndItsButtonAsksForTheReward()
+	public void TheTargetWindowShowsTheTargetAndItsButtonAsksForTheReward()
 	{
 		server.Send(-100851, true, true, "Reach Grade 5", true, 5, 5, (short)0);
 		Assert.True(FramesUntil(() => HKTaskTargetDataManager.GetInstance().m_canGetReward));
@@ -113,7 +113,7 @@ public class MainCityTests : ConnectedTest
 	}
 
 	[Fact]
-	public void Job10_QuickTaskWalksToTheQuestsNpcAndOpensItsQuestDialogue()
+	public void QuickTaskWalksToTheQuestsNpcAndOpensItsQuestDialogue()
 	{
 		EngineHost.Click(Progress + "m_backGroundSprite");
 		Assert.True(FramesUntil(() => HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.NpcDialogueWindow)));
@@ -122,7 +122,7 @@ public class MainCityTests : ConnectedTest
 	}
 
 	[Fact]
-	public void Job10_QuickTaskToTheNpcOfAQuestReadyToHandInOpensItsQuestDialogue()
+	public void QuickTaskToTheNpcOfAQuestReadyToHandInOpensItsQuestDialogue()
 	{
 		server.Send(-100802, 1001, (byte)2, 5, false);
 		EngineHost.Frames(5);
@@ -132,7 +132,7 @@ public class MainCityTests : ConnectedTest
 	}
 
 	[Fact]
-	public void Job10_TheAwardWindowsOkHandsTheQuestInAndAfterTheReplyTheWindowStaysShut()
+	public void TheAwardWindowsOkHandsTheQuestInAndAfterTheReplyTheWindowStaysShut()
 	{
 		server.Send(-100802, 1001, (byte)2, 5, false);
 		Assert.True(FramesUntil(() => HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.TaskAwardWindow)));
@@ -147,7 +147,7 @@ public class MainCityTests : ConnectedTest
 	}
 
 	[Fact]
-	public void Job11_AGuideStepInTheFinishListMarksItsGuideFinishedAndOthersDoNot()
+	public void AGuideStepInTheFinishListMarksItsGuideFinishedAndOthersDoNot()
 	{
 		// Guide 5 step 1 is not in the list (it would send guide 0); guide 4 step 4 is, and maps to novice task 301.
 		HKGuideMainCityHelper.GetInstance().SendFinishGuide(new HKGuideBaseModel { id = 5, subseq_index = 1 });
@@ -158,7 +158,7 @@ public class MainCityTests : ConnectedTest
 	const string GuideBar = "UIRoot/CityUI/HKCityMainWindowLayer/m_quickTaskOfGuideObject";
 
 	[Fact]
-	public void Job11_TheCityGuideBarRunsTheGuideStepByStepAndItsLastStepTellsTheServer()
+	public void TheCityGuideBarRunsTheGuideStepByStepAndItsLastStepTellsTheServer()
 	{
 		server.Send(-100831, (short)1, 301, (byte)1);
 		Assert.True(FramesUntil(() => EngineHost.FindByPath(GuideBar)?.activeSelf == true));
@@ -172,7 +172,7 @@ public class MainCityTests : ConnectedTest
 	}
 
 	[Fact]
-	public void Job11_AGuideTaskWithItsRewardWaitingOpensTheGuideListWhoseRowTakesTheReward()
+	public void AGuideTaskWithItsRewardWaitingOpensTheGuideListWhoseRowTakesTheReward()
 	{
 		server.Send(-100831, (short)1, 301, (byte)2);
 		Assert.True(FramesUntil(() => EngineHost.FindByPath(GuideBar)?.activeSelf == true));
@@ -185,7 +185,7 @@ public class MainCityTests : ConnectedTest
 	}
 
 	[Fact]
-	public void Job38_TheDeityModuleIsTurnedAwayWhileNoColumnIsUnlocked()
+	public void TheDeityModuleIsTurnedAwayWhileNoColumnIsUnlocked()
 	{
 		EngineHost.Click(Menu + "shuangShengBtn");
 		EngineHost.Frame();
@@ -194,7 +194,7 @@ public class MainCityTests : ConnectedTest
 	}
 
 	[Fact]
-	public void Job38_AColumnUpdateOpensTheDeityModule()
+	public void AColumnUpdateOpensTheDeityModule()
 	{
 		server.Send(-105007, 1, 0);
 		Assert.True(FramesUntil(() => HKTurnManager.GetInstance().data.UnLockColumn == 1));
@@ -203,7 +203,7 @@ public class MainCityTests : ConnectedTest
 	}
 
 	[Fact]
-	public void Job38_TheDeityWindowShowsTheSelectedColumnsConditionsLineByLine()
+	public void TheDeityWindowShowsTheSelectedColumnsConditionsLineByLine()
 	{
 		// two forms, column 2 with two condition lines; one column unlocked
 		server.Send(-105001, 1, 0, (short)2, 4, 1, false, 5, 1, false, (short)1, 2, "Reach level 20#Clear Chapter 2");
@@ -218,7 +218,7 @@ public class MainCityTests : ConnectedTest
 	}
 
 	[Fact]
-	public void Job38_TheDeityWindowClosedAndReopenedShowsANewlyUnlockedColumnAndItsPopup()
+	public void TheDeityWindowClosedAndReopenedShowsANewlyUnlockedColumnAndItsPopup()
 	{
 		server.Send(-105001, 1, 0, (short)2, 4, 1, false, 5, 1, false, (short)1, 2, "Reach level 20");
 		server.Send(-105007, 1, 0);
@@ -237,7 +237,7 @@ public class MainCityTests : ConnectedTest
 	}
 
 	[Fact]
-	public void Job39_TheStrongerButtonRatesThePowerAndShowsTheFirstMenusDetails()
+	public void TheStrongerButtonRatesThePowerAndShowsTheFirstMenusDetails()
 	{
 		EngineHost.Click("UIRoot/CityUI/HKCityMainWindowLayer/m_moreStrongButton");
 		Assert.True(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.MoreStrong));
@@ -250,7 +250,7 @@ public class MainCityTests : ConnectedTest
 	}
 
 	[Fact]
-	public void Job40_TheWorldMapButtonOpensTheMapAndEnteringAStageSendsItsQuestsConfig()
+	public void TheWorldMapButtonOpensTheMapAndEnteringAStageSendsItsQuestsConfig()
 	{
 		EngineHost.Click("UIRoot/CityUI/HKCityMainWindowLayer/m_worldMapButton");
 		Assert.True(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.WorldMap));
@@ -263,7 +263,7 @@ public class MainCityTests : ConnectedTest
 	}
 
 	[Fact]
-	public void Job40_AStageCostingMoreEnergyThanTheHeroHasOpensTheEnergyPurchaseInstead()
+	public void AStageCostingMoreEnergyThanTheHeroHasOpensTheEnergyPurchaseInstead()
 	{
 		EngineHost.Click("UIRoot/CityUI/HKCityMainWindowLayer/m_worldMapButton");
 		Request(101117);
@@ -275,7 +275,7 @@ public class MainCityTests : ConnectedTest
 	}
 
 	[Fact]
-	public void Job40_TheStageEnterReplyPutsTheHeroInTheStageWithItsRulesAndLeavingReturnsToTheCity()
+	public void TheStageEnterReplyPutsTheHeroInTheStageWithItsRulesAndLeavingReturnsToTheCity()
 	{
 		server.Send(-101101);
 		Assert.True(FramesUntil(() => HKApplicationEvent.IsInSignleInstance()));
@@ -290,7 +290,7 @@ public class MainCityTests : ConnectedTest
 	}
 
 	[Fact]
-	public void Job41_ALevelUpReplyShowsTheLevelUpScreenAndClosingItRestoresTheCity()
+	public void ALevelUpReplyShowsTheLevelUpScreenAndClosingItRestoresTheCity()
 	{
 		server.Send(-100601);
 		Assert.True(FramesUntil(() => HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.PlayerLevelUpgrade)));
@@ -303,7 +303,7 @@ public class MainCityTests : ConnectedTest
 	}
 
 	[Fact]
-	public void Job42_TheSettingsWindowOpenedOverAnEmptiedCityClosesBackIntoTheCity()
+	public void TheSettingsWindowOpenedOverAnEmptiedCityClosesBackIntoTheCity()
 	{
 		const string Setting = "UIRoot/CityUI/HKHeroInfoWindow/treaSure/Setting/addIcon";
 		Assert.True(Click(Setting));

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 12-16: the mercenary roster replies, the mercenary window, recruit results, souls and the battle line-up.</summary>
+/// <summary>The mercenary roster replies, the mercenary window, recruit results, souls and the battle line-up.</summary>
 public class MercenTests : ConnectedTest
 {
 	const string Win = "UIRoot/CommonUI/HKMercenWindowManager/";
@@ -43,7 +43,7 @@ public class MercenTests : ConnectedTest
 		Assert.True(FramesUntil(() => Label(Win + "detailInfo/m_mercenInfoObject/m_nameLabel") != null));
 	}
 
-	// ---- job 12: roster replies ----
+	// ---- roster replies ----
 
 	[Fact]
 	public void TheRosterReplyFillsTheMercenariesAndTheirFightSlots()
@@ -78,7 +78,7 @@ public class MercenTests : ConnectedTest
 		Assert.Equal(12, Net.GetMercenHunNumForItemId(9501));
 	}
 
-	// ---- job 13: mercenary window ----
+	// ---- mercenary window ----
 
 	[Fact]
 	public void TheMenuOpensTheWindowOnTheFirstMercenaryWithTheRosterBeside()
@@ -168,7 +168,7 @@ public class MercenTests : ConnectedTest
 		Assert.False(server.HasRequest);
 	}
 
-	// ---- job 14: recruit results ----
+	// ---- recruit results ----
 
 	[Fact]
 	public void TheCombinedMercenaryShowsOnlyOverTheSoulView()
@@ -224,7 +224,7 @@ public class MercenTests : ConnectedTest
 		Assert.False(EngineHost.FindByPath("UIRoot/CommonUI/HKMercenGetWindow/detail").activeSelf);
 	}
 
-	// ---- job 15: souls and the guild soul donation ----
+	// ---- souls and the guild soul donation ----
 
 	[Fact]
 	public void TheSoulsTabListsEachSoulAgainstWhatTheCombineNeeds()
@@ -288,7 +288,7 @@ public class MercenTests : ConnectedTest
 		Assert.Equal(2, HKUIManager.GetInstance().GetWindow<HKGetItemWindow>(HKUIDefine.WindowType.GetItemWindow, false).GetComponentsInChildren<HKMaterialItem>().Length);
 	}
 
-	// ---- job 16: battle switch and recommended line-up ----
+	// ---- battle switch and recommended line-up ----
 
 	const string TuiJian = "UIRoot/CommonUI/HKTuiJinMercenBattleWindow/";
 

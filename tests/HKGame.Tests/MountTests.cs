@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 23: the mount replies, the mount window (ride, dismount, stage, level, compose) and its refusals.</summary>
+/// <summary>The mount replies, the mount window (ride, dismount, stage, level, compose) and its refusals.</summary>
 public class MountTests : ConnectedTest
 {
 	const string Win = "UIRoot/CommonUI/HKUIMountWindow/";

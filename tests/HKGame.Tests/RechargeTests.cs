@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 26-32: recharge, VIP and discount packs, limited offers, activities, carnival, sign-in, login gifts.</summary>
+/// <summary>Recharge, VIP and discount packs, limited offers, activities, carnival, sign-in, login gifts.</summary>
 public class RechargeTests : ConnectedTest
 {
 	const string Recharge = "UIRoot/CommonUI/HKUIRechargeMenuWindow/";

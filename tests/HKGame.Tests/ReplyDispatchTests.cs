@@ -3,7 +3,7 @@ using System.IO;
 using HKNetCore;
 using Xunit;
 
-/// <summary>Job 4: replies from the game server reach their handlers through HKMsgPressDefine's table.</summary>
+/// <summary>Replies from the game server reach their handlers through HKMsgPressDefine's table.</summary>
 public class ReplyDispatchTests : ConnectedTest
 {
 	[Fact]

@@ -9,7 +9,7 @@ using SharpCompress.Compressors.LZMA;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 1: the boot resource check, run from the first scene against a resource server on 127.0.0.1.</summary>
+/// <summary>The boot resource check, run from the first scene against a resource server on 127.0.0.1.</summary>
 public class ResCheckTests : EngineTest
 {
 	const string VersionFile = "AssetBundles/Scenes/HKVersion.assetBundle.compress";

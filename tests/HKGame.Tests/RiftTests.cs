@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 24-25: the space rift (list, details, defending, time rewards, buffs, result) and the world boss (window, ranking, entering, result); job 47: CommonTools' formatting as they show it.</summary>
+/// <summary>The space rift (list, details, defending, time rewards, buffs, result) and the world boss (window, ranking, entering, result); CommonTools' formatting as they show it.</summary>
 public class RiftTests : ConnectedTest
 {
 	const string Rift = "UIRoot/CommonUI/HKUIRiftWindow/riftlistWin/";

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 42 (the account settings window) and job 43 (the platform SDK bridge).</summary>
+/// <summary>The account settings window and the platform SDK bridge.</summary>
 public class SettingsAndSdkTests : ConnectedTest
 {
 	const string Settings = "UIRoot/CommonUI/HKUIGameSetting_UsernameSetting/";

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 19-22: the friends list, chat tips, the guild and the team list.</summary>
+/// <summary>The friends list, chat tips, the guild and the team list.</summary>
 public class SocialTests : ConnectedTest
 {
 	const string Friends = "UIRoot/CommonUI/HKFriendsListWindow/";

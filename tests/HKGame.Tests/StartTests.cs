@@ -3,7 +3,7 @@ using System.Text;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 2, 3 and 6: login and server choice, the role list, joining the game and entering the main city.</summary>
+/// <summary>Login and server choice, the role list, joining the game and entering the main city.</summary>
 public class StartTests : EngineTest
 {
 	const string Login = "UIRoot/CommonUI/HKUILoginWindow/";

@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>Job 7: windows are found by their WindowType in the window table and opened from its prefab path.</summary>
+/// <summary>Windows are found by their WindowType in the window table and opened from its prefab path.</summary>
 public class WindowTableTests : EngineTest
 {
 	[Fact]
