@@ -418,7 +418,7 @@ public class HKUILoginWindow : HKUIWindowBase
         isLoginIng = true;
         HKWaittingWindowTools.GetInstance().openWaittingWindow("Entering");
         PlayerPrefs.SetString("LastUsername", uiInputs[0].value);
-        PlayerPrefs.SetString("LastPassword", uiInputs[1].value);
+        PlayerPrefs.DeleteKey("LastPassword");
         HKDebug.LogOrange("输入的帐号是:" + uiInputs[0].value, "HKDEBUG");
         HKMsgCodeDefine.GAME_IP = _currSelectHkServerInfo.ip;
         HKMsgCodeDefine.GAME_PORT = _currSelectHkServerInfo.port;

@@ -48,10 +48,11 @@ public class StartTests : EngineTest
 		Assert.Equal(100001, code);
 		Assert.Equal(Encoding.UTF8.GetBytes("\0\u0003ann\0\u0002pw"), fields);
 
-		// The next start (same settings folder) finds the account and the server.
+		// The next start (same settings folder) finds the account and the server, but not the password.
 		EngineHost.Reset();
 		OpenLogin();
 		Assert.Equal("ann", EngineHost.FindByPath(Login + "loginServerWindow/Account").GetComponent<UIInput>().value);
+		Assert.Equal("", EngineHost.FindByPath(Login + "loginServerWindow/Password").GetComponent<UIInput>().value);
 	}
 
 	[Fact]
