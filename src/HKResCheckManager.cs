@@ -1224,7 +1224,7 @@ public class HKResCheckManager : HKSingletonMonoBehaviour<HKResCheckManager> {
             if (!this.CheackBestHttpState(req, resp))
             {
                 HKDebug.Error("资源检测网络更新错误：" + req.State.ToString() + resp.StatusCode.ToString() + " downloadUrl is " + downloadUrl, "HKDEBUG");
-                if (req.State == HTTPRequestStates.TimedOut || req.State == HTTPRequestStates.ConnectionTimedOut || req.State == HTTPRequestStates.Error)
+                if (req.State == HTTPRequestStates.TimedOut || req.State == HTTPRequestStates.ConnectionTimedOut || req.State == HTTPRequestStates.Error || req.State == HTTPRequestStates.Finished)
                 {
                     this.ShowBadNetTips("0");
                 }

@@ -89,6 +89,20 @@ public class ResCheckTests : EngineTest
 	}
 
 	[Fact]
+	public void ABundleTheServerDoesNotHaveAsksToRetryAndTheRetryGoesOn()
+	{
+		const string HorseBundle = "AssetBundles/Scenes/horse_model.assetBundle.compress";
+		web.Files.TryRemove(HorseBundle, out byte[] bundle);
+		new GameObject("HKDefaultScene_ResCheck").AddComponent<HKDefaultScene_ResCheck>();
+
+		Assert.True(FramesUntil(() => DialogText()?.StartsWith("Network environment") == true));
+		web.Files[HorseBundle] = bundle;
+		Assert.True(EngineHost.Click("DialogWindow/CancelBtn"));
+		Assert.True(FramesUntil(() => HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.Login)));
+		Assert.Equal("M1", HKResLoad.assetContentItemDic["horse_model"]);
+	}
+
+	[Fact]
 	public void AWhitelistThatCannotBeFetchedGoesOnAsNotWhitelisted()
 	{
 		web.Files.TryRemove("WhiteMan.txt", out _);
