@@ -286,14 +286,14 @@ public class CommonTools : MonoBehaviour
     }
 
     /// <summary>
-    /// Integer division: 25000 gives "2Million"; values under 10000 are unchanged.
+    /// Integer division: 25000 gives "25K"; values under 10000 are unchanged.
     /// </summary>
     private static string SetNum(int itemNun)
     {
         string itemNumStr = itemNun.ToString();
         if (itemNun >= 10000)
         {
-            itemNumStr = itemNun / 10000 + "Million";
+            itemNumStr = itemNun / 1000 + "K";
         }
         return itemNumStr;
     }

@@ -61,11 +61,11 @@ public class HKCarnivalWindow : HKUIWindowBase
                 items.Add(item);
             }
             HKTaskViewData view = new HKTaskViewData { taskId = list[i].id, taskDailyData = list[i] };
-            //物品奖励不分职业(-1)
+            //物品奖励不分职业(-1); 数量读 add_items 本身, rewardItemDict 把一万以上写成 "25K"
             List<KeyValuePair<int, int>> goods = new List<KeyValuePair<int, int>>();
-            foreach (KeyValuePair<string, string> kv in list[i].model.rewardItemDict)
+            foreach (string kv in string.IsNullOrEmpty(list[i].model.add_items) ? new string[0] : list[i].model.add_items.Split('#'))
             {
-                goods.Add(new KeyValuePair<int, int>(int.Parse(kv.Key), int.Parse(kv.Value)));
+                goods.Add(new KeyValuePair<int, int>(int.Parse(kv.Split('|')[0]), int.Parse(kv.Split('|')[1])));
             }
             view.local_add_goods[-1] = goods;
             items[i].gameObject.SetActive(true);

@@ -238,6 +238,26 @@ public class RechargeTests : ConnectedTest
 	}
 
 	[Fact]
+	public void ACarnivalRewardOfTenThousandOrMoreShowsItsWholeCount()
+	{
+		server.Send(-103304, 1);
+		server.Send(-100822, 3101, 1, false);
+		Assert.True(FramesUntil(() => HKTaskDailyDataManager.GetInstance().m_taskDailys.Count == 1));
+		Table_TaskDailyModel model = HKTaskDailyDataManager.GetInstance().m_taskDailys[3101].model;
+		string items = model.add_items;
+		model.add_items = "4001|20000";
+		try
+		{
+			HKEventSystem.getInstance().broadcastEvent(HKRoleEvent.OPEN_MODUGLE, HKModuleDefine.moduleType.Carnival);
+			Assert.Equal("20000", Label("UIRoot/CommonUI/HKCarnivalWindow/itemGrid/item0/grid/4001/numLabel"));
+		}
+		finally
+		{
+			model.add_items = items;
+		}
+	}
+
+	[Fact]
 	public void TodaysSignInCellSignsAndOnlyToday()
 	{
 		server.Send(-102401, 12, 3, 30, (short)2, 1, 2, (short)0);
