@@ -130,12 +130,6 @@ public class HKSpriteStateDisableActionDefine
         {
                 HKSpriteDefine.HKDisableAction.LOCK,
         };
-        // The callback fires before superArmor, disableSpell and SpellStart_Bati are assigned, so
-        // those three are still null (or hold earlier values) inside it.
-        if (_onLoad != null)
-        {
-            _onLoad();
-        }
         superArmor = new SpriteStateDisableAction();
         superArmor.Id = 9;
         superArmor.Name = "霸体状态";
@@ -153,12 +147,16 @@ public class HKSpriteStateDisableActionDefine
 
         // Bati differs from superArmor by also blocking BUFF, not only INJURED.
         SpellStart_Bati = new SpriteStateDisableAction();
-        SpellStart_Bati.Id = 11;
+        SpellStart_Bati.Id = 14;
         SpellStart_Bati.Name = "霸体";
         SpellStart_Bati.DisableActions = new HKSpriteDefine.HKDisableAction[]
         {
             HKSpriteDefine.HKDisableAction.INJURED,
             HKSpriteDefine.HKDisableAction.BUFF,
         };
+        if (_onLoad != null)
+        {
+            _onLoad();
+        }
     }
 }
