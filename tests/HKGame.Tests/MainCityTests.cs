@@ -140,7 +140,9 @@ public class MainCityTests : ConnectedTest
 		Assert.Equal(1001, ReadInt(Request(100802), 0));
 
 		// -100802: quest 1001 handed in, its reward taken; the progress window turns to quest 1000.
+		// The progress window refreshed on OK raises 1105 again after 0.5 s; the reply comes before it.
 		server.Send(-100802, 1001, (byte)3, 5, true);
+		Assert.True(FramesUntil(() => HKTaskManager.GetInstance().GetTaskById(1001).isCommit));
 		EngineHost.Frames(30);
 		Assert.False(HKUIManager.GetInstance().IsOpen(HKUIDefine.WindowType.TaskAwardWindow));
 		Assert.Equal("[C7E8EF]Into the Forest[-]", Label(Progress + "m_taskName"));
